@@ -64,7 +64,7 @@ namespace CommonControls
             Bitmap bmp = new Bitmap(img.Width * 2, img.Height * 2);
        
             //turn the Bitmap into a Graphics object
-            Graphics gfx = Graphics.FromImage(bmp);
+            System.Drawing.Graphics gfx = System.Drawing.Graphics.FromImage(bmp);
             
             //now we set the rotation point to the center of our image
             gfx.TranslateTransform((float)bmp.Width / 2, (float)bmp.Height / 2);
