@@ -1,5 +1,4 @@
 using CommonControls.Graphics;
-using Shared;
 using PowerMeterManagement;
 using System;
 using System.Collections.Generic;
@@ -456,7 +455,7 @@ namespace CommonControls
         /// </summary>
         void PopulateParameterColumn()
         {
-            ((radGridView1.Columns["Parameter"] as GridViewComboBoxColumn).DataSource = ParamNames);
+            (radGridView1.Columns["Parameter"] as GridViewComboBoxColumn).DataSource = ParamNames;
         }
 
         /// <summary>

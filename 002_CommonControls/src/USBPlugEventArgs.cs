@@ -8,7 +8,11 @@ namespace CommonControls
         {
             Add = 0,
             Remove = 1,
-            Both = 2
+            Both = 2,
+            Attach = Add,
+            Plug = Add,
+            Plugged = Add,
+            Removed = Remove
         }
         /// <summary>
         /// Settable after construction, so handlers may see a changed value.
