@@ -232,7 +232,7 @@ namespace CommonControls
             Mk1Max,
             [Description("The minimum power or voltage at Marker 2.")]
             Mk2Min,
-            [Description("The maximum power or voltage at Marker 1.")]
+            [Description("The maximum power or voltage at Marker 2.")]
             Mk2Max,
             [Description("Ratio of power at Marker 1 and power at Marker 2.")]
             MkRatio,

@@ -345,8 +345,8 @@ namespace CommonControls
 
                     if (s.ToLower().Contains("mem") == true)
                     {
-                        if (s == "Memory1")    { resourceStr = "Memory1Color"; }						
-                        else { resourceStr = "Memory2Color"; }
+                        if (s == "Memory1")    { resourceStr = "MEM1Color"; }						
+                        else { resourceStr = "MEM2Color"; }
                     }
                     else if (s.ToLower().Contains("ch"))
                     {
@@ -368,7 +368,7 @@ namespace CommonControls
 
 
                     if (s.Equals("Gaussian") == false  && (s == "Memory1" && Meter.memoryRecordOn1 == false ||
-                     s == "Memory2" && Meter.memoryRecordOn2 == false || s.Contains("Ch") && !Meter.GetChannelOnOff(s)))
+                     s == "Memory2" && Meter.memoryRecordOn2 == false || s.ToLower().Contains("ch") && !Meter.GetChannelOnOff(s)))
                     {
                         if (chart1.Series.IndexOf(s) > 0)
                         {

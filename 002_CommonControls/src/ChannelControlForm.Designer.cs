@@ -850,8 +850,8 @@ namespace CommonControls
 			this.radDropDownList2.AutoCompleteValueMember = null;
 			this.radDropDownList2.DropDownStyle = Telerik.WinControls.RadDropDownStyle.DropDownList;
 			radListDataItem6.Text = "On";
-			radListDataItem7.Text = "Auto";
-			radListDataItem8.Text = "None";
+			radListDataItem7.Text = "None";
+			radListDataItem8.Text = "Auto";
 			this.radDropDownList2.Items.Add(radListDataItem6);
 			this.radDropDownList2.Items.Add(radListDataItem7);
 			this.radDropDownList2.Items.Add(radListDataItem8);

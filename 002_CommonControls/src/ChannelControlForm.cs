@@ -40,7 +40,7 @@ namespace CommonControls
 		/// setting into the controls through SetupControls. This form raises "reset" itself to
 		/// force that refresh.
 		/// </summary>
-		private Regex m_regex1 = new Regex("reset|units|averaging|env|bandwitdh|frequency|verticalcenter|verticalscale|channelonoff|offset|peakhold|filter",
+		private Regex m_regex1 = new Regex("reset|units|averaging|env|bandwidth|frequency|verticalcenter|verticalscale|channelonoff|offset|peakhold|filter",
 			RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
 		/// <summary>
@@ -105,7 +105,6 @@ namespace CommonControls
 				radSpinEditor5.SpinElement.TextBoxControl.MouseWheel += radSpinEditor5_MouseWheel;
 				radSpinEditor5.SpinElement.ButtonUp.Click += ButtonUp_Click;
 				radSpinEditor5.SpinElement.ButtonDown.Click += ButtonDown_Click5;
-				radSpinEditor5.ValueChanged += radSpinEditor5_ValueChanged;
 
 				radSpinEditor5.SpinElement.TextBoxControl.KeyPress += new KeyPressEventHandler(TextBoxControl_KeyPress);
 				radSpinEditor5.SpinElement.TextBoxControl.Leave += new EventHandler(TextBoxControl_Leave);
@@ -478,7 +477,7 @@ namespace CommonControls
 					{
 					}
 
-					if (radDropDownList3.SelectedIndex != 0 || radDropDownList3.SelectedIndex != 1)
+					if (radDropDownList3.SelectedIndex != 0 && radDropDownList3.SelectedIndex != 1)
 					{
 						radDropDownList3.SelectedIndex = 0;
 					}

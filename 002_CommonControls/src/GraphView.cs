@@ -1782,6 +1782,7 @@ namespace CommonControls
                 foreach (string channel in names)
                 {
                     this.m_pulseGraph.SetRefline1Active(channel, false);
+                    this.m_pulseGraph.SetRefline2Active(channel, false);
                 }
                 this.m_pulseGraph.ShowTimeZoom = false;
 

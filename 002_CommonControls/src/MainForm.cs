@@ -420,13 +420,13 @@ namespace CommonControls {
 
         /// <summary>
         /// Fills the theme list from the .tssp files in the themes folder under the start-up path,
-        /// optionally after "Default", and selects the current theme. If the folder does not exist,
-        /// GetFiles throws.
+        /// optionally after "Default", and selects the current theme. Without the folder only
+        /// "Default" is offered.
         /// </summary>
         private void LoadThemes()
         {
             DirectoryInfo di = new DirectoryInfo(Application.StartupPath + "\\themes");
-            FileInfo[] files = di.GetFiles();
+            FileInfo[] files = di.Exists ? di.GetFiles() : new FileInfo[0];
             List<string> themes = new List<string>();
             foreach (FileInfo fi in files)
             {
@@ -1280,8 +1280,15 @@ namespace CommonControls {
             Guid play = new Guid("A305B8BD-8010-441A-B2E3-C1FA3E17E2A1");
             // Arrival and removal of devices in these two interface classes reach WndProc as
             // WM_DEVICECHANGE.
-            RegisterUsbDeviceNotification(onGuid);
-            RegisterUsbDeviceNotification(play);
+            try
+            {
+                RegisterUsbDeviceNotification(onGuid);
+                RegisterUsbDeviceNotification(play);
+            }
+            catch (Exception)
+            {
+                // USB notifications are Windows-only; without them the list is refreshed by hand.
+            }
             m_Screen.Close();
         }
 

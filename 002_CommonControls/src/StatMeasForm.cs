@@ -410,8 +410,6 @@ namespace CommonControls
                         DynRangeString[chanNameIndex] = Utilities.FormatAutomeasFixed(DynRange[chanNameIndex], unitText, DynRangeCode[chanNameIndex], 3);
                     }
 
-                    DynRangeString[chanNameIndex] = Utilities.FormatAutomeasOOM(DynRange[chanNameIndex], unitText, DynRangeCode[chanNameIndex]);
-
                     //Get all of the percentile measurements
                     Percent10[chanNameIndex] = Meter.FetchCCDFPower(name, 10, out Percent10Code[chanNameIndex]);
                     Percent1[chanNameIndex] = Meter.FetchCCDFPower(name, 1, out Percent1Code[chanNameIndex]);

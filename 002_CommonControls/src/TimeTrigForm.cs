@@ -64,7 +64,6 @@ namespace CommonControls
 
             CreateChannelInfo();
 
-            TrigPosTrackBar.MouseWheel += new MouseEventHandler(TrigPosTrackBar_MouseWheel);
 
             radSpinEditor2.MouseWheel += new MouseEventHandler(SpinEditor_MouseWheel);
             radSpinEditor1.MouseWheel += new MouseEventHandler(SpinEditor_MouseWheel);

@@ -2377,13 +2377,13 @@ namespace CommonControls.Graphics
                         for (int i = 0; i < value.AvgSeries.Length; ++i)
                         {
                             var curVal = value.AvgSeries[i];
-                            // Non-finite samples are skipped, and they do not create a column.
+                            // Non-finite samples are skipped; a gap of them gets empty columns.
                             if (float.IsNaN(curVal) || float.IsInfinity(curVal))
                             {
                                 continue;
                             }
                             
-                            if (temp.Count <= i)
+                            while (temp.Count <= i)
                             {
                                 temp.Add(new List<float>());
                             }

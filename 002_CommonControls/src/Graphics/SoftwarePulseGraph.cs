@@ -83,12 +83,12 @@ namespace CommonControls.Graphics
             arrowOpaqueGraphics.DrawImage(arrowOpaque, 0, 0);
             arrowOpaqueGraphics.Dispose();
 
-            m_trigIndicator = new Bitmap(arrow.Width, arrow.Height, PixelFormat.Format32bppPArgb);
+            m_trigIndicator = new Bitmap(trigIndTrans.Width, trigIndTrans.Height, PixelFormat.Format32bppPArgb);
             Graphics trigIndGraphics = Graphics.FromImage(m_trigIndicator);
             trigIndGraphics.DrawImage(trigIndTrans, 0, 0);
             trigIndGraphics.Dispose();
 
-            m_trigIndOpaque = new Bitmap(arrow.Width, arrow.Height, PixelFormat.Format32bppPArgb);
+            m_trigIndOpaque = new Bitmap(trigIndicator.Width, trigIndicator.Height, PixelFormat.Format32bppPArgb);
             Graphics trigIndOpaqueGraphics = Graphics.FromImage(m_trigIndOpaque);
             trigIndOpaqueGraphics.DrawImage(trigIndicator, 0, 0);
             trigIndOpaqueGraphics.Dispose();
