@@ -2064,7 +2064,7 @@ namespace CommonControls
                 PdfDocument doc = new PdfDocument();
                 PdfPage page = doc.AddPage();
                 XGraphics gfx = XGraphics.FromPdfPage(page);
-                XFont font = new XFont("Verdana", 20, XFontStyle.Bold);
+                XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold);
                 float numer = image.Width;
                 float denom = image.Height;
                 int pgWidth = (int)(page.Width.Value);
@@ -2236,7 +2236,7 @@ namespace CommonControls
             PdfPage page = doc.AddPage();
 
             XGraphics gfx = XGraphics.FromPdfPage(page);
-            XFont font = new XFont("Verdana", 20, XFontStyle.Bold);
+            XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold);
             float numer = image.Width;
             float denom = image.Height;
             int pgWidth = (int)(page.Width.Value);

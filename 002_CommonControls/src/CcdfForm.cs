@@ -684,7 +684,7 @@ namespace CommonControls
                     var pdfPage = pdfDoc.AddPage();
                     var gfx = XGraphics.FromPdfPage(pdfPage);
 
-                    XFont ft = new XFont("Verdana", 20, XFontStyle.Bold);
+                    XFont ft = new XFont("Verdana", 20, XFontStyleEx.Bold);
 
                     float imWidth = chartImage.Width;
                     float imHeight = chartImage.Height;
@@ -809,7 +809,7 @@ namespace CommonControls
                     var pdfPage = pdfDoc.AddPage();
                     var gfx = XGraphics.FromPdfPage(pdfPage);
 
-                    XFont ft = new XFont("Verdana", 20, XFontStyle.Bold);
+                    XFont ft = new XFont("Verdana", 20, XFontStyleEx.Bold);
 
                     float imWidth = chartImage.Width;
                     float imHeight = chartImage.Height;

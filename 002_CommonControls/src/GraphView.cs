@@ -1705,7 +1705,7 @@ namespace CommonControls
             PdfDocument doc = new PdfDocument();
             var page = doc.AddPage();
             var graph = PdfSharp.Drawing.XGraphics.FromPdfPage(page);
-            XFont font = new XFont("Verdana", 20, XFontStyle.Bold);
+            XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold);
 
             float graph_Width = img.Width;
             float graph_Height = img.Height;

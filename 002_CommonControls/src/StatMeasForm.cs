@@ -719,7 +719,7 @@ namespace CommonControls
             PdfDocument doc = new PdfDocument();
             PdfPage page = doc.AddPage();
             XGraphics xgraph = XGraphics.FromPdfPage(page);
-            XFont font = new XFont("Verdana", 20, XFontStyle.Bold);
+            XFont font = new XFont("Verdana", 20, XFontStyleEx.Bold);
 
 
 
