@@ -91,8 +91,10 @@ namespace ZenroFen
 
             Properties.Settings.Default.InstallerExe = _InstallerExe;
             // One Save at the end persists the upgraded values, the cleared flags and the restored
-            // paths together.
+            // paths together; the shared settings then take the upgraded values, so the library's
+            // next Save does not copy the old ones back.
             Properties.Settings.Default.Save();
+            WriteSettings();
 
 
         }
