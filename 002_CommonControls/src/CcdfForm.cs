@@ -286,7 +286,16 @@ namespace CommonControls
         private static extern short GetKeyState(int vKey);
         private static KeyStateInfo GetKeyState(Keys key)
         {
-            byte[] byteArray = BitConverter.GetBytes(GetKeyState((int)key));
+            short keyState = 0;
+            try
+            {
+                keyState = GetKeyState((int)key);
+            }
+            catch (Exception)
+            {
+                // user32 exists on Windows only; elsewhere no key reads as held.
+            }
+            byte[] byteArray = BitConverter.GetBytes(keyState);
             bool isPressed = byteArray[0] > 0;
             bool isToggled = byteArray[1] > 0;
 

@@ -1223,7 +1223,16 @@ namespace CommonControls
 		{
 			// On a little-endian host, byte 1 is the high byte of the key state, which is non-zero
 			// while the key is held down. Byte 0 holds the low-order toggle bit.
-			Byte[] state = BitConverter.GetBytes(GetKeyState((int)key));
+			short keyState = 0;
+			try
+			{
+				keyState = GetKeyState((int)key);
+			}
+			catch (Exception)
+			{
+				// user32 exists on Windows only; elsewhere no key reads as held.
+			}
+			Byte[] state = BitConverter.GetBytes(keyState);
 			bool isPressed = (state[1] > 0);
 			bool isToggled = (state[0] > 0);
 			return new KeyStateInfo(key, isPressed, isToggled);

@@ -370,7 +370,15 @@ namespace CommonControls
             // GetKeyState reports "pressed" in the high-order byte and "toggled" in the low-order
             // byte. On little-endian Windows, BitConverter puts the low byte at bits[0] and the
             // high byte at bits[1].
-            short keyState = GetKeyState((int)key);
+            short keyState = 0;
+            try
+            {
+                keyState = GetKeyState((int)key);
+            }
+            catch (Exception)
+            {
+                // user32 exists on Windows only; elsewhere no key reads as held.
+            }
             byte[] bits = BitConverter.GetBytes(keyState);
             bool toggled = bits[0] > 0;
             bool pressed = bits[1] > 0;
