@@ -144,8 +144,15 @@ namespace CommonControls
 			Cursor.Position = this.PointToScreen(new Point(1, 1));
 			// With no move flag and zero dx and dy, mouse_event clicks wherever the cursor is.
 			// That is why the cursor is moved to client point (1,1) first and put back afterwards.
-			mouse_event(MOUSEEVENTF_LEFTDOWN, 0, 0, 0, 0);
-			mouse_event(MOUSEEVENTF_LEFTUP, 0, 0, 0, 0);
+			try
+			{
+				mouse_event(MOUSEEVENTF_LEFTDOWN, 0, 0, 0, 0);
+				mouse_event(MOUSEEVENTF_LEFTUP, 0, 0, 0, 0);
+			}
+			catch (Exception)
+			{
+				// user32 exists on Windows only; elsewhere the form is activated without the click.
+			}
 			Cursor.Position = savePosition;
 		}
 
