@@ -6,7 +6,9 @@ namespace PowerMeterManagement
         /// Values match the marker number, so Marker1 casts to 1.
         /// </summary>
         MarkerNumberMarker1 = 1,
-        MarkerNumberMarker2 = 2
+        MarkerNumberMarker2 = 2,
+        Marker1 = MarkerNumberMarker1,
+        Marker2 = MarkerNumberMarker2
     };
 
     public enum PwrSnsrRdgsEnableFlag
@@ -33,7 +35,11 @@ namespace PowerMeterManagement
     public enum PwrSnsrStatGatingEnum
     {
         StatGatingFreeRun = 0,
-        StatGatingMarkers = 1
+        StatGatingMarkers = 1,
+        PwrSnsrStatGating_None = StatGatingFreeRun,
+        pwrSnsrStatGatingOff = StatGatingFreeRun,
+        PWRSNSR_STAT_GATE_NONE = StatGatingFreeRun,
+        PwrSnsrStatGating_Markers = StatGatingMarkers
     };
 
     public enum PwrSnsrMeasBuffGateEnum
@@ -71,7 +77,10 @@ namespace PowerMeterManagement
     {
         TermActionStop = 0,
         TermActionRestart = 1,
-        TermActionDecimate = 2
+        TermActionDecimate = 2,
+        PwrSnsrTermAct_Stop = TermActionStop,
+        PwrSnsrTermAct_Restart = TermActionRestart,
+        PwrSnsrTermAct_Decimate = TermActionDecimate
     };
 
     public enum PwrSnsrSimParamWeight
@@ -101,7 +110,17 @@ namespace PowerMeterManagement
         Unitsvolts = 2,
         UnitsDBV = 3,
         UnitsDBMV = 4,
-        UnitsDBUV = 5
+        UnitsDBUV = 5,
+        dBm = UnitsdBm,
+        Watts = Unitswatts,
+        Volts = Unitsvolts,
+        dBmV = UnitsDBMV,
+        dBuV = UnitsDBUV,
+        DBM = UnitsdBm,
+        WATTS = Unitswatts,
+        VOLTS = Unitsvolts,
+        pwrUnitsWatt = Unitswatts,
+        pwrUnitsVolt = Unitsvolts
     };
 
     public enum PwrSnsrTriggerModeEnum
@@ -168,7 +187,10 @@ namespace PowerMeterManagement
         TriggerSourceChannel14 = 14,
         TriggerSourceChannel15 = 15,
         TriggerSourceChannel16 = 16,
-        TriggerSourceIndependent = 17
+        TriggerSourceIndependent = 17,
+        TriggerSourceExt1 = TriggerSourceExternal,
+        TriggerSourceLine = TriggerSourceExternal,
+        TriggerSourceNone = TriggerSourceIndependent
     };
 
     public enum PwrSnsrTriggerStatusEnum
