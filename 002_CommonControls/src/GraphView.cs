@@ -652,7 +652,7 @@ namespace CommonControls
             {
                 bool onoff = m_meter.GetChannelOnOff(channel);
                 PowerMeterManagement.PwrSnsrUnitsEnum units = m_meter.GetChannelUnits(channel);
-                PowerMeterManagement.PwrSnsrAveragingEnum avg = m_meter.GetAveraging(channel);
+                PowerMeterManagement.PwrSnsrAveragingEnum avg = (PowerMeterManagement.PwrSnsrAveragingEnum)m_meter.GetAveraging(channel);
                 PowerMeterManagement.PwrSnsrBandwidthEnum bandwidth = m_meter.GetBandwidth(channel);
                 int power = 1;
                 double center = m_meter.GetVerticalCenter(channel);
@@ -1604,7 +1604,7 @@ namespace CommonControls
 
                     // The trigger level line is hidden for line triggering and when triggering is
                     // off; the block below runs only while it is shown.
-                    this.m_pulseGraph.TriggerLevelValid = !(src == PwrSnsrTriggerSourceEnum.TriggerSourceLine || mode == PwrSnsrTriggerModeEnum.TriggerModeNone);
+                    this.m_pulseGraph.TriggerLevelValid = !(src == PwrSnsrTriggerSourceEnum.TriggerSourceLine || mode == PwrSnsrTriggerModeEnum.TriggerModeFreerun);
 
                     if (m_pulseGraph.TriggerLevelValid)
                     {
@@ -1799,8 +1799,8 @@ namespace CommonControls
                 {
                     if (m_meter.GetReflinesOn(channel))
                     {
-                        // Only reference lines in ReflineTrackingMode.None can be dragged.
-                        if (m_meter.GetReflineMode(channel) == ReflineTrackingMode.None)
+                        // Only reference lines in ReflineTrackingMode.Off can be dragged.
+                        if (m_meter.GetReflineMode(channel) == ReflineTrackingMode.Off)
                         {
                             int dist1 = Math.Abs(this.m_pulseGraph.GetRefLine1Position(channel) - e.Y);
                             int dist2 = Math.Abs(this.m_pulseGraph.GetRefLine2Position(channel) - e.Y);
@@ -1903,7 +1903,7 @@ namespace CommonControls
                     if (!m_meter.GetReflinesOn(channel))
                         continue;
 
-                    if (m_meter.GetReflineMode(channel) != ReflineTrackingMode.None)
+                    if (m_meter.GetReflineMode(channel) != ReflineTrackingMode.Off)
                         continue;
 
                     if (this.m_pulseGraph.GetRefLine1Active(channel))
@@ -2089,7 +2089,7 @@ namespace CommonControls
                     if (!m_meter.GetReflinesOn(channel))
                         continue;
 
-                    if (m_meter.GetReflineMode(channel) != ReflineTrackingMode.None)
+                    if (m_meter.GetReflineMode(channel) != ReflineTrackingMode.Off)
                         continue;
 
                     if (this.m_pulseGraph.GetRefLine1Active(channel))
@@ -2628,7 +2628,7 @@ namespace CommonControls
 
             message = "";
 
-            m_meter.TriggerMode = PwrSnsrTriggerModeEnum.TriggerModeEdgeNegative;
+            m_meter.TriggerMode = PwrSnsrTriggerModeEnum.TriggerModeNormal;
             m_meter.Holdoff = 0;
             m_meter.Delay = 0;
             m_meter.TriggerSource = PwrSnsrTriggerSourceEnum.TriggerSourceChannel1;

@@ -824,7 +824,7 @@ namespace CommonControls
                 var mode = m_meter.TriggerMode;
                 var src = m_meter.TriggerSource;
                 radSpinEditor1.ReadOnly =
-                    (mode == PwrSnsrTriggerModeEnum.TriggerModeLine
+                    (mode == PwrSnsrTriggerModeEnum.TriggerModeAutoLevel
                     || mode == PwrSnsrTriggerModeEnum.TriggerModeAuto) || src == PwrSnsrTriggerSourceEnum.TriggerSourceExternal;
                 radSpinEditor1.Enabled = !radSpinEditor1.ReadOnly;
                 radLabel6.Visible = radLabel4.Visible = radSpinEditor1.Visible = src != PwrSnsrTriggerSourceEnum.TriggerSourceExternal && !(mode == PwrSnsrTriggerModeEnum.TriggerModeAuto);
@@ -863,9 +863,9 @@ namespace CommonControls
 
         private void radSpinEditor1_ValueChanged(object sender, EventArgs e)
         {
-            // In Line mode the level is not written. timer1_Tick refreshes it from the meter each
+            // In AutoLevel mode the level is not written. timer1_Tick refreshes it from the meter each
             // second, and this check keeps that refresh from going back out.
-            if (m_meter.TriggerMode != PwrSnsrTriggerModeEnum.TriggerModeLine)
+            if (m_meter.TriggerMode != PwrSnsrTriggerModeEnum.TriggerModeAutoLevel)
             {
                 HandleError(() =>
                 {
@@ -879,7 +879,7 @@ namespace CommonControls
             SettingsChanging = true;
             HandleError(() =>
             {
-                if (m_meter.TriggerMode == PwrSnsrTriggerModeEnum.TriggerModeLine)
+                if (m_meter.TriggerMode == PwrSnsrTriggerModeEnum.TriggerModeAutoLevel)
                 {
                     radSpinEditor1.Value = (decimal)m_meter.TriggerLevel;
                 }
