@@ -959,7 +959,7 @@ namespace CommonControls
                     if (usehwrender)
                         this.m_pulseGraph = new PulseGraph(device);
                     else
-                        this.Invoke((Action)(() =>
+                        this.InvokeIfRequired((Action)(() =>
                         {
                             this.m_pulseGraph = new SoftwarePulseGraph(radPanel1);
                             radPanel1.Visible = true;
