@@ -80,16 +80,12 @@ namespace Telerik.WinControls.UI.Docking
     public enum SplitPanelSizeMode
     {
         Auto = 0,
-        Absolute = 1,
-        Relative = 2,
         Fill = 3,
     }
 
     public enum AutoHideAnimateMode
     {
         None = 0,
-        AnimateShow = 1,
-        AnimateHide = 2,
         Both = 3,
     }
 
@@ -119,13 +115,10 @@ namespace Telerik.WinControls.UI.Docking
 
     public class DockStateChangingEventArgs : DockWindowCancelEventArgs
     {
-        public DockStateChangingEventArgs(DockWindow window, DockState newDockState)
+        public DockStateChangingEventArgs(DockWindow window)
             : base(window)
         {
-            NewDockState = newDockState;
         }
-
-        public DockState NewDockState { get; private set; }
     }
 
     public delegate void DockStateChangingEventHandler(object sender, DockStateChangingEventArgs e);
@@ -218,6 +211,9 @@ namespace Telerik.WinControls.UI.Docking
         private readonly RadControlCore m_core;
         private readonly ContextMenuStrip m_menu = new ContextMenuStrip();
         private DockWindow m_menuWindow;
+        private Timer m_autoHideTimer;
+        private bool m_collapsed;
+        private int m_fullExtent;
 
         public DockTabStrip()
         {
@@ -266,7 +262,7 @@ namespace Telerik.WinControls.UI.Docking
             Control parent = Parent;
             if (Side == DockPosition.Left || Side == DockPosition.Right)
             {
-                int max = parent != null && parent.Width > 0 ? parent.Width * 2 / 3 : int.MaxValue;
+                int max = parent != null && parent.Width > 0 ? parent.Width * 2 / 5 : int.MaxValue;
                 if (size.Width > 0)
                 {
                     Width = Math.Min(size.Width, max);
@@ -274,12 +270,93 @@ namespace Telerik.WinControls.UI.Docking
             }
             else if (Side == DockPosition.Top || Side == DockPosition.Bottom)
             {
-                int max = parent != null && parent.Height > 0 ? parent.Height * 2 / 3 : int.MaxValue;
+                int max = parent != null && parent.Height > 0 ? parent.Height * 2 / 5 : int.MaxValue;
                 if (size.Height > 0)
                 {
                     Height = Math.Min(size.Height, max);
                 }
             }
+        }
+
+        /// <summary>Size across the dock edge (width at the left or right, height at the top or bottom), uncollapsed.</summary>
+        internal int FullExtent => m_collapsed ? m_fullExtent : Extent;
+
+        private bool IsVertical => Side == DockPosition.Left || Side == DockPosition.Right;
+
+        private int Extent
+        {
+            get { return IsVertical ? Width : Height; }
+            set
+            {
+                if (IsVertical)
+                {
+                    Width = value;
+                }
+                else
+                {
+                    Height = value;
+                }
+            }
+        }
+
+        /// <summary>A tool strip whose windows are all auto-hidden shrinks to its tabs until the mouse is over it.</summary>
+        internal void UpdateAutoHide()
+        {
+            bool autoHide = FloatingWindow == null && Side != DockPosition.Fill && TabCount > 0
+                && Windows.All(w => w.DockState == DockState.AutoHide);
+            if (!autoHide)
+            {
+                if (m_autoHideTimer != null)
+                {
+                    m_autoHideTimer.Stop();
+                }
+                SetCollapsed(false);
+                return;
+            }
+            if (m_autoHideTimer == null)
+            {
+                m_autoHideTimer = new Timer();
+                m_autoHideTimer.Interval = 300;
+                m_autoHideTimer.Tick += (s, e) => SetCollapsed(!IsHandleCreated
+                    || !(RectangleToScreen(ClientRectangle).Contains(Cursor.Position) || ContainsFocus));
+            }
+            m_autoHideTimer.Start();
+            SetCollapsed(true);
+        }
+
+        private void SetCollapsed(bool collapsed)
+        {
+            if (collapsed == m_collapsed)
+            {
+                return;
+            }
+            if (collapsed)
+            {
+                m_fullExtent = Extent;
+                Rectangle tab = TabCount > 0 ? GetTabRect(0) : Rectangle.Empty;
+                int header = (IsVertical ? tab.Right : tab.Bottom) + 4;
+                Extent = Math.Max(24, Math.Min(header, m_fullExtent));
+            }
+            else if (m_fullExtent > 0)
+            {
+                Extent = m_fullExtent;
+            }
+            m_collapsed = collapsed;
+        }
+
+        /// <summary>
+        /// Takes a window out. If the active control is in it, Mono moves the focus to this strip while it still
+        /// counts the removed tab as selected (and fails): the strip is made the active control first.
+        /// </summary>
+        internal void RemoveWindow(DockWindow w)
+        {
+            ContainerControl container = GetContainerControl() as ContainerControl;
+            Control active = container != null ? container.ActiveControl : null;
+            if (active != null && (active == w || w.Contains(active)))
+            {
+                container.ActiveControl = this;
+            }
+            TabPages.Remove(w);
         }
 
         private DockWindow WindowAt(Point client)
@@ -314,7 +391,7 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
-        /// <summary>The tab's menu: the dock states the window allows, and Close.</summary>
+        /// <summary>The tab's menu: the other dock states the window allows, and Close.</summary>
         private void Menu_Opening(object sender, CancelEventArgs e)
         {
             m_menu.Items.Clear();
@@ -337,9 +414,10 @@ namespace Telerik.WinControls.UI.Docking
         private void AddStateItem(string text, DockState state, AllowedDockState allowed)
         {
             DockWindow w = m_menuWindow;
-            ToolStripMenuItem item = new ToolStripMenuItem(text, null, (s, a) => w.DockState = state);
-            item.Enabled = (w.AllowedDockState & allowed) != 0 && w.DockState != state;
-            m_menu.Items.Add(item);
+            if ((w.AllowedDockState & allowed) != 0 && w.DockState != state)
+            {
+                m_menu.Items.Add(text, null, (s, a) => w.DockState = state);
+            }
         }
 
         protected override void Dispose(bool disposing)
@@ -347,6 +425,10 @@ namespace Telerik.WinControls.UI.Docking
             if (disposing)
             {
                 m_menu.Dispose();
+                if (m_autoHideTimer != null)
+                {
+                    m_autoHideTimer.Dispose();
+                }
             }
             base.Dispose(disposing);
         }
@@ -499,6 +581,7 @@ namespace Telerik.WinControls.UI.Docking
     public class HostWindow : DockWindow
     {
         private Control m_content;
+        private bool m_showPending;
 
         public Control Content => m_content;
 
@@ -525,10 +608,49 @@ namespace Telerik.WinControls.UI.Docking
             {
                 Controls.Add(content);
             }
-            content.Visible = true;
+            if (form != null && !form.Visible)
+            {
+                ShowContentLater();
+            }
+            else
+            {
+                content.Visible = true;
+            }
             if (string.IsNullOrEmpty(Text))
             {
                 Text = content.Text;
+            }
+        }
+
+        /// <summary>
+        /// A hosted form is shown from the message loop (as a form's Shown event is posted), so handlers the caller
+        /// attaches right after LoadContent still see Shown.
+        /// </summary>
+        private void ShowContentLater()
+        {
+            if (IsHandleCreated)
+            {
+                BeginInvoke((MethodInvoker)ShowContent);
+            }
+            else if (!m_showPending)
+            {
+                m_showPending = true;
+                HandleCreated += OnHandleCreatedShowContent;
+            }
+        }
+
+        private void OnHandleCreatedShowContent(object sender, EventArgs e)
+        {
+            HandleCreated -= OnHandleCreatedShowContent;
+            m_showPending = false;
+            BeginInvoke((MethodInvoker)ShowContent);
+        }
+
+        private void ShowContent()
+        {
+            if (m_content != null && !m_content.IsDisposed && m_content.Parent == this)
+            {
+                m_content.Visible = true;
             }
         }
     }
@@ -630,18 +752,7 @@ namespace Telerik.WinControls.UI.Docking
             Size = new Size(300, 300);
         }
 
-        public DockWindow ActiveWindow
-        {
-            get { return m_activeWindow; }
-            set
-            {
-                if (value != null && value.DockManager == this)
-                {
-                    value.Select();
-                    SetActiveWindow(value);
-                }
-            }
-        }
+        public DockWindow ActiveWindow => m_activeWindow;
 
         public DockWindowCollection DockWindows => new DockWindowCollection(m_windows.ToArray());
 
@@ -750,7 +861,7 @@ namespace Telerik.WinControls.UI.Docking
                 }
                 else
                 {
-                    int size = strip.Side == DockPosition.Left || strip.Side == DockPosition.Right ? strip.Width : strip.Height;
+                    int size = strip.FullExtent;
                     s.Add(new XAttribute("Kind", "Tool"), new XAttribute("Side", strip.Side), new XAttribute("Size", size));
                 }
                 root.Add(s);
@@ -849,9 +960,9 @@ namespace Telerik.WinControls.UI.Docking
             }
             foreach (DockTabStrip strip in created)
             {
-                if (strip != null && strip.FloatingWindow != null)
+                if (strip != null)
                 {
-                    ShowFloating(strip.FloatingWindow);
+                    strip.UpdateAutoHide();
                 }
             }
         }
@@ -921,7 +1032,7 @@ namespace Telerik.WinControls.UI.Docking
             {
                 return;
             }
-            DockStateChangingEventArgs e = new DockStateChangingEventArgs(w, state);
+            DockStateChangingEventArgs e = new DockStateChangingEventArgs(w);
             DockStateChanging?.Invoke(this, e);
             if (e.Cancel)
             {
@@ -947,7 +1058,7 @@ namespace Telerik.WinControls.UI.Docking
             {
                 return;
             }
-            DockStateChangingEventArgs e = new DockStateChangingEventArgs(w, position == DockPosition.Fill ? target.DockState : DockState.Docked);
+            DockStateChangingEventArgs e = new DockStateChangingEventArgs(w);
             DockStateChanging?.Invoke(this, e);
             if (e.Cancel)
             {
@@ -1067,6 +1178,7 @@ namespace Telerik.WinControls.UI.Docking
                 int[] b = ParseInts((string)s.Attribute("Bounds"), 4);
                 FloatingWindow f = CreateFloating();
                 f.Bounds = new Rectangle(b[0], b[1], b[2], b[3]);
+                ShowFloating(f);
                 return f.Strip;
             }
             return CreateToolStrip(ParseEnum<DockPosition>(s, "Side"), int.Parse((string)s.Attribute("Size"), CultureInfo.InvariantCulture));
@@ -1107,7 +1219,7 @@ namespace Telerik.WinControls.UI.Docking
             if (old != null)
             {
                 RememberToolPlace(w, old);
-                old.TabPages.Remove(w);
+                old.RemoveWindow(w);
             }
             TabStripItem item = new TabStripItem(w);
             RadDockEvents.OnTabStripItemCreating(strip, new TabStripItemCreatingEventArgs(item, w));
@@ -1122,7 +1234,12 @@ namespace Telerik.WinControls.UI.Docking
             if (old != null)
             {
                 TidyStrip(old);
+                if (!old.IsDisposed)
+                {
+                    old.UpdateAutoHide();
+                }
             }
+            strip.UpdateAutoHide();
         }
 
         private void RememberToolPlace(DockWindow w, DockTabStrip strip)
@@ -1130,7 +1247,7 @@ namespace Telerik.WinControls.UI.Docking
             if (strip is ToolTabStrip && strip.FloatingWindow == null)
             {
                 w.LastSide = strip.Side;
-                w.LastToolSize = SideSize(strip.Side, strip.Size);
+                w.LastToolSize = strip.FullExtent;
             }
         }
 
@@ -1140,7 +1257,7 @@ namespace Telerik.WinControls.UI.Docking
             if (old != null)
             {
                 RememberToolPlace(w, old);
-                old.TabPages.Remove(w);
+                old.RemoveWindow(w);
                 TidyStrip(old);
             }
             w.TabItem = null;
@@ -1212,14 +1329,21 @@ namespace Telerik.WinControls.UI.Docking
                     break;
                 case DockState.Floating:
                     Size floatingSize = w.DefaultFloatingSize.IsEmpty ? new Size(Math.Max(300, w.Width), Math.Max(200, w.Height)) : w.DefaultFloatingSize;
+                    Rectangle screen = Screen.FromControl(this).WorkingArea;
+                    floatingSize = new Size(Math.Min(floatingSize.Width, screen.Width), Math.Min(floatingSize.Height, screen.Height));
                     FloatingWindow f = CreateFloating();
                     Point p = IsHandleCreated ? PointToScreen(new Point(40, 40)) : Cursor.Position;
                     f.Bounds = new Rectangle(p, floatingSize);
-                    PlaceInStrip(w, f.Strip);
                     ShowFloating(f);
+                    // Shown before the window moves in, so Mono maps the hosted form in the new top-level window.
+                    PlaceInStrip(w, f.Strip);
                     break;
             }
             w.SetDockStateSilently(state);
+            if (w.TabStrip != null)
+            {
+                w.TabStrip.UpdateAutoHide();
+            }
         }
 
         private void RemoveAllWindows()

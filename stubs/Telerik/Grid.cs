@@ -14,19 +14,14 @@ namespace Telerik.WinControls.UI
 {
     public enum GridUINotifyAction
     {
-        Reset = 0,
         DataChanged = 1,
         StateChanged = 2,
-        RowHeightChanged = 3,
     }
 
     public enum BestFitColumnMode
     {
         None = 0,
-        HeaderCells = 1,
         DisplayedDataCells = 2,
-        DisplayedCells = 3,
-        AllCells = 4,
     }
 
     public enum SystemRowPosition
@@ -60,41 +55,24 @@ namespace Telerik.WinControls.UI
 
     public class GridViewCellEventArgs : EventArgs
     {
-        public GridViewCellEventArgs(GridViewRowInfo row, GridViewColumn column)
+        public GridViewCellEventArgs(GridViewRowInfo row)
         {
             Row = row;
-            Column = column;
         }
 
         public GridViewRowInfo Row { get; private set; }
-        public GridViewColumn Column { get; private set; }
     }
 
     public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
 
+    /// <summary>Asks for a cell value (never raised: the grid holds its values).</summary>
     public class GridViewCellValueEventArgs : EventArgs
     {
-        public GridViewCellValueEventArgs(int rowIndex, int columnIndex)
-        {
-            RowIndex = rowIndex;
-            ColumnIndex = columnIndex;
-        }
-
-        public int RowIndex { get; private set; }
-        public int ColumnIndex { get; private set; }
-        public object Value { get; set; }
     }
 
+    /// <summary>Raised as a cell starts editing.</summary>
     public class EditorRequiredEventArgs : EventArgs
     {
-        public EditorRequiredEventArgs(Type editorType, IInputEditor editor)
-        {
-            EditorType = editorType;
-            Editor = editor;
-        }
-
-        public Type EditorType { get; set; }
-        public IInputEditor Editor { get; set; }
     }
 
     /// <summary>An editor of grid cells.</summary>
@@ -165,7 +143,6 @@ namespace Telerik.WinControls.UI
     public class GridCellElement : LightVisualElement
     {
         public GridViewColumn ColumnInfo { get; internal set; }
-        public GridViewRowInfo RowInfo { get; internal set; }
         public GridRowElement RowElement { get; internal set; }
         public RadGridViewElement GridViewElement { get; internal set; }
         public object Value { get; internal set; }
@@ -262,6 +239,9 @@ namespace Telerik.WinControls.UI
         /// <summary>The DataGridView column showing this column while it is in a grid.</summary>
         internal DataGridViewColumn GridColumn { get; private set; }
 
+        /// <summary>The grid that last showed this column.</summary>
+        internal RadGridView Owner { get; set; }
+
         internal DataGridViewColumn CreateGridColumn()
         {
             DataGridViewColumn c = CreateGridColumnCore();
@@ -304,12 +284,10 @@ namespace Telerik.WinControls.UI
 
         public GridViewDataColumn(string fieldName)
         {
-            FieldName = fieldName;
             Name = fieldName;
             HeaderText = fieldName;
         }
 
-        public string FieldName { get; set; }
         public Type DataType { get; set; } = typeof(string);
 
         // cosmetic
@@ -340,7 +318,10 @@ namespace Telerik.WinControls.UI
             set
             {
                 m_dataSource = value;
-                UpdateItems(null);
+                if (Owner != null)
+                {
+                    Owner.OnRowsChanged();
+                }
             }
         }
 
@@ -356,51 +337,26 @@ namespace Telerik.WinControls.UI
             DataGridViewComboBoxColumn c = new DataGridViewComboBoxColumn();
             c.DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton;
             c.FlatStyle = FlatStyle.Flat;
-            FillItems(c, null);
             return c;
         }
 
-        internal override object ToGridValue(object value)
+        /// <summary>True when the shown column lacks this value among its choices.</summary>
+        internal bool LacksItem(object value)
         {
-            if (value != null)
-            {
-                UpdateItems(value);
-            }
-            return value;
+            DataGridViewComboBoxColumn c = GridColumn as DataGridViewComboBoxColumn;
+            return value != null && c != null && !c.Items.Contains(value);
         }
 
-        /// <summary>Choices from DataSource, plus a value in use that is not among them (so it can show).</summary>
-        private void UpdateItems(object valueInUse)
+        /// <summary>
+        /// Choices from DataSource plus the values in use that are not among them (so they show). Only called while
+        /// the grid shows no rows: Mono's combo cells fail on item changes while a cell holds no value.
+        /// </summary>
+        internal void FillItems(IEnumerable<object> valuesInUse)
         {
             DataGridViewComboBoxColumn c = GridColumn as DataGridViewComboBoxColumn;
             if (c == null)
             {
                 return;
-            }
-            if (valueInUse != null)
-            {
-                if (!c.Items.Contains(valueInUse))
-                {
-                    c.Items.Add(valueInUse);
-                }
-                return;
-            }
-            FillItems(c, c.DataGridView);
-        }
-
-        private void FillItems(DataGridViewComboBoxColumn c, DataGridView grid)
-        {
-            List<object> inUse = new List<object>();
-            if (grid != null)
-            {
-                foreach (DataGridViewRow row in grid.Rows)
-                {
-                    object v = row.IsNewRow ? null : row.Cells[c.Index].Value;
-                    if (v != null && !inUse.Contains(v))
-                    {
-                        inUse.Add(v);
-                    }
-                }
             }
             c.Items.Clear();
             System.Collections.IEnumerable source = m_dataSource as System.Collections.IEnumerable;
@@ -414,9 +370,9 @@ namespace Telerik.WinControls.UI
                     }
                 }
             }
-            foreach (object v in inUse)
+            foreach (object v in valuesInUse)
             {
-                if (!c.Items.Contains(v))
+                if (v != null && !c.Items.Contains(v))
                 {
                     c.Items.Add(v);
                 }
@@ -620,8 +576,7 @@ namespace Telerik.WinControls.UI
             ColumnInfo = column;
         }
 
-        public GridViewColumn ColumnInfo { get; private set; }
-        public GridViewRowInfo RowInfo => m_row;
+        internal GridViewColumn ColumnInfo { get; private set; }
 
         public object Value
         {
@@ -662,7 +617,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>The cells of a row, by column index or column name.</summary>
-    public class GridViewCellInfoCollection : IEnumerable<GridViewCellInfo>
+    public class GridViewCellInfoCollection
     {
         private readonly GridViewRowInfo m_row;
         private readonly Dictionary<GridViewColumn, GridViewCellInfo> m_cells = new Dictionary<GridViewColumn, GridViewCellInfo>();
@@ -701,16 +656,6 @@ namespace Telerik.WinControls.UI
                 }
                 return cell;
             }
-        }
-
-        public IEnumerator<GridViewCellInfo> GetEnumerator()
-        {
-            return m_row.Grid.Columns.Select(c => Get(c)).ToList().GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 
@@ -784,7 +729,7 @@ namespace Telerik.WinControls.UI
             m_grid.OnRowsChanged();
         }
 
-        public int IndexOf(GridViewRowInfo row)
+        internal int IndexOf(GridViewRowInfo row)
         {
             return m_rows.IndexOf(row);
         }
@@ -873,6 +818,7 @@ namespace Telerik.WinControls.UI
             m_grid.CellFormatting += Grid_CellFormatting;
             m_grid.CellValueChanged += Grid_CellValueChanged;
             m_grid.CurrentCellDirtyStateChanged += Grid_CurrentCellDirtyStateChanged;
+            m_grid.CellContentClick += Grid_CellContentClick;
             m_grid.UserAddedRow += Grid_UserAddedRow;
             m_grid.RowsRemoved += Grid_RowsRemoved;
             m_grid.CellClick += Grid_CellClick;
@@ -1059,12 +1005,9 @@ namespace Telerik.WinControls.UI
         public void PrintPreview(RadPrintDocument document)
         {
             document.AssociatedObject = this;
-            using (PrintPreviewDialog dialog = new PrintPreviewDialog())
+            using (PrintPreviewForm preview = new PrintPreviewForm(document))
             {
-                dialog.Document = document;
-                dialog.Width = 800;
-                dialog.Height = 600;
-                dialog.ShowDialog(FindForm());
+                preview.ShowDialog(FindForm());
             }
         }
 
@@ -1077,7 +1020,6 @@ namespace Telerik.WinControls.UI
             GridDataCellElement element = new GridDataCellElement();
             element.Parent = RootElement;
             element.ColumnInfo = column;
-            element.RowInfo = row;
             element.Value = cell.Value;
             element.Text = cell.Value != null && !(cell.Value is Image) ? Convert.ToString(cell.Value) : string.Empty;
             element.TextAlignment = column.TextAlignment;
@@ -1176,6 +1118,11 @@ namespace Telerik.WinControls.UI
                 OnRowsChanged();
                 return;
             }
+            if (Columns.OfType<GridViewComboBoxColumn>().Any(c => c.LacksItem(row.Cells.Get(c).Value)))
+            {
+                OnRowsChanged();
+                return;
+            }
             m_syncing = true;
             try
             {
@@ -1207,6 +1154,12 @@ namespace Telerik.WinControls.UI
             int columnIndex = column != null ? Columns.IndexOf(column) : -1;
             if (rowIndex < 0 || columnIndex < 0 || rowIndex >= m_grid.Rows.Count || columnIndex >= m_grid.Columns.Count)
             {
+                return;
+            }
+            GridViewComboBoxColumn combo = column as GridViewComboBoxColumn;
+            if (combo != null && combo.LacksItem(cell.Value))
+            {
+                OnRowsChanged();
                 return;
             }
             m_syncing = true;
@@ -1278,9 +1231,17 @@ namespace Telerik.WinControls.UI
                     foreach (GridViewDataColumn c in Columns)
                     {
                         c.ReleaseGridColumn();
+                        c.Owner = this;
                         m_grid.Columns.Add(c.CreateGridColumn());
                     }
                 }
+                // The combo choices are set while no row shows (the new-row line included).
+                m_grid.AllowUserToAddRows = false;
+                foreach (GridViewComboBoxColumn combo in Columns.OfType<GridViewComboBoxColumn>())
+                {
+                    combo.FillItems(Rows.Select(r => r.Cells.Get(combo).Value).ToList());
+                }
+                ApplyOptions();
                 if (m_grid.Columns.Count == 0 || Rows.Count == 0)
                 {
                     return;
@@ -1363,6 +1324,15 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>A click on a check box is committed at once (Mono raises no dirty-state change for it).</summary>
+        private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (m_grid.CurrentCell is DataGridViewCheckBoxCell && m_grid.IsCurrentCellInEditMode)
+            {
+                m_grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
+        }
+
         private void Grid_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
             if (!m_syncing)
@@ -1390,8 +1360,7 @@ namespace Telerik.WinControls.UI
         {
             if (e.RowIndex >= 0 && e.RowIndex < Rows.Count)
             {
-                GridViewColumn column = e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null;
-                CellClick?.Invoke(this, new GridViewCellEventArgs(Rows[e.RowIndex], column));
+                CellClick?.Invoke(this, new GridViewCellEventArgs(Rows[e.RowIndex]));
             }
         }
 
@@ -1401,9 +1370,7 @@ namespace Telerik.WinControls.UI
             {
                 return;
             }
-            GridViewComboBoxColumn combo = Columns[e.ColumnIndex] as GridViewComboBoxColumn;
-            EditorRequired?.Invoke(this, new EditorRequiredEventArgs(
-                combo != null ? typeof(GridComboBoxEditor) : typeof(TextBox), combo != null ? combo.Editor : null));
+            EditorRequired?.Invoke(this, new EditorRequiredEventArgs());
         }
 
         /// <summary>The combo editor raises its column's ValueChanging as the user picks an item.</summary>

@@ -1,9 +1,11 @@
 // Stand-in for Telerik UI for WinForms (not to be had here): RadPrintDocument, which prints a RadGridView as a
 // table (cells as CellFormatting shows them) with a header and a footer line, over as many pages as it needs.
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
+using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
 {
@@ -24,9 +26,32 @@ namespace Telerik.WinControls.UI
         protected override void OnPrintPage(PrintPageEventArgs e)
         {
             base.OnPrintPage(e);
+            e.HasMorePages = DrawPage(e.Graphics, e.MarginBounds);
+        }
+
+        /// <summary>Draws every page on a bitmap (letter size, 100 pixels an inch) for the preview.</summary>
+        internal List<Image> RenderPages()
+        {
+            List<Image> pages = new List<Image>();
+            m_nextRow = 0;
+            bool more = true;
+            while (more && pages.Count < 500)
+            {
+                Bitmap page = new Bitmap(850, 1100);
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    g.Clear(Color.White);
+                    more = DrawPage(g, new Rectangle(75, 100, 700, 900));
+                }
+                pages.Add(page);
+            }
+            return pages;
+        }
+
+        /// <summary>Draws the next page: header, the table rows that fit, footer. Returns true when rows are left.</summary>
+        private bool DrawPage(Graphics g, Rectangle area)
+        {
             RadGridView grid = AssociatedObject;
-            Graphics g = e.Graphics;
-            Rectangle area = e.MarginBounds;
             using (Font font = new Font(FontFamily.GenericSansSerif, 9f))
             using (Font bold = new Font(FontFamily.GenericSansSerif, 9f, FontStyle.Bold))
             using (StringFormat center = new StringFormat { Alignment = StringAlignment.Center })
@@ -36,8 +61,7 @@ namespace Telerik.WinControls.UI
                 g.DrawString(MiddleFooter ?? string.Empty, font, Brushes.Black, new RectangleF(area.Left, area.Bottom + lineHeight, area.Width, lineHeight), center);
                 if (grid == null || grid.Columns.Count == 0)
                 {
-                    e.HasMorePages = false;
-                    return;
+                    return false;
                 }
 
                 int columns = grid.Columns.Count;
@@ -79,7 +103,7 @@ namespace Telerik.WinControls.UI
                     y += lineHeight;
                     m_nextRow++;
                 }
-                e.HasMorePages = m_nextRow < grid.Rows.Count;
+                return m_nextRow < grid.Rows.Count;
             }
         }
 
@@ -94,6 +118,69 @@ namespace Telerik.WinControls.UI
                 return StringAlignment.Center;
             }
             return StringAlignment.Near;
+        }
+    }
+
+    /// <summary>Shows the pages of a RadPrintDocument (drawn here, so no printer is needed) with a Print button.</summary>
+    internal sealed class PrintPreviewForm : Form
+    {
+        public PrintPreviewForm(RadPrintDocument document)
+        {
+            Text = "Print Preview - " + document.DocumentName;
+            Size = new Size(920, 760);
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+
+            FlowLayoutPanel pages = new FlowLayoutPanel();
+            pages.Dock = DockStyle.Fill;
+            pages.AutoScroll = true;
+            pages.FlowDirection = FlowDirection.TopDown;
+            pages.WrapContents = false;
+            pages.BackColor = Color.DarkGray;
+            foreach (Image page in document.RenderPages())
+            {
+                PictureBox box = new PictureBox();
+                box.Image = page;
+                box.Size = page.Size;
+                box.Margin = new Padding(12);
+                pages.Controls.Add(box);
+            }
+
+            ToolStrip tools = new ToolStrip();
+            tools.Items.Add("Print...", null, (s, e) =>
+            {
+                try
+                {
+                    using (PrintDialog dialog = new PrintDialog())
+                    {
+                        dialog.Document = document;
+                        if (dialog.ShowDialog(this) == DialogResult.OK)
+                        {
+                            document.Print();
+                        }
+                    }
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(this, ex.Message, "Print", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            });
+            tools.Items.Add("Close", null, (s, e) => Close());
+
+            Controls.Add(pages);
+            Controls.Add(tools);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                foreach (PictureBox box in Controls.OfType<FlowLayoutPanel>().SelectMany(p => p.Controls.OfType<PictureBox>()))
+                {
+                    box.Image.Dispose();
+                }
+            }
+            base.Dispose(disposing);
         }
     }
 }
