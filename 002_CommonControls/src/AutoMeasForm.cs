@@ -2059,7 +2059,7 @@ namespace CommonControls
             try
             {
                 System.Drawing.Bitmap image = new Bitmap(Width, Height);
-                DrawToBitmap(image, DisplayRectangle);
+                this.DrawToBitmapWithChildren(image, DisplayRectangle);
 
                 PdfDocument doc = new PdfDocument();
                 PdfPage page = doc.AddPage();
@@ -2231,7 +2231,7 @@ namespace CommonControls
         {
             // DrawToBitmap captures the form as it is on screen now, including the current values.
             System.Drawing.Bitmap image = new Bitmap(Width, Height);
-            DrawToBitmap(image, DisplayRectangle);
+            this.DrawToBitmapWithChildren(image, DisplayRectangle);
 
             PdfPage page = doc.AddPage();
 

@@ -55,6 +55,23 @@ namespace CommonControls
         }
 
         /// <summary>
+        /// Control.DrawToBitmap with the visible child controls drawn over it at their places, as on
+        /// Windows; Mono's DrawToBitmap draws the control alone.
+        /// </summary>
+        public static void DrawToBitmapWithChildren(this Control control, Bitmap bitmap, Rectangle targetBounds)
+        {
+            control.DrawToBitmap(bitmap, targetBounds);
+            for (int i = control.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = control.Controls[i];
+                if (child.Visible)
+                {
+                    child.DrawToBitmapWithChildren(bitmap, new Rectangle(targetBounds.X + child.Left, targetBounds.Y + child.Top, child.Width, child.Height));
+                }
+            }
+        }
+
+        /// <summary>
         /// Draws a captured bitmap on a PDF page; PDFsharp takes it as a PNG image.
         /// </summary>
         public static void DrawImage(this XGraphics graphics, Image image, double x, double y, double width, double height)

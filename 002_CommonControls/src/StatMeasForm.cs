@@ -715,7 +715,7 @@ namespace CommonControls
         private void ExportPDF()
         {
             Bitmap bitmap = new Bitmap(this.Width, this.Height);
-            DrawToBitmap(bitmap, this.DisplayRectangle);
+            this.DrawToBitmapWithChildren(bitmap, this.DisplayRectangle);
             PdfDocument doc = new PdfDocument();
             PdfPage page = doc.AddPage();
             XGraphics xgraph = XGraphics.FromPdfPage(page);

@@ -207,7 +207,7 @@ namespace Telerik.WinControls.UI
                 }
                 else
                 {
-                    weights += Math.Max(1, item.Bounds.Height);
+                    weights += Weight(item);
                 }
             }
             int free = Math.Max(0, ClientSize.Height - fixedHeight);
@@ -219,7 +219,7 @@ namespace Telerik.WinControls.UI
                 int h = FixedHeight(item);
                 if (h < 0)
                 {
-                    seen += Math.Max(1, item.Bounds.Height);
+                    seen += Weight(item);
                     int share = weights > 0 ? (int)((long)free * seen / weights) : 0;
                     h = share - given;
                     given = share;
@@ -330,6 +330,19 @@ namespace Telerik.WinControls.UI
             PerformLayout();
             Invalidate();
             return true;
+        }
+
+        /// <summary>
+        /// Share of the free height: the designed height, but a group designed collapsed (no taller than its header)
+        /// weighs as much as the tallest item once expanded, so its table shows.
+        /// </summary>
+        private int Weight(RadItem item)
+        {
+            if (item is LayoutControlGroupItem && item.Bounds.Height <= HeaderHeight)
+            {
+                return Math.Max(1, m_items.Max(i => i.Bounds.Height));
+            }
+            return Math.Max(1, item.Bounds.Height);
         }
 
         /// <summary>Height of an item that does not stretch, or -1.</summary>
