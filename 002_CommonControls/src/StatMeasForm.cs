@@ -901,7 +901,9 @@ namespace CommonControls
             this.radPanel1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.radPanel1.AutoScroll = true;
+            // Not scrolling: Mono lays the anchored grid and Export button of a scrolling panel out
+            // against the largest size it has had, so once the docked form shrank, Export lay out of reach.
+            this.radPanel1.AutoScroll = false;
             this.radPanel1.Controls.Add(this.radButton4);
             this.radPanel1.Controls.Add(this.radDropDownButton1);
             this.radPanel1.Controls.Add(this.radLabel2);
