@@ -2240,11 +2240,11 @@ namespace CommonControls
             float numer = image.Width;
             float denom = image.Height;
             int pgWidth = (int)(page.Width.Value);
-            // Scales so the form fits the page. A wide image is fitted to the page width, a tall
-            // one to the page height. For example, a 300×600 image on a 600×800 page is taller
-            // than wide, so ratio is 600/800 = 0.75 and it is drawn at 400×800.
+            // Scales so the whole form fits the page: by the page width, or by the page height
+            // where that needs the larger ratio. For example, a 300×600 image on a 600×800 page
+            // gives 600/800 = 0.75 by height, so it is drawn at 400×800.
             float ratio = (float)numer / (float)pgWidth;
-            if (numer < denom)
+            if (denom / (int)(page.Height.Value) > ratio)
             {
                 int pgHeight = (int)(page.Height.Value);
                 ratio = (float)denom / (float)pgHeight;

@@ -825,7 +825,7 @@ namespace CommonControls
 
                     var pgWidth = (int)pdfPage.Width.Value;
                     var factor = imWidth / pgWidth;
-                    if (imWidth < imHeight)
+                    if (imHeight / (int)pdfPage.Height.Value > factor)
                     {
                         var pgHeight = (int)pdfPage.Height.Value;
                         factor = imHeight / pgHeight;

@@ -728,14 +728,14 @@ namespace CommonControls
             var coordWidth = bitmap.Width;
             var pageWidth = (int)page.Width.Value;
             float coordScale = ((float)coordWidth / (float)pageWidth);
-            if (coordWidth < coordHeight)//for portait
+            if ((float)coordHeight / (int)page.Height.Value > coordScale)
             {
                 var pageHeight = (int)page.Height.Value;
                 coordScale = (float)coordHeight / (float)pageHeight;
             }
-            // The bitmap is scaled by page width, or by page height when it is taller than wide.
-            // For example, a 320×620 bitmap on an 842 pt high page gives a scale of about 0.736
-            // and is drawn about 435×842.
+            // The bitmap is scaled by page width, or by page height where that needs the larger
+            // scale, so all of it fits. For example, a 320×620 bitmap on an 842 pt high page gives
+            // a scale of about 0.736 and is drawn about 435×842.
             xgraph.DrawImage(bitmap, 0, 0, coordWidth / coordScale, coordHeight / coordScale);
             var guid = Guid.NewGuid();
             // The Guid gives each capture its own file under the user's application data folder.
