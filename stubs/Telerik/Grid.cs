@@ -811,6 +811,15 @@ namespace Telerik.WinControls.UI
             m_rows.Insert(Math.Min(index, m_rows.Count), row);
         }
 
+        /// <summary>Row dragged to another place in the shown table.</summary>
+        internal void Move(int from, int to)
+        {
+            GridViewRowInfo row = m_rows[from];
+            m_rows.RemoveAt(from);
+            m_rows.Insert(to, row);
+            m_grid.OnRowsChanged();
+        }
+
         internal void RemoveAt(int index, bool fromView)
         {
             m_rows.RemoveAt(index);
@@ -842,6 +851,7 @@ namespace Telerik.WinControls.UI
         private bool m_syncing;
         private bool m_structureDirty;
         private int m_deferCount;
+        private int m_dragRow = -1;
         private int m_toolTipRow = -1;
         private int m_toolTipColumn = -1;
 
@@ -887,6 +897,8 @@ namespace Telerik.WinControls.UI
             m_grid.Click += (s, e) => OnClick(e);
             m_grid.DoubleClick += (s, e) => OnDoubleClick(e);
             m_grid.MouseClick += (s, e) => OnMouseClick(e);
+            m_grid.MouseDown += Grid_MouseDown;
+            m_grid.MouseUp += Grid_MouseUp;
             m_grid.GotFocus += (s, e) => OnGotFocus(e);
             m_grid.LostFocus += (s, e) => OnLostFocus(e);
             Controls.Add(m_grid);
@@ -933,6 +945,11 @@ namespace Telerik.WinControls.UI
                 try
                 {
                     int index = value != null ? value.Index : -1;
+                    if (value == null && m_grid.CurrentCell != null && m_grid.CurrentCell.RowIndex == m_grid.NewRowIndex)
+                    {
+                        // The new-row line reads as null; setting that back keeps the user on it.
+                        return;
+                    }
                     if (index < 0 || index >= m_grid.Rows.Count || m_grid.Columns.Count == 0)
                     {
                         m_grid.CurrentCell = null;
@@ -1368,11 +1385,21 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>
+        /// Rows above the new-row line that are not yet among Rows join them with their values. Mono raises this as
+        /// the line is entered (nothing to add yet) and again once a value was committed on it.
+        /// </summary>
         private void Grid_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
-            if (!m_syncing)
+            while (!m_syncing && Rows.Count < m_grid.NewRowIndex)
             {
-                Rows.InsertFromView(e.Row.Index - 1, new GridViewDataRowInfo(this));
+                int index = Rows.Count;
+                GridViewDataRowInfo row = new GridViewDataRowInfo(this);
+                Rows.InsertFromView(index, row);
+                for (int c = 0; c < Columns.Count && c < m_grid.Columns.Count; c++)
+                {
+                    row.Cells.Get(Columns[c]).SetValueFromView(m_grid.Rows[index].Cells[c].Value);
+                }
             }
         }
 
@@ -1388,6 +1415,24 @@ namespace Telerik.WinControls.UI
                 {
                     Rows.RemoveAt(i, true);
                 }
+            }
+        }
+
+        /// <summary>With AllowRowReorder, a row dragged by one of its cells is dropped where the mouse is let go.</summary>
+        private void Grid_MouseDown(object sender, MouseEventArgs e)
+        {
+            int row = m_grid.HitTest(e.X, e.Y).RowIndex;
+            m_dragRow = MasterTemplate.AllowRowReorder && e.Button == MouseButtons.Left && row >= 0 && row < Rows.Count ? row : -1;
+        }
+
+        private void Grid_MouseUp(object sender, MouseEventArgs e)
+        {
+            int from = m_dragRow;
+            int to = m_grid.HitTest(e.X, e.Y).RowIndex;
+            m_dragRow = -1;
+            if (from >= 0 && to >= 0 && to < Rows.Count && to != from)
+            {
+                Rows.Move(from, to);
             }
         }
 
