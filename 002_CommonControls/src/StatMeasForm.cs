@@ -715,7 +715,7 @@ namespace CommonControls
         private void ExportPDF()
         {
             Bitmap bitmap = new Bitmap(this.Width, this.Height);
-            DrawToBitmap(bitmap, this.DisplayRectangle);
+            this.DrawToBitmapWithChildren(bitmap, this.DisplayRectangle);
             PdfDocument doc = new PdfDocument();
             PdfPage page = doc.AddPage();
             XGraphics xgraph = XGraphics.FromPdfPage(page);
@@ -728,14 +728,14 @@ namespace CommonControls
             var coordWidth = bitmap.Width;
             var pageWidth = (int)page.Width.Value;
             float coordScale = ((float)coordWidth / (float)pageWidth);
-            if (coordWidth < coordHeight)//for portait
+            if ((float)coordHeight / (int)page.Height.Value > coordScale)
             {
                 var pageHeight = (int)page.Height.Value;
                 coordScale = (float)coordHeight / (float)pageHeight;
             }
-            // The bitmap is scaled by page width, or by page height when it is taller than wide.
-            // For example, a 320×620 bitmap on an 842 pt high page gives a scale of about 0.736
-            // and is drawn about 435×842.
+            // The bitmap is scaled by page width, or by page height where that needs the larger
+            // scale, so all of it fits. For example, a 320×620 bitmap on an 842 pt high page gives
+            // a scale of about 0.736 and is drawn about 435×842.
             xgraph.DrawImage(bitmap, 0, 0, coordWidth / coordScale, coordHeight / coordScale);
             var guid = Guid.NewGuid();
             // The Guid gives each capture its own file under the user's application data folder.
@@ -901,7 +901,9 @@ namespace CommonControls
             this.radPanel1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.radPanel1.AutoScroll = true;
+            // Not scrolling: Mono lays the anchored grid and Export button of a scrolling panel out
+            // against the largest size it has had, so once the docked form shrank, Export lay out of reach.
+            this.radPanel1.AutoScroll = false;
             this.radPanel1.Controls.Add(this.radButton4);
             this.radPanel1.Controls.Add(this.radDropDownButton1);
             this.radPanel1.Controls.Add(this.radLabel2);
