@@ -1224,6 +1224,8 @@ namespace CommonControls {
                 m_ResourcesForm = new ResourcesForm(this);
                 m_resourceWin = radDock1.DockControl(m_ResourcesForm, DockPosition.Bottom, DockType.ToolWindow);
                 m_ResourcesForm.TextChanged += new EventHandler(m_ResourcesForm_TextChanged);
+                // The form's Load may already have filled the list and set its count into Text.
+                m_resourceWin.Text = m_ResourcesForm.Text;
                 m_resourceWin.Tag = m_ResourcesForm;
                 m_resourceWin.AllowedDockState = AllowedDockState.Docked | AllowedDockState.Hidden | AllowedDockState.AutoHide | AllowedDockState.Floating;
                 m_resourceWin.CloseAction = DockWindowCloseAction.Close;

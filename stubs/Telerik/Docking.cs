@@ -683,6 +683,8 @@ namespace Telerik.WinControls.UI.Docking
         /// <summary>Hosts the control in a new window docked at the given edge (or as a document).</summary>
         public HostWindow DockControl(Control control, DockPosition position, DockType dockType)
         {
+            // The size the control asks for, read before the host window's Fill docking resizes it.
+            Size size = control.Size;
             HostWindow w = CreateHostWindow(control, dockType);
             if (dockType == DockType.Document || position == DockPosition.Fill)
             {
@@ -693,7 +695,7 @@ namespace Telerik.WinControls.UI.Docking
             {
                 w.SetDockStateSilently(DockState.Docked);
                 w.LastSide = position;
-                PlaceInStrip(w, CreateToolStrip(position, SideSize(position, control.Size)));
+                PlaceInStrip(w, CreateToolStrip(position, SideSize(position, size)));
             }
             OnDockWindowAdded(new DockWindowEventArgs(w));
             SetActiveWindow(w);

@@ -868,6 +868,8 @@ namespace Telerik.WinControls.UI
             m_grid.AllowUserToOrderColumns = false;
             m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             m_grid.ShowCellToolTips = false;
+            // Mono shows a tooltip only in the active form unless ShowAlways; a grid in a docked form never is.
+            m_toolTip.ShowAlways = true;
             m_grid.EditMode = DataGridViewEditMode.EditOnEnter;
             m_grid.BorderStyle = BorderStyle.None;
             m_grid.CellFormatting += Grid_CellFormatting;
@@ -876,6 +878,7 @@ namespace Telerik.WinControls.UI
             m_grid.UserAddedRow += Grid_UserAddedRow;
             m_grid.RowsRemoved += Grid_RowsRemoved;
             m_grid.CellClick += Grid_CellClick;
+            m_grid.CellContentClick += Grid_CellContentClick;
             m_grid.CellBeginEdit += Grid_CellBeginEdit;
             m_grid.EditingControlShowing += Grid_EditingControlShowing;
             m_grid.CellMouseEnter += Grid_CellMouseEnter;
@@ -1358,6 +1361,15 @@ namespace Telerik.WinControls.UI
         private void Grid_CurrentCellDirtyStateChanged(object sender, EventArgs e)
         {
             if (m_grid.IsCurrentCellDirty && m_grid.CurrentCell is DataGridViewCheckBoxCell)
+            {
+                m_grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
+        }
+
+        /// <summary>Mono toggles a check box without marking the cell dirty, so the click is committed here.</summary>
+        private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (m_grid.CurrentCell is DataGridViewCheckBoxCell)
             {
                 m_grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
