@@ -237,6 +237,8 @@ namespace PowerMeterManagement
                 ApplyAll();
             }
             Raise("ReplaceChannel");
+            // The views stop measuring on ReplaceChannel and resume, under the new name, on Open.
+            Raise("Open");
         }
 
         public void ErrorQuery(ref int code, ref string message)
