@@ -143,6 +143,25 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void ReplugOfItsSensorReconnectsTheAnalyzer()
+        {
+            ResourcesForm list = OpenMain(S101 + ";" + S102);
+            m_main.AddNewGraphChannel(S101);
+            VirtualPowerMeter meter = VirtualPowerMeter.GetByResourceName(S101);
+            var events = new List<string>();
+            meter.PropertyChanged += (s, e) => events.Add(e.PropertyName);
+
+            // The plug notification (Windows only) ends in the same refresh as Refresh List.
+            Environment.SetEnvironmentVariable(Attached, S102);
+            Call(list, "radButtonElement1_Click");
+            Assert.DoesNotContain("Open", events);
+            Environment.SetEnvironmentVariable(Attached, S101 + ";" + S102);
+            Call(list, "radButtonElement1_Click");
+            Assert.Equal("Open", events.First(p => p == "Open" || p == "Reset"));
+            Assert.Contains("Reset", events);
+        }
+
+        [Fact]
         public void SimulationGivesAnAnalyzerWithTheWizardsSettings()
         {
             ResourcesForm list = OpenMain(null);
