@@ -823,6 +823,8 @@ namespace Telerik.WinControls.UI
             m_grid.AllowUserToOrderColumns = false;
             m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             m_grid.ShowCellToolTips = false;
+            // Mono shows a tooltip only in the active form unless ShowAlways; a grid in a docked form never is.
+            m_toolTip.ShowAlways = true;
             m_grid.EditMode = DataGridViewEditMode.EditOnEnter;
             // Its own binding context: Mono rebinds a grid when its form first makes one, and that
             // rebind starts an edit on the new-row line and leaves its combo editor behind.
@@ -1346,10 +1348,10 @@ namespace Telerik.WinControls.UI
             }
         }
 
-        /// <summary>A click on a check box is committed at once (Mono raises no dirty-state change for it).</summary>
+        /// <summary>Mono toggles a check box without marking the cell dirty, so the click is committed here.</summary>
         private void Grid_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (m_grid.CurrentCell is DataGridViewCheckBoxCell && m_grid.IsCurrentCellInEditMode)
+            if (m_grid.CurrentCell is DataGridViewCheckBoxCell)
             {
                 m_grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             }
