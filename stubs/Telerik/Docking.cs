@@ -256,26 +256,29 @@ namespace Telerik.WinControls.UI.Docking
         {
         }
 
+        /// <summary>
+        /// Sizes a tool strip at the dock's edge from SizeInfo.AbsoluteSize, at most 2/5 of the dock and half of the
+        /// room it shares with the document area, so documents stay visible.
+        /// </summary>
         internal void ApplySize()
         {
-            Size size = SizeInfo.AbsoluteSize;
-            Control parent = Parent;
-            if (Side == DockPosition.Left || Side == DockPosition.Right)
+            if (Side == DockPosition.Fill || Parent == null)
             {
-                int max = parent != null && parent.Width > 0 ? parent.Width * 2 / 5 : int.MaxValue;
-                if (size.Width > 0)
-                {
-                    Width = Math.Min(size.Width, max);
-                }
+                return;
             }
-            else if (Side == DockPosition.Top || Side == DockPosition.Bottom)
+            int wanted = IsVertical ? SizeInfo.AbsoluteSize.Width : SizeInfo.AbsoluteSize.Height;
+            if (wanted <= 0)
             {
-                int max = parent != null && parent.Height > 0 ? parent.Height * 2 / 5 : int.MaxValue;
-                if (size.Height > 0)
-                {
-                    Height = Math.Min(size.Height, max);
-                }
+                return;
             }
+            int max = IsVertical ? Parent.Width * 2 / 5 : Parent.Height * 2 / 5;
+            Control documents = DockManager != null ? DockManager.MainDocumentContainer : null;
+            if (documents != null && documents.Parent == Parent)
+            {
+                int room = Extent + (IsVertical ? documents.Width : documents.Height);
+                max = Math.Min(max, room / 2);
+            }
+            Extent = max > 0 ? Math.Min(wanted, max) : wanted;
         }
 
         /// <summary>Size across the dock edge (width at the left or right, height at the top or bottom), uncollapsed.</summary>

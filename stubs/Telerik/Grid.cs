@@ -1236,6 +1236,8 @@ namespace Telerik.WinControls.UI
             }
             m_structureDirty = false;
             m_syncing = true;
+            // No editor may open while the rows are rebuilt (Mono opens one on the first cell).
+            m_grid.EditMode = DataGridViewEditMode.EditProgrammatically;
             try
             {
                 int firstRow = m_grid.Rows.Count > 0 ? m_grid.FirstDisplayedScrollingRowIndex : -1;
@@ -1283,6 +1285,7 @@ namespace Telerik.WinControls.UI
             finally
             {
                 m_syncing = false;
+                m_grid.EditMode = DataGridViewEditMode.EditOnEnter;
             }
         }
 
