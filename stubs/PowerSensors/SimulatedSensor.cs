@@ -311,10 +311,12 @@ namespace PowerSensors
                 Start = Delay - Position * Timebase,
                 TimePerPoint = dt
             };
+            // a skew delays the trigger, so the signal shows that much earlier (the automated
+            // deskew adds the measured edge delay to it)
             double skew = InternalSkew + ExternalSkew + SlaveSkew;
             for (int i = 0; i < n; i++)
             {
-                double t0 = tTrigger + trace.TimeOf(i) - skew;
+                double t0 = tTrigger + trace.TimeOf(i) + skew;
                 double sum = 0, mn = double.MaxValue, mx = double.MinValue;
                 for (int j = 0; j < SubSamples; j++)
                 {

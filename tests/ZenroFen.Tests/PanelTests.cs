@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CommonControls;
+using PowerMeterManagement;
+using Telerik.WinControls;
+using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace ZenroFen.Tests
+{
+    /// <summary>
+    /// The analyzer's control panels (Time/Trigger, Channel, Marker, Stat Mode Control), created as the
+    /// analyzer window creates them, on a simulated two-channel meter.
+    /// </summary>
+    public class PanelTests
+    {
+        static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        /// <summary>Answers every message box shown from now on with answer, and keeps its text.</summary>
+        static List<string> AnswerMessageBoxes(DialogResult answer)
+        {
+            var texts = new List<string>();
+            RadMessageBox.Instance.Shown += (s, e) =>
+            {
+                texts.Add(string.Join(" ", ((Form)s).Controls.OfType<Label>().Select(l => l.Text)));
+                ((Form)s).DialogResult = answer;
+            };
+            return texts;
+        }
+
+        static void Pump()
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                Application.DoEvents();
+            }
+        }
+
+        /// <summary>Shows the panel, runs the job, then closes the panel and the meter.</summary>
+        static void WithPanel<TForm>(Func<string, TForm> create, Action<TForm, VirtualPowerMeter> job) where TForm : Form
+        {
+            VirtualPowerMeter meter = PowerMeterTests.OpenPulseMeter(2);
+            TForm form = create(meter.ResourceName);
+            try
+            {
+                form.Show();
+                Pump();
+                job(form, meter);
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+                meter.Close(true);
+            }
+        }
+
+        [Fact]
+        public void TimeTriggerPanelSetsTimebaseDelayPositionAndTrigger()
+        {
+            WithPanel(r => new TimeTrigForm(r), (f, meter) =>
+            {
+                var timebase = Field<RadDropDownList>(f, "TimebaseDropdown");
+                timebase.SelectedIndex = timebase.Items.IndexOf(Utilities.GetLabelFromTimebase(2e-6f));
+                Assert.Equal(2e-6f, meter.Timebase, 9);
+
+                var delay = Field<RadSpinEditor>(f, "radSpinEditor2");
+                delay.Value = 1.5m;
+                Assert.Equal(1.5e-6f, meter.Delay, 9);
+                Call(f, "radButton1_Click", null, EventArgs.Empty);
+                Assert.Equal(0f, meter.Delay);
+                Assert.Equal(0m, delay.Value);
+
+                var pos = Field<RadSpinEditor>(f, "TrigSpinEditor");
+                pos.Value = 2.5m;
+                Assert.Equal(2.5f, meter.Vernier, 3);
+                Assert.Equal(2.5f, Field<RadTrackBar>(f, "TrigPosTrackBar").Value, 3);
+                Call(f, "TrigPosTrackBar_MouseWheel", null, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+                Assert.Equal(2.6f, meter.Vernier, 3);
+
+                var source = Field<RadDropDownList>(f, "sourceDropdown");
+                source.SelectedIndex = source.Items.IndexOf("CH2");
+                Assert.Equal(PwrSnsrTriggerSourceEnum.TriggerSourceChannel2, meter.TriggerSource);
+
+                var mode = Field<RadDropDownList>(f, "ModeDropdown");
+                mode.SelectedIndex = mode.Items.IndexOf("Normal");
+                Assert.Equal(PwrSnsrTriggerModeEnum.TriggerModeNormal, meter.TriggerMode);
+                Field<RadSpinEditor>(f, "radSpinEditor1").Value = -7m;
+                Assert.Equal(-7f, meter.TriggerLevel, 3);
+                Field<RadRadioButton>(f, "radRadioButton1").IsChecked = true;
+                Assert.Equal(PwrSnsrTriggerSlopeEnum.TriggerSlopeNegative, meter.TriggerSlope);
+
+                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 5m;
+                Assert.Equal(5e-6f, meter.Holdoff, 9);
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                Assert.Equal(PwrSnsrHoldoffModeEnum.HoldoffModeGap, meter.HoldoffMode);
+
+                // changes made elsewhere come back into the panel
+                meter.Timebase = 10e-6f;
+                meter.Vernier = 7;
+                meter.TriggerLevel = -3;
+                Pump();
+                Assert.Equal(Utilities.GetLabelFromTimebase(10e-6f), timebase.SelectedItem.Text);
+                Assert.Equal(7m, pos.Value);
+                Assert.Equal(-3m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
+            });
+        }
+
+        [Fact]
+        public void TimeTriggerPanelSetsSkews()
+        {
+            WithPanel(r => new TimeTrigForm(r), (f, meter) =>
+            {
+                Field<RadSpinEditor>(f, "radSpinEditor4").Value = 1.5m;
+                Assert.Equal(1.5e-9f, meter.GetInternalSkew("CH1"), 12);
+                Field<RadSpinEditor>(f, "radSpinEditor6").Value = -2m;
+                Assert.Equal(-2e-9f, meter.GetSlaveSkew(Field<RadDropDownList>(f, "slaveChanDropDownList").SelectedItem.ToString()), 12);
+                Field<RadSpinEditor>(f, "radSpinEditor5").Value = 3m;
+                Assert.Equal(3e-9f, meter.GetExternalSkew("CH1"), 12);
+            });
+        }
+
+        [Fact]
+        public void AutomatedInternalDeskewBringsTheEdgeToTheTrigger()
+        {
+            WithPanel(r => new TimeTrigForm(r), (f, meter) =>
+            {
+                meter.SetInternalSkew(3e-9f, "CH1");
+                float tb = meter.Timebase;
+                var boxes = AnswerMessageBoxes(DialogResult.OK);
+                Call(f, "radButton3_Click", null, EventArgs.Empty);
+                Assert.Empty(boxes);
+                Assert.Equal(tb, meter.Timebase);
+                // at the deskew's own set-up the first rising edge now sits on the trigger
+                meter.InitiateContinuous = false;
+                meter.Timebase = 5e-9f;
+                meter.Delay = 0;
+                meter.Vernier = 5;
+                PwrSnsrCondCodeEnum cond;
+                Assert.True(Math.Abs(meter.ReadEdgeDelay("CH1", out cond)) < 1e-10);
+            });
+        }
+
+        [Fact]
+        public void ChannelPanelSetsChannelSettings()
+        {
+            WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
+            {
+                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.Off;
+                Assert.False(meter.GetChannelOnOff("CH1"));
+                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.On;
+                Assert.True(meter.GetChannelOnOff("CH1"));
+
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                Assert.Equal(PwrSnsrUnitsEnum.WATTS, meter.GetChannelUnits("CH1"));
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                Assert.Equal(PwrSnsrUnitsEnum.DBM, meter.GetChannelUnits("CH1"));
+
+                var scale = Field<RadDropDownList>(f, "ScaleDropdown");
+                scale.SelectedIndex = scale.Items.IndexOf("5 dB");
+                Assert.Equal(5f, meter.GetVerticalScale("CH1"));
+                Field<RadSpinEditor>(f, "radSpinEditor2").Value = -12m;
+                Assert.Equal(-12f, meter.GetVerticalCenter("CH1"));
+
+                Field<RadSpinEditor>(f, "radSpinEditor1").SpinElement.ButtonUp.PerformClick();
+                Field<RadRadioButton>(f, "radRadioButton1").IsChecked = true;
+                Assert.Equal(PwrSnsrBandwidthEnum.PWR_SENSOR_LOW_BANDWIDTH, meter.GetBandwidth("CH1"));
+
+                Field<RadDropDownList>(f, "radDropDownList3").SelectedIndex = 1;
+                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 500m;
+                Assert.Equal(500e6f, meter.GetFrequency("CH1"));
+                Field<RadSpinEditor>(f, "radSpinEditor4").Value = 3m;
+                Assert.Equal(3f, meter.GetdBOffset("CH1"));
+
+                var filter = Field<RadDropDownList>(f, "radDropDownList2");
+                filter.SelectedIndex = filter.Items.IndexOf("On");
+                Assert.Equal(PwrSnsrFilterStateEnum.FILTER_ON, meter.GetFilterState("CH1"));
+                Field<RadSpinEditor>(f, "radSpinEditor6").Value = 0.5m;
+                Assert.Equal(0.5f, meter.GetFilterTime("CH1"), 4);
+                filter.SelectedIndex = filter.Items.IndexOf("Auto");
+                Assert.Equal(PwrSnsrFilterStateEnum.FILTER_AUTO, meter.GetFilterState("CH1"));
+                filter.SelectedIndex = filter.Items.IndexOf("None");
+                Assert.Equal(PwrSnsrFilterStateEnum.FILTER_OFF, meter.GetFilterState("CH1"));
+
+                Field<RadToggleButton>(f, "radToggleButton1").ToggleState = ToggleState.On;
+                Assert.True(meter.GetPeakHoldTracking("CH1"));
+                Field<RadToggleButton>(f, "radToggleButton1").ToggleState = ToggleState.Off;
+                Field<RadSpinEditor>(f, "radSpinEditor5").Value = 8m;
+                Assert.Equal(8, meter.GetPeakHoldAveraging("CH1"));
+                Call(f, "radButton4_Click", null, EventArgs.Empty);
+                Assert.Equal(0, meter.GetPeakHoldAveraging("CH1"));
+
+                // made elsewhere, read back
+                meter.SetBandwidth(PwrSnsrBandwidthEnum.PWR_SENSOR_HIGH_BANDWIDTH, "CH1");
+                meter.SetAveraging(64, "CH1");
+                meter.SetFrequency(2e9f, "CH1");
+                Pump();
+                Assert.True(Field<RadRadioButton>(f, "radRadioButton2").IsChecked);
+                Assert.Equal(64m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
+                Assert.Equal(2000m, Field<RadSpinEditor>(f, "radSpinEditor3").Value);
+                Assert.Equal(1, Field<RadDropDownList>(f, "radDropDownList3").SelectedIndex);
+            });
+        }
+    }
+}
