@@ -213,5 +213,215 @@ namespace ZenroFen.Tests
                 Assert.Equal(1, Field<RadDropDownList>(f, "radDropDownList3").SelectedIndex);
             });
         }
+            [Fact]
+        public void MarkerPanelSetsMarkersAndReferenceLines()
+        {
+            WithPanel(r => new MarkerControlForm(r), (f, meter) =>
+            {
+                // timebase 50 us: the marker times are shown in us
+                Field<RadSpinEditor>(f, "radSpinEditor1").Value = 2m;
+                Field<RadSpinEditor>(f, "radSpinEditor2").Value = 12m;
+                Assert.Equal(2e-6f, meter.get_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker1), 9);
+                Assert.Equal(12e-6f, meter.get_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker2), 9);
+                Pump();
+                Assert.StartsWith("10", Field<RadLabel>(f, "DeltaValLable").Text);
+
+                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.On;
+                Assert.True(meter.GetReflinesOn("CH1"));
+                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.Off;
+                Assert.False(meter.GetReflinesOn("CH1"));
+
+                Field<RadSpinEditor>(f, "radSpinEditor3").Value = -5m;
+                Field<RadSpinEditor>(f, "radSpinEditor4").Value = -15m;
+                Assert.Equal(-5f, meter.GetRefline1Level("CH1"), 3);
+                Assert.Equal(-15f, meter.GetRefline2Level("CH1"), 3);
+
+                // tracking: the levels follow the trace and are shown read-only
+                var mode = Field<RadDropDownList>(f, "ReflineModeDropdowm");
+                mode.SelectedIndex = mode.Items.IndexOf("TopBottom");
+                Assert.Equal(ReflineTrackingMode.TopBottom, meter.GetReflineMode("CH1"));
+                Pump();
+                Assert.False(Field<RadSpinEditor>(f, "radSpinEditor3").Visible);
+                Assert.True(Field<RadLabel>(f, "radLabel11").Visible);
+                Call(f, "timer1_Tick", null, EventArgs.Empty);
+                Assert.Equal(meter.GetRefline1Level("CH1"), float.Parse(Field<RadLabel>(f, "radLabel11").Text), 1);
+
+                // a marker moved elsewhere comes back into the panel
+                meter.set_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker1, 4e-6f);
+                Pump();
+                Assert.Equal(4m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
+            });
+        }
+
+        [Fact]
+        public void StatModePanelSetsCaptureScaleTerminationCursorAndGating()
+        {
+            WithPanel(r => new StatmodeControlForm(r, null), (f, meter) =>
+            {
+                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.On;
+                Assert.True(meter.GetStatmodeCapturing("CH1") && meter.GetStatmodeCapturing("CH2"));
+                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.Off;
+                Assert.False(meter.GetStatmodeCapturing("CH2"));
+                Call(f, "radButton1_Click", null, EventArgs.Empty);
+                Assert.True(meter.GetStatmodeCapturing("CH2"));
+                Pump();
+                Assert.Equal(ToggleState.On, Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState);
+
+                Field<RadDropDownList>(f, "dBPerDivDropdown").SelectedIndex = 2;
+                Assert.Equal(1.0, meter.GetCcdfHorizontalScale("CH2"), 3);
+                Field<RadSpinEditor>(f, "radSpinEditor1").Value = 3m;
+                Assert.Equal(3.0, meter.GetCcdfHorizontalOffset("CH2"), 3);
+
+                Field<RadDropDownList>(f, "TermActionDropDown").SelectedIndex = 2;
+                Assert.Equal(PwrSnsrTermActionEnum.PwrSnsrTermAct_Stop, meter.GetTermAction("CH2"));
+                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 1000m;
+                Assert.Equal(1000.0, meter.GetTermCount("CH2"));
+                Field<RadSpinEditor>(f, "radSpinEditor2").Value = 12m;
+                Assert.Equal(12.0, meter.GetTermtime("CH2"));
+
+                // percent cursor: decade steps from the arrow buttons
+                var cursor = Field<RadSpinEditor>(f, "radSpinEditor4");
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                Assert.Equal(VirtualPowerMeter.CursorType.Percentage, meter.CCDFCursorType);
+                meter.SetStatModeCursorPercent("CH1", 0.05);
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                Assert.Equal(0.05m, cursor.Value);
+                cursor.SpinElement.ButtonUp.PerformClick();
+                Assert.Equal(0.06, meter.GetStatModeCursorPercent("CH2"), 6);
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                Assert.Equal(VirtualPowerMeter.CursorType.Power, meter.CCDFCursorType);
+                cursor.SpinElement.ButtonDown.PerformClick();
+                Assert.Equal((double)cursor.Value, meter.GetStatModeCursorPower("CH2"), 3);
+
+                Field<RadDropDownList>(f, "radDropDownList2").SelectedIndex = 1;
+                Assert.Equal(PwrSnsrStatGatingEnum.PwrSnsrStatGating_Markers, meter.GetStatmodeGating("CH2"));
+
+                // changed elsewhere
+                meter.SetTermAction("CH1", PwrSnsrTermActionEnum.PwrSnsrTermAct_Restart);
+                meter.SetStatmodeGating("CH1", PwrSnsrStatGatingEnum.PwrSnsrStatGating_None);
+                Pump();
+                Assert.Equal(1, Field<RadDropDownList>(f, "TermActionDropDown").SelectedIndex);
+                Assert.Equal(0, Field<RadDropDownList>(f, "radDropDownList2").SelectedIndex);
+            });
+        }
+            [Fact]
+        public void ChannelPanelAllChannelsCalibrationMemoryAndAdvanced()
+        {
+            WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
+            {
+                var boxes = AnswerMessageBoxes(DialogResult.OK);
+                var chan = Field<RadDropDownList>(f, "chanDropDownList");
+                Assert.Equal(new[] { "CH1", "CH2", "All" }, chan.Items.Select(i => i.Text).ToArray());
+                meter.SetAveraging(32, "CH1");
+                chan.SelectedIndex = 2;
+                Assert.Equal(32, meter.GetAveraging("CH2"));
+                Field<RadSpinEditor>(f, "radSpinEditor4").Value = 2m;
+                Assert.Equal(2f, meter.GetdBOffset("CH1"));
+                Assert.Equal(2f, meter.GetdBOffset("CH2"));
+
+                meter.SetInternalSkew(1e-9f, "CH2");
+                Call(f, "radButton1_Click", null, EventArgs.Empty);
+                Call(f, "radButton2_Click", null, EventArgs.Empty);
+                Call(f, "radButton8_Click", null, EventArgs.Empty);
+                Assert.Empty(boxes);
+                Assert.Equal(0f, meter.GetInternalSkew("CH2"));
+
+                chan.SelectedIndex = 0;
+                Call(f, "radButton7_Click", null, EventArgs.Empty);
+                Pump();
+                Assert.Contains("MEM1", meter.GetChannelNames());
+                Assert.Contains("MEM1", chan.Items.Select(i => i.Text));
+
+                // "Advanced..." on a simulated meter edits the simulated signal; closing only hides it
+                Call(f, "radButton3_Click", null, EventArgs.Empty);
+                Form sim = f.OwnedForms.Single();
+                Assert.IsType<SimSignalForm>(sim);
+                Assert.True(sim.Visible);
+                sim.Close();
+                Assert.False(sim.Visible || sim.IsDisposed);
+            });
+        }
+
+        /// <summary>The spin editor's own arrow button: one step, then the button's click.</summary>
+        static void StepUp(RadSpinEditor editor)
+        {
+            editor.Value += editor.Step;
+            editor.SpinElement.ButtonUp.PerformClick();
+        }
+
+        static void StepDown(RadSpinEditor editor)
+        {
+            editor.Value -= editor.Step;
+            editor.SpinElement.ButtonDown.PerformClick();
+        }
+
+        [Fact]
+        public void AveragingAndDecayCountStepInPowersOfTwo()
+        {
+            WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
+            {
+                var avg = Field<RadSpinEditor>(f, "radSpinEditor1");
+                foreach (int expected in new[] { 2, 4, 8, 16 })
+                {
+                    StepUp(avg);
+                    Assert.Equal(expected, meter.GetAveraging("CH1"));
+                }
+                StepDown(avg);
+                Assert.Equal(8, meter.GetAveraging("CH1"));
+
+                var decay = Field<RadSpinEditor>(f, "radSpinEditor5");
+                decay.Value = 8m;
+                StepUp(decay);
+                Assert.Equal(16, meter.GetPeakHoldAveraging("CH1"));
+                decay.Value = 1m;
+                StepDown(decay);
+                Assert.Equal(0, meter.GetPeakHoldAveraging("CH1"));
+                Assert.True(Field<RadLabel>(f, "InfiniteLabel").Visible);
+            });
+        }
+
+        [Fact]
+        public void ScaleAndCentreFollowTheUnits()
+        {
+            WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
+            {
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                var scale = Field<RadDropDownList>(f, "ScaleDropdown");
+                Assert.Equal(Utilities.WattScaleLabels, scale.Items.Select(i => i.Text).ToArray());
+                scale.SelectedIndex = Array.FindIndex(Utilities.WattScaleLabels, l => Math.Abs(Utilities.GetWattsScaleFromLabel(l) - 1e-3) < 1e-9);
+                Assert.Equal(1e-3f, meter.GetVerticalScale("CH1"), 9);
+                Field<RadSpinEditor>(f, "radSpinEditor2").Value = 2m;
+                Assert.Equal(2e-3f, meter.GetVerticalCenter("CH1"), 9);
+                Assert.Equal("mW", Field<RadLabel>(f, "unitsLabel").Text);
+
+                meter.SetVerticalCenter("CH1", 5e-3f);
+                Pump();
+                Assert.Equal(5.0, (double)Field<RadSpinEditor>(f, "radSpinEditor2").Value, 3);
+
+                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                Assert.Equal(Utilities.dBmScaleLabels, scale.Items.Select(i => i.Text).ToArray());
+            });
+        }
+
+        [Fact]
+        public void AutomatedDeskewRefusesSetupsItCannotMeasure()
+        {
+            WithPanel(r => new TimeTrigForm(r), (f, meter) =>
+            {
+                var boxes = AnswerMessageBoxes(DialogResult.OK);
+                Call(f, "radButton5_Click", null, EventArgs.Empty);
+                Assert.Contains("must be external", boxes.Single());
+
+                meter.TriggerSource = PwrSnsrTriggerSourceEnum.TriggerSourceChannel2;
+                Pump();
+                var slave = Field<RadDropDownList>(f, "slaveChanDropDownList");
+                Assert.Equal("CH1", slave.SelectedItem.Text);
+                slave.SelectedIndex = 1;
+                Call(f, "radButton7_Click", null, EventArgs.Empty);
+                Assert.Contains("cannot be the selected channel", boxes.Last());
+                Assert.Equal(2, boxes.Count);
+            });
+        }
     }
 }
