@@ -246,14 +246,14 @@ namespace Telerik.WinControls.UI
             }
             if (e.KeyCode == Keys.Up && !m_readOnly)
             {
-                m_spinElement.ButtonUp.PerformClick();
                 PerformStepUp();
+                m_spinElement.ButtonUp.PerformClick();
                 e.Handled = true;
             }
             else if (e.KeyCode == Keys.Down && !m_readOnly)
             {
-                m_spinElement.ButtonDown.PerformClick();
                 PerformStepDown();
+                m_spinElement.ButtonDown.PerformClick();
                 e.Handled = true;
             }
             else if (e.KeyCode == Keys.Enter)

@@ -369,6 +369,9 @@ namespace ZenroFen.Tests
                 }
                 StepDown(avg);
                 Assert.Equal(8, meter.GetAveraging("CH1"));
+                // the Up arrow key steps as the button does
+                Call(avg.SpinElement.TextBoxControl, "OnKeyDown", new KeyEventArgs(Keys.Up));
+                Assert.Equal(16, meter.GetAveraging("CH1"));
 
                 var decay = Field<RadSpinEditor>(f, "radSpinEditor5");
                 decay.Value = 8m;
