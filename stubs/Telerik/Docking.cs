@@ -525,6 +525,12 @@ namespace Telerik.WinControls.UI.Docking
             {
                 Controls.Add(content);
             }
+            if (form != null && !form.IsHandleCreated)
+            {
+                // Mono raises a child form's Shown as it becomes visible, handle or not; the forms
+                // expect it after their handle exists, as it comes in WinForms.
+                IntPtr handle = form.Handle;
+            }
             content.Visible = true;
             if (string.IsNullOrEmpty(Text))
             {

@@ -8,6 +8,7 @@ using PowerMeterManagement;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
+using Telerik.WinControls.UI.Docking;
 using Xunit;
 
 namespace ZenroFen.Tests
@@ -48,14 +49,21 @@ namespace ZenroFen.Tests
             }
         }
 
-        /// <summary>Shows the panel, runs the job, then closes the panel and the meter.</summary>
+        /// <summary>
+        /// Docks the panel in an analyzer-like window, as ScenarioWindow does, runs the job, then closes the
+        /// panel, the window and the meter.
+        /// </summary>
         static void WithPanel<TForm>(Func<string, TForm> create, Action<TForm, VirtualPowerMeter> job) where TForm : Form
         {
             VirtualPowerMeter meter = PowerMeterTests.OpenPulseMeter(2);
+            var window = new Form { Width = 1000, Height = 800 };
+            var dock = new RadDock { Dock = DockStyle.Fill };
+            window.Controls.Add(dock);
+            window.Show();
             TForm form = create(meter.ResourceName);
             try
             {
-                form.Show();
+                dock.DockControl(form, DockPosition.Right, DockType.ToolWindow);
                 Pump();
                 job(form, meter);
             }
@@ -63,6 +71,8 @@ namespace ZenroFen.Tests
             {
                 form.Close();
                 form.Dispose();
+                window.Close();
+                window.Dispose();
                 meter.Close(true);
             }
         }
@@ -72,7 +82,10 @@ namespace ZenroFen.Tests
         {
             WithPanel(r => new TimeTrigForm(r), (f, meter) =>
             {
+                // the panel opens showing the meter's settings
                 var timebase = Field<RadDropDownList>(f, "TimebaseDropdown");
+                Assert.Equal(Utilities.GetLabelFromTimebase(50e-6f), timebase.SelectedItem.Text);
+                Assert.Equal("Normal", Field<RadDropDownList>(f, "ModeDropdown").SelectedItem.Text);
                 timebase.SelectedIndex = timebase.Items.IndexOf(Utilities.GetLabelFromTimebase(2e-6f));
                 Assert.Equal(2e-6f, meter.Timebase, 9);
 
