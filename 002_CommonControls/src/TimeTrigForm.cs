@@ -814,7 +814,7 @@ namespace CommonControls
         }
 
         /// <summary>
-        /// Trigger level is read-only in Line or Auto mode or with an external source, and hidden
+        /// Trigger level is read-only in AutoLevel or Auto mode or with an external source, and hidden
         /// with an external source or in Auto mode.
         /// </summary>
         private void UpdateTriggerControls()

@@ -128,6 +128,16 @@ namespace ZenroFen.Tests
                 Assert.Equal(Utilities.GetLabelFromTimebase(10e-6f), timebase.SelectedItem.Text);
                 Assert.Equal(7m, pos.Value);
                 Assert.Equal(-3m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
+
+                // AutoLevel: the meter picks the level, the panel only shows it
+                mode.SelectedIndex = mode.Items.IndexOf("AutoLevel");
+                Assert.Equal(PwrSnsrTriggerModeEnum.TriggerModeAutoLevel, meter.TriggerMode);
+                Assert.True(Field<RadSpinEditor>(f, "radSpinEditor1").ReadOnly);
+                var cond = PwrSnsrCondCodeEnum.Normal;
+                meter.FetchPeriod("CH1", ref cond);
+                Call(f, "timer1_Tick", null, EventArgs.Empty);
+                Assert.NotEqual(-3f, meter.TriggerLevel);
+                Assert.Equal(meter.TriggerLevel, (float)Field<RadSpinEditor>(f, "radSpinEditor1").Value, 1);
             });
         }
 
