@@ -33,7 +33,8 @@ namespace PowerMeterManagement
         public bool StatmodeCapturing { get; set; }
         public PwrSnsrStatGatingEnum StatmodeGating { get; set; }
         public PwrSnsrTermActionEnum TermAction { get; set; } = PwrSnsrTermActionEnum.TermActionRestart;
-        public double TermCount { get; set; } = 1e8;
+        /// <summary>In megasamples, as the Stat Mode Control panel enters it ("Term Count (MSa)").</summary>
+        public double TermCount { get; set; } = 100;
         public double TermTime { get; set; } = 10;
         public int CcdfTraceCount { get; set; } = 500;
         public double CcdfHorizontalScale { get; set; } = 2;

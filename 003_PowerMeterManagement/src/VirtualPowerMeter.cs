@@ -1748,7 +1748,7 @@ namespace PowerMeterManagement
             s.GateStart = Math.Min(m.Marker1Position, m.Marker2Position);
             s.GateEnd = Math.Max(m.Marker1Position, m.Marker2Position);
             s.TermAction = (int)c.S.TermAction;
-            s.TermCount = c.S.TermCount;
+            s.TermCount = c.S.TermCount * 1e6;
             s.TermTime = c.S.TermTime;
             if (changed)
             {

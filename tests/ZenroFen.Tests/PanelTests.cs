@@ -281,6 +281,7 @@ namespace ZenroFen.Tests
         {
             WithPanel(r => new StatmodeControlForm(r, null), (f, meter) =>
             {
+                Assert.Equal(100m, Field<RadSpinEditor>(f, "radSpinEditor3").Value);
                 Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.On;
                 Assert.True(meter.GetStatmodeCapturing("CH1") && meter.GetStatmodeCapturing("CH2"));
                 Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.Off;
@@ -301,6 +302,14 @@ namespace ZenroFen.Tests
                 Assert.Equal(1000.0, meter.GetTermCount("CH2"));
                 Field<RadSpinEditor>(f, "radSpinEditor2").Value = 12m;
                 Assert.Equal(12.0, meter.GetTermtime("CH2"));
+                // the count is in megasamples: capture stops after 0.1 MSa, two blocks of 50000
+                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 0.1m;
+                Call(f, "radButton1_Click", null, EventArgs.Empty);
+                for (int i = 0; i < 4; i++)
+                {
+                    meter.FetchStatisticalMeasurementArray("CH1");
+                }
+                Assert.Equal(100000.0, (double)meter.FetchStatisticalMeasurementArray("CH1").SampleCount);
 
                 // percent cursor: decade steps from the arrow buttons
                 var cursor = Field<RadSpinEditor>(f, "radSpinEditor4");
