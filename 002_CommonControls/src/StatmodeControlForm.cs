@@ -35,7 +35,7 @@ namespace CommonControls
         /// Matches substrings, so any property name containing one of these words triggers a full
         /// SetupControls.
         /// </summary>
-        System.Text.RegularExpressions.Regex m_regex1 = new System.Text.RegularExpressions.Regex(@"CDF|STATMODE|STATISTICAL|TERM|TRACECOUNT|CURSOR", System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        System.Text.RegularExpressions.Regex m_regex1 = new System.Text.RegularExpressions.Regex(@"CDF|STATMODE|STATISTICAL|TERM|TRACECOUNT|CURSOR|RESET", System.Text.RegularExpressions.RegexOptions.Compiled | System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
         private System.ComponentModel.IContainer components = null;
         private Telerik.WinControls.UI.RadPanel radPanel2;

@@ -335,6 +335,9 @@ namespace ZenroFen.Tests
                 Pump();
                 Assert.Equal(1, Field<RadDropDownList>(f, "TermActionDropDown").SelectedIndex);
                 Assert.Equal(0, Field<RadDropDownList>(f, "radDropDownList2").SelectedIndex);
+                meter.Reset();
+                Pump();
+                Assert.Equal(100m, Field<RadSpinEditor>(f, "radSpinEditor3").Value);
             });
         }
             [Fact]
