@@ -502,6 +502,15 @@ namespace Telerik.WinControls.UI.Docking
 
         public Control Content => m_content;
 
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (m_content is Form && !m_content.IsDisposed)
+            {
+                m_content.Visible = true;
+            }
+        }
+
         /// <summary>Makes the control this window's content (a form becomes a borderless child).</summary>
         public void LoadContent(Control content)
         {
@@ -525,7 +534,12 @@ namespace Telerik.WinControls.UI.Docking
             {
                 Controls.Add(content);
             }
-            content.Visible = true;
+            // Mono raises a form's Shown as soon as it turns visible, even before it has a window
+            // handle (WinForms waits for the handle), so a form is shown once this window is created.
+            if (form == null || Created)
+            {
+                content.Visible = true;
+            }
             if (string.IsNullOrEmpty(Text))
             {
                 Text = content.Text;

@@ -846,6 +846,12 @@ namespace CommonControls.Graphics
                 if (channelInfo.ChannelIsOn && channelInfo.IsEnvelopeOn)
                 {
                     PulseGraph.TraceData data = channelInfo.TraceData;
+                    // No min/max samples yet (no sweep so far, or the envelope was just turned
+                    // on): there is no band to fill, and FillPolygon throws on an empty polygon.
+                    if (data.MinSeries == null || data.MaxSeries == null || data.MinSeries.Length == 0 || data.MaxSeries.Length == 0)
+                    {
+                        continue;
+                    }
                     var minValues = new PointF[data.MinSeries.Length];
                     var maxValues = new PointF[data.MaxSeries.Length];
                     CreateTracePoints(this, data.MinSeries, channelInfo.VerticalScale, channelInfo.VerticalCenter,
@@ -1019,7 +1025,7 @@ namespace CommonControls.Graphics
                         }
                         normPen.Dispose();
                     }
-                    if (channelInfo.ShowMax && data.MaxSeries.Length != 0)
+                    if (channelInfo.ShowMax && data.MaxSeries != null && data.MaxSeries.Length != 0)
                     {
                         var values = new PointF[data.MaxSeries.Length];
                         CreateTracePoints(this, data.MaxSeries, channelInfo.VerticalScale, channelInfo.VerticalCenter,
@@ -1039,7 +1045,7 @@ namespace CommonControls.Graphics
                         }
                         maxPen.Dispose();
                     }
-                    if (channelInfo.ShowMin && data.MinSeries.Length != 0)
+                    if (channelInfo.ShowMin && data.MinSeries != null && data.MinSeries.Length != 0)
                     {
                         var values = new PointF[data.MinSeries.Length];
                         CreateTracePoints(this, data.MinSeries, channelInfo.VerticalScale, channelInfo.VerticalCenter,
