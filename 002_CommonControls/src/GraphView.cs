@@ -878,13 +878,15 @@ namespace CommonControls
         /// <summary>
         /// Rebuilds channel info and the graph's channel list from the meter's channel names. New
         /// channels start with centre 20 and the top Z order, and their on/off state is read from
-        /// the meter. m_pulseGraph must exist, and ChannelNames must have at least ChannelCount
-        /// entries.
+        /// the meter. m_pulseGraph must exist.
         /// </summary>
         private void CreateChannels()
         {
             this.m_channelInfo.Clear();
             this.m_pulseGraph.RemoveChannels();
+            // The cache is dropped first: a memory channel made or deleted since the last read
+            // changes the names and ChannelCount.
+            this.m_ChannelNames = null;
             string[] names = this.ChannelNames
                 ;
             for (int i = 0; i < m_meter.ChannelCount; i++)

@@ -152,6 +152,21 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void AMemoryChannelJoinsTheViewWithItsLabelAndColour()
+        {
+            m_Meter.CreateMemoryChannel("CH2", "MEM2");
+            Pump(800);
+            PulseGraph.ChannelInfo[] channels = m_View.ChannelInfo;
+            Assert.Equal(new[] { "CH1", "CH2", "MEM2" }, channels.Select(c => c.Name));
+            Assert.Equal(Settings.Default.MEM2Color, channels[2].AvgColor);
+            Assert.Equal(-20, channels[0].VerticalCenter);
+            Assert.Contains("-20", channels[2].VCentLabel);
+            // switched off again, so it covers no other trace
+            m_Meter.SetChannelOnOff("MEM2", false);
+            Pump(300);
+        }
+
+        [Fact]
         public void DraggingMarkerOneMovesTheMetersMarker()
         {
             int from = Graph.Marker1Position;
