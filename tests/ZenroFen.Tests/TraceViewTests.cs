@@ -65,6 +65,8 @@ namespace ZenroFen.Tests
             m_Meter.Timebase = 50e-6f;
             m_Meter.Vernier = 1;
             m_Meter.Delay = 0;
+            m_Meter.TriggerSource = PwrSnsrTriggerSourceEnum.TriggerSourceChannel1;
+            m_Meter.TriggerLevel = -10;
             foreach (string ch in new[] { "CH1", "CH2" })
             {
                 m_Meter.SetVerticalCenter(ch, -20);
@@ -178,6 +180,31 @@ namespace ZenroFen.Tests
             Mouse("Up", to, y);
             double onePixel = 10 * m_Meter.Timebase / (0.99 * GraphPanel.Width);
             Assert.Equal(TimeAt(to), m_Meter.get_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker1), onePixel);
+        }
+
+        [Fact]
+        public void DraggingTheTriggerAndAReferenceLineSetsTheMeter()
+        {
+            m_Meter.SetReflinesOn(true, "CH2");
+            m_Meter.SetReflineMode(ReflineTrackingMode.Off, "CH2");
+            m_Meter.SetRefline1Level(-30, "CH2");
+            Pump(600);
+            int height = GraphPanel.Height;
+
+            // the trigger pointer, one division in at -10 dBm, goes two divisions right and up to 0 dBm
+            Mouse("Down", ColumnAt(1), Graph.GetPositionAtPower(-10, 10, -20, height));
+            Mouse("Move", ColumnAt(3), Graph.GetPositionAtPower(0, 10, -20, height));
+            Mouse("Up", ColumnAt(3), Graph.GetPositionAtPower(0, 10, -20, height));
+            Assert.Equal(3, m_Meter.Vernier, 1);
+            Assert.Equal(0, m_Meter.TriggerLevel, 0);
+
+            // CH2's first reference line, away from the markers, from -30 dBm up to -10 dBm
+            int x = ColumnAt(8.3);
+            Mouse("Down", x, Graph.GetRefLine1Position("CH2"));
+            Mouse("Move", x, Graph.GetPositionAtPower(-10, 10, -20, height));
+            Mouse("Up", x, Graph.GetPositionAtPower(-10, 10, -20, height));
+            Assert.Equal(-10, m_Meter.GetRefline1Level("CH2"), 0);
+            m_Meter.SetReflinesOn(false, "CH2");
         }
 
         [Fact]
