@@ -878,13 +878,15 @@ namespace CommonControls
         /// <summary>
         /// Rebuilds channel info and the graph's channel list from the meter's channel names. New
         /// channels start with centre 20 and the top Z order, and their on/off state is read from
-        /// the meter. m_pulseGraph must exist, and ChannelNames must have at least ChannelCount
-        /// entries.
+        /// the meter. m_pulseGraph must exist.
         /// </summary>
         private void CreateChannels()
         {
             this.m_channelInfo.Clear();
             this.m_pulseGraph.RemoveChannels();
+            // The cache is dropped first: a memory channel made or deleted since the last read
+            // changes the names and ChannelCount.
+            this.m_ChannelNames = null;
             string[] names = this.ChannelNames
                 ;
             for (int i = 0; i < m_meter.ChannelCount; i++)
@@ -1692,6 +1694,19 @@ namespace CommonControls
             Control ctrl = this.radPanel2;
             Bitmap clientBmp = new Bitmap(ctrl.Width, ctrl.Height);
             ctrl.DrawToBitmap(clientBmp, ctrl.ClientRectangle);
+            // Mono's DrawToBitmap leaves out child controls (the software graph, the time labels),
+            // so the visible ones are drawn over it at their places, back to front.
+            for (int i = ctrl.Controls.Count - 1; i >= 0; i--)
+            {
+                Control child = ctrl.Controls[i];
+                if (child.Visible && child.Width > 0 && child.Height > 0)
+                {
+                    Bitmap childBmp = new Bitmap(child.Width, child.Height);
+                    child.DrawToBitmap(childBmp, new Rectangle(0, 0, child.Width, child.Height));
+                    clientBmp = overlay(clientBmp, childBmp, child.Left, child.Top);
+                    childBmp.Dispose();
+                }
+            }
             if (this.UsingHwGraphics)
             {
                 Surface sr = device.GetBackBuffer(0, 0);
