@@ -525,11 +525,38 @@ namespace Telerik.WinControls.UI.Docking
             {
                 Controls.Add(content);
             }
-            content.Visible = true;
+            if (form != null)
+            {
+                // Windows raises a form's Shown from the message loop once its handle exists, after the
+                // code that hosts it has wired its handlers; Mono raises it at once when the form turns
+                // visible. So the handles are made now and the form turns visible from the message loop.
+                CreateHandles(form);
+                form.BeginInvoke((MethodInvoker)(() =>
+                {
+                    if (!form.IsDisposed && form.Parent == this)
+                    {
+                        form.Visible = true;
+                    }
+                }));
+            }
+            else
+            {
+                content.Visible = true;
+            }
             if (string.IsNullOrEmpty(Text))
             {
                 Text = content.Text;
             }
+        }
+
+        /// <summary>Creates the handles of the control and its parents, outermost first.</summary>
+        private static void CreateHandles(Control control)
+        {
+            if (control.Parent != null && !control.Parent.IsHandleCreated)
+            {
+                CreateHandles(control.Parent);
+            }
+            IntPtr handle = control.Handle;
         }
     }
 
