@@ -90,6 +90,12 @@ namespace ZenroFen
             Properties.Settings.Default.AnacondaFpgaPath = _AnacondaFpgaPath;
 
             Properties.Settings.Default.InstallerExe = _InstallerExe;
+            // Mono saves a value that was read but never assigned since the last load as empty (colours,
+            // the dock layout...), so each value is assigned to itself before the Save.
+            foreach (System.Configuration.SettingsProperty property in Properties.Settings.Default.Properties)
+            {
+                Properties.Settings.Default[property.Name] = Properties.Settings.Default[property.Name];
+            }
             // One Save at the end persists the upgraded values, the cleared flags and the restored
             // paths together; the shared settings then take the upgraded values, so the library's
             // next Save does not copy the old ones back.

@@ -1352,12 +1352,12 @@ namespace CommonControls {
                         newResources = ResourcesForm.GetNewSimChannelRsrc(resources.Length);
                         resources = newResources.Split(';');
                         ScenarioWindow[] scenarios = this.m_ScenarioWindows.ToArray();
+                        ok = true;
                         foreach (string s in resources)
                         {
-                            ok = true;
                             for (int i = 0; i < scenarios.Length; i++)
                             {
-                                ok = !scenarios[i].Resource.ToLower().Contains(s.ToLower());
+                                ok = ok && !scenarios[i].Resource.ToLower().Contains(s.ToLower());
                             }
                         }
                     }
