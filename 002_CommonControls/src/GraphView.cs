@@ -1693,20 +1693,7 @@ namespace CommonControls
         {
             Control ctrl = this.radPanel2;
             Bitmap clientBmp = new Bitmap(ctrl.Width, ctrl.Height);
-            ctrl.DrawToBitmap(clientBmp, ctrl.ClientRectangle);
-            // Mono's DrawToBitmap leaves out child controls (the software graph, the time labels),
-            // so the visible ones are drawn over it at their places, back to front.
-            for (int i = ctrl.Controls.Count - 1; i >= 0; i--)
-            {
-                Control child = ctrl.Controls[i];
-                if (child.Visible && child.Width > 0 && child.Height > 0)
-                {
-                    Bitmap childBmp = new Bitmap(child.Width, child.Height);
-                    child.DrawToBitmap(childBmp, new Rectangle(0, 0, child.Width, child.Height));
-                    clientBmp = overlay(clientBmp, childBmp, child.Left, child.Top);
-                    childBmp.Dispose();
-                }
-            }
+            ctrl.DrawToBitmapWithChildren(clientBmp, ctrl.ClientRectangle);
             if (this.UsingHwGraphics)
             {
                 Surface sr = device.GetBackBuffer(0, 0);
