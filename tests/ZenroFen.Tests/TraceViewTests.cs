@@ -169,6 +169,36 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void DisplaySettingsReachTheViewAtOnce()
+        {
+            Settings settings = Settings.Default;
+            Color colour = settings.Channel2Color;
+            bool envelope = settings.Envelope;
+            bool persistence = settings.PersistenceOn;
+            try
+            {
+                using (var form = new DisplaySettingsForm())
+                {
+                    form.Show();
+                    Field<System.Collections.Generic.Dictionary<string, Color>>(form, "m_Colors")["Channel2Color"] = Color.Orange;
+                    Field<CheckBox>(form, "envelopeCheckBox").Checked = false;
+                    Field<CheckBox>(form, "persistenceCheckBox").Checked = true;
+                    Call(form, "okButton_Click", null, EventArgs.Empty);
+                }
+                PulseGraph.ChannelInfo ch2 = m_View.ChannelInfo[1];
+                Assert.Equal(Color.Orange, ch2.AvgColor);
+                Assert.False(ch2.IsEnvelopeOn);
+                Assert.True(ch2.PersistenceOn && Graph.PersistenceOn);
+            }
+            finally
+            {
+                settings.Channel2Color = colour;
+                settings.Envelope = envelope;
+                settings.PersistenceOn = persistence;
+            }
+        }
+
+        [Fact]
         public void DraggingMarkerOneMovesTheMetersMarker()
         {
             int from = Graph.Marker1Position;
