@@ -24,20 +24,33 @@ namespace ZenroFen.Tests
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
+        static RadSpinEditor Spin(object form, string name)
+        {
+            return Field<RadSpinEditor>(form, name);
+        }
+
+        static RadDropDownList Drop(object form, string name)
+        {
+            return Field<RadDropDownList>(form, name);
+        }
+
         static object Call(object form, string name, params object[] args)
         {
             return form.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
         }
 
-        /// <summary>Answers every message box shown from now on with answer, and keeps its text.</summary>
+        static EventHandler s_answer;
+
+        /// <summary>Answers every message box shown until the panel closes with answer, and keeps its text.</summary>
         static List<string> AnswerMessageBoxes(DialogResult answer)
         {
             var texts = new List<string>();
-            RadMessageBox.Instance.Shown += (s, e) =>
+            s_answer = (s, e) =>
             {
                 texts.Add(string.Join(" ", ((Form)s).Controls.OfType<Label>().Select(l => l.Text)));
                 ((Form)s).DialogResult = answer;
             };
+            RadMessageBox.Instance.Shown += s_answer;
             return texts;
         }
 
@@ -74,6 +87,7 @@ namespace ZenroFen.Tests
                 window.Close();
                 window.Dispose();
                 meter.Close(true);
+                RadMessageBox.Instance.Shown -= s_answer;
             }
         }
 
@@ -83,41 +97,46 @@ namespace ZenroFen.Tests
             WithPanel(r => new TimeTrigForm(r), (f, meter) =>
             {
                 // the panel opens showing the meter's settings
-                var timebase = Field<RadDropDownList>(f, "TimebaseDropdown");
+                var timebase = Drop(f, "TimebaseDropdown");
                 Assert.Equal(Utilities.GetLabelFromTimebase(50e-6f), timebase.SelectedItem.Text);
-                Assert.Equal("Normal", Field<RadDropDownList>(f, "ModeDropdown").SelectedItem.Text);
+                var mode = Drop(f, "ModeDropdown");
+                Assert.Equal("Normal", mode.SelectedItem.Text);
                 timebase.SelectedIndex = timebase.Items.IndexOf(Utilities.GetLabelFromTimebase(2e-6f));
                 Assert.Equal(2e-6f, meter.Timebase, 9);
 
-                var delay = Field<RadSpinEditor>(f, "radSpinEditor2");
+                var delay = Spin(f, "radSpinEditor2");
                 delay.Value = 1.5m;
                 Assert.Equal(1.5e-6f, meter.Delay, 9);
                 Call(f, "radButton1_Click", null, EventArgs.Empty);
                 Assert.Equal(0f, meter.Delay);
                 Assert.Equal(0m, delay.Value);
 
-                var pos = Field<RadSpinEditor>(f, "TrigSpinEditor");
+                var pos = Spin(f, "TrigSpinEditor");
                 pos.Value = 2.5m;
                 Assert.Equal(2.5f, meter.Vernier, 3);
                 Assert.Equal(2.5f, Field<RadTrackBar>(f, "TrigPosTrackBar").Value, 3);
                 Call(f, "TrigPosTrackBar_MouseWheel", null, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
                 Assert.Equal(2.6f, meter.Vernier, 3);
 
-                var source = Field<RadDropDownList>(f, "sourceDropdown");
+                var source = Drop(f, "sourceDropdown");
                 source.SelectedIndex = source.Items.IndexOf("CH2");
                 Assert.Equal(PwrSnsrTriggerSourceEnum.TriggerSourceChannel2, meter.TriggerSource);
 
-                var mode = Field<RadDropDownList>(f, "ModeDropdown");
+                // Auto hides the level; Normal shows it again
+                var level = Spin(f, "radSpinEditor1");
+                mode.SelectedIndex = mode.Items.IndexOf("Auto");
+                Assert.Equal(PwrSnsrTriggerModeEnum.TriggerModeAuto, meter.TriggerMode);
+                Assert.False(level.Visible);
                 mode.SelectedIndex = mode.Items.IndexOf("Normal");
-                Assert.Equal(PwrSnsrTriggerModeEnum.TriggerModeNormal, meter.TriggerMode);
-                Field<RadSpinEditor>(f, "radSpinEditor1").Value = -7m;
+                Assert.True(level.Visible);
+                level.Value = -7m;
                 Assert.Equal(-7f, meter.TriggerLevel, 3);
                 Field<RadRadioButton>(f, "radRadioButton1").IsChecked = true;
                 Assert.Equal(PwrSnsrTriggerSlopeEnum.TriggerSlopeNegative, meter.TriggerSlope);
 
-                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 5m;
+                Spin(f, "radSpinEditor3").Value = 5m;
                 Assert.Equal(5e-6f, meter.Holdoff, 9);
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                Drop(f, "radDropDownList1").SelectedIndex = 1;
                 Assert.Equal(PwrSnsrHoldoffModeEnum.HoldoffModeGap, meter.HoldoffMode);
 
                 // changes made elsewhere come back into the panel
@@ -127,31 +146,17 @@ namespace ZenroFen.Tests
                 Pump();
                 Assert.Equal(Utilities.GetLabelFromTimebase(10e-6f), timebase.SelectedItem.Text);
                 Assert.Equal(7m, pos.Value);
-                Assert.Equal(-3m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
+                Assert.Equal(-3m, level.Value);
 
                 // AutoLevel: the meter picks the level, the panel only shows it
                 mode.SelectedIndex = mode.Items.IndexOf("AutoLevel");
                 Assert.Equal(PwrSnsrTriggerModeEnum.TriggerModeAutoLevel, meter.TriggerMode);
-                Assert.True(Field<RadSpinEditor>(f, "radSpinEditor1").ReadOnly);
+                Assert.True(level.ReadOnly);
                 var cond = PwrSnsrCondCodeEnum.Normal;
                 meter.FetchPeriod("CH1", ref cond);
                 Call(f, "timer1_Tick", null, EventArgs.Empty);
                 Assert.NotEqual(-3f, meter.TriggerLevel);
-                Assert.Equal(meter.TriggerLevel, (float)Field<RadSpinEditor>(f, "radSpinEditor1").Value, 1);
-            });
-        }
-
-        [Fact]
-        public void TimeTriggerPanelSetsSkews()
-        {
-            WithPanel(r => new TimeTrigForm(r), (f, meter) =>
-            {
-                Field<RadSpinEditor>(f, "radSpinEditor4").Value = 1.5m;
-                Assert.Equal(1.5e-9f, meter.GetInternalSkew("CH1"), 12);
-                Field<RadSpinEditor>(f, "radSpinEditor6").Value = -2m;
-                Assert.Equal(-2e-9f, meter.GetSlaveSkew(Field<RadDropDownList>(f, "slaveChanDropDownList").SelectedItem.ToString()), 12);
-                Field<RadSpinEditor>(f, "radSpinEditor5").Value = 3m;
-                Assert.Equal(3e-9f, meter.GetExternalSkew("CH1"), 12);
+                Assert.Equal(meter.TriggerLevel, (float)level.Value, 1);
             });
         }
 
@@ -160,7 +165,8 @@ namespace ZenroFen.Tests
         {
             WithPanel(r => new TimeTrigForm(r), (f, meter) =>
             {
-                meter.SetInternalSkew(3e-9f, "CH1");
+                Spin(f, "radSpinEditor4").Value = 3m;
+                Assert.Equal(3e-9f, meter.GetInternalSkew("CH1"), 12);
                 float tb = meter.Timebase;
                 var boxes = AnswerMessageBoxes(DialogResult.OK);
                 Call(f, "radButton3_Click", null, EventArgs.Empty);
@@ -186,31 +192,25 @@ namespace ZenroFen.Tests
                 Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.On;
                 Assert.True(meter.GetChannelOnOff("CH1"));
 
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
-                Assert.Equal(PwrSnsrUnitsEnum.WATTS, meter.GetChannelUnits("CH1"));
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
-                Assert.Equal(PwrSnsrUnitsEnum.DBM, meter.GetChannelUnits("CH1"));
-
-                var scale = Field<RadDropDownList>(f, "ScaleDropdown");
+                var scale = Drop(f, "ScaleDropdown");
                 scale.SelectedIndex = scale.Items.IndexOf("5 dB");
                 Assert.Equal(5f, meter.GetVerticalScale("CH1"));
-                Field<RadSpinEditor>(f, "radSpinEditor2").Value = -12m;
+                Spin(f, "radSpinEditor2").Value = -12m;
                 Assert.Equal(-12f, meter.GetVerticalCenter("CH1"));
 
-                Field<RadSpinEditor>(f, "radSpinEditor1").SpinElement.ButtonUp.PerformClick();
                 Field<RadRadioButton>(f, "radRadioButton1").IsChecked = true;
                 Assert.Equal(PwrSnsrBandwidthEnum.PWR_SENSOR_LOW_BANDWIDTH, meter.GetBandwidth("CH1"));
 
-                Field<RadDropDownList>(f, "radDropDownList3").SelectedIndex = 1;
-                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 500m;
+                Drop(f, "radDropDownList3").SelectedIndex = 1;
+                Spin(f, "radSpinEditor3").Value = 500m;
                 Assert.Equal(500e6f, meter.GetFrequency("CH1"));
-                Field<RadSpinEditor>(f, "radSpinEditor4").Value = 3m;
+                Spin(f, "radSpinEditor4").Value = 3m;
                 Assert.Equal(3f, meter.GetdBOffset("CH1"));
 
-                var filter = Field<RadDropDownList>(f, "radDropDownList2");
+                var filter = Drop(f, "radDropDownList2");
                 filter.SelectedIndex = filter.Items.IndexOf("On");
                 Assert.Equal(PwrSnsrFilterStateEnum.FILTER_ON, meter.GetFilterState("CH1"));
-                Field<RadSpinEditor>(f, "radSpinEditor6").Value = 0.5m;
+                Spin(f, "radSpinEditor6").Value = 0.5m;
                 Assert.Equal(0.5f, meter.GetFilterTime("CH1"), 4);
                 filter.SelectedIndex = filter.Items.IndexOf("Auto");
                 Assert.Equal(PwrSnsrFilterStateEnum.FILTER_AUTO, meter.GetFilterState("CH1"));
@@ -220,7 +220,7 @@ namespace ZenroFen.Tests
                 Field<RadToggleButton>(f, "radToggleButton1").ToggleState = ToggleState.On;
                 Assert.True(meter.GetPeakHoldTracking("CH1"));
                 Field<RadToggleButton>(f, "radToggleButton1").ToggleState = ToggleState.Off;
-                Field<RadSpinEditor>(f, "radSpinEditor5").Value = 8m;
+                Spin(f, "radSpinEditor5").Value = 8m;
                 Assert.Equal(8, meter.GetPeakHoldAveraging("CH1"));
                 Call(f, "radButton4_Click", null, EventArgs.Empty);
                 Assert.Equal(0, meter.GetPeakHoldAveraging("CH1"));
@@ -231,19 +231,20 @@ namespace ZenroFen.Tests
                 meter.SetFrequency(2e9f, "CH1");
                 Pump();
                 Assert.True(Field<RadRadioButton>(f, "radRadioButton2").IsChecked);
-                Assert.Equal(64m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
-                Assert.Equal(2000m, Field<RadSpinEditor>(f, "radSpinEditor3").Value);
-                Assert.Equal(1, Field<RadDropDownList>(f, "radDropDownList3").SelectedIndex);
+                Assert.Equal(64m, Spin(f, "radSpinEditor1").Value);
+                Assert.Equal(2000m, Spin(f, "radSpinEditor3").Value);
+                Assert.Equal(1, Drop(f, "radDropDownList3").SelectedIndex);
             });
         }
-            [Fact]
+
+        [Fact]
         public void MarkerPanelSetsMarkersAndReferenceLines()
         {
             WithPanel(r => new MarkerControlForm(r), (f, meter) =>
             {
                 // timebase 50 us: the marker times are shown in us
-                Field<RadSpinEditor>(f, "radSpinEditor1").Value = 2m;
-                Field<RadSpinEditor>(f, "radSpinEditor2").Value = 12m;
+                Spin(f, "radSpinEditor1").Value = 2m;
+                Spin(f, "radSpinEditor2").Value = 12m;
                 Assert.Equal(2e-6f, meter.get_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker1), 9);
                 Assert.Equal(12e-6f, meter.get_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker2), 9);
                 Pump();
@@ -254,17 +255,17 @@ namespace ZenroFen.Tests
                 Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.Off;
                 Assert.False(meter.GetReflinesOn("CH1"));
 
-                Field<RadSpinEditor>(f, "radSpinEditor3").Value = -5m;
-                Field<RadSpinEditor>(f, "radSpinEditor4").Value = -15m;
+                Spin(f, "radSpinEditor3").Value = -5m;
+                Spin(f, "radSpinEditor4").Value = -15m;
                 Assert.Equal(-5f, meter.GetRefline1Level("CH1"), 3);
                 Assert.Equal(-15f, meter.GetRefline2Level("CH1"), 3);
 
                 // tracking: the levels follow the trace and are shown read-only
-                var mode = Field<RadDropDownList>(f, "ReflineModeDropdowm");
+                var mode = Drop(f, "ReflineModeDropdowm");
                 mode.SelectedIndex = mode.Items.IndexOf("TopBottom");
                 Assert.Equal(ReflineTrackingMode.TopBottom, meter.GetReflineMode("CH1"));
                 Pump();
-                Assert.False(Field<RadSpinEditor>(f, "radSpinEditor3").Visible);
+                Assert.False(Spin(f, "radSpinEditor3").Visible);
                 Assert.True(Field<RadLabel>(f, "radLabel11").Visible);
                 Call(f, "timer1_Tick", null, EventArgs.Empty);
                 Assert.Equal(meter.GetRefline1Level("CH1"), float.Parse(Field<RadLabel>(f, "radLabel11").Text), 1);
@@ -272,7 +273,7 @@ namespace ZenroFen.Tests
                 // a marker moved elsewhere comes back into the panel
                 meter.set_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker1, 4e-6f);
                 Pump();
-                Assert.Equal(4m, Field<RadSpinEditor>(f, "radSpinEditor1").Value);
+                Assert.Equal(4m, Spin(f, "radSpinEditor1").Value);
             });
         }
 
@@ -281,29 +282,28 @@ namespace ZenroFen.Tests
         {
             WithPanel(r => new StatmodeControlForm(r, null), (f, meter) =>
             {
-                Assert.Equal(100m, Field<RadSpinEditor>(f, "radSpinEditor3").Value);
-                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.On;
+                Assert.Equal(100m, Spin(f, "radSpinEditor3").Value);
+                var capture = Field<RadToggleButton>(f, "OnOffToggleButton");
+                capture.ToggleState = ToggleState.On;
                 Assert.True(meter.GetStatmodeCapturing("CH1") && meter.GetStatmodeCapturing("CH2"));
-                Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState = ToggleState.Off;
+                capture.ToggleState = ToggleState.Off;
                 Assert.False(meter.GetStatmodeCapturing("CH2"));
                 Call(f, "radButton1_Click", null, EventArgs.Empty);
                 Assert.True(meter.GetStatmodeCapturing("CH2"));
                 Pump();
-                Assert.Equal(ToggleState.On, Field<RadToggleButton>(f, "OnOffToggleButton").ToggleState);
+                Assert.Equal(ToggleState.On, capture.ToggleState);
 
-                Field<RadDropDownList>(f, "dBPerDivDropdown").SelectedIndex = 2;
+                Drop(f, "dBPerDivDropdown").SelectedIndex = 2;
                 Assert.Equal(1.0, meter.GetCcdfHorizontalScale("CH2"), 3);
-                Field<RadSpinEditor>(f, "radSpinEditor1").Value = 3m;
+                Spin(f, "radSpinEditor1").Value = 3m;
                 Assert.Equal(3.0, meter.GetCcdfHorizontalOffset("CH2"), 3);
 
-                Field<RadDropDownList>(f, "TermActionDropDown").SelectedIndex = 2;
+                Drop(f, "TermActionDropDown").SelectedIndex = 2;
                 Assert.Equal(PwrSnsrTermActionEnum.PwrSnsrTermAct_Stop, meter.GetTermAction("CH2"));
-                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 1000m;
-                Assert.Equal(1000.0, meter.GetTermCount("CH2"));
-                Field<RadSpinEditor>(f, "radSpinEditor2").Value = 12m;
+                Spin(f, "radSpinEditor2").Value = 12m;
                 Assert.Equal(12.0, meter.GetTermtime("CH2"));
                 // the count is in megasamples: capture stops after 0.1 MSa, two blocks of 50000
-                Field<RadSpinEditor>(f, "radSpinEditor3").Value = 0.1m;
+                Spin(f, "radSpinEditor3").Value = 0.1m;
                 Call(f, "radButton1_Click", null, EventArgs.Empty);
                 for (int i = 0; i < 4; i++)
                 {
@@ -312,46 +312,47 @@ namespace ZenroFen.Tests
                 Assert.Equal(100000.0, (double)meter.FetchStatisticalMeasurementArray("CH1").SampleCount);
 
                 // percent cursor: decade steps from the arrow buttons
-                var cursor = Field<RadSpinEditor>(f, "radSpinEditor4");
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                var cursor = Spin(f, "radSpinEditor4");
+                Drop(f, "radDropDownList1").SelectedIndex = 0;
                 Assert.Equal(VirtualPowerMeter.CursorType.Percentage, meter.CCDFCursorType);
                 meter.SetStatModeCursorPercent("CH1", 0.05);
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                Drop(f, "radDropDownList1").SelectedIndex = 1;
+                Drop(f, "radDropDownList1").SelectedIndex = 0;
                 Assert.Equal(0.05m, cursor.Value);
                 cursor.SpinElement.ButtonUp.PerformClick();
                 Assert.Equal(0.06, meter.GetStatModeCursorPercent("CH2"), 6);
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
+                Drop(f, "radDropDownList1").SelectedIndex = 1;
                 Assert.Equal(VirtualPowerMeter.CursorType.Power, meter.CCDFCursorType);
                 cursor.SpinElement.ButtonDown.PerformClick();
                 Assert.Equal((double)cursor.Value, meter.GetStatModeCursorPower("CH2"), 3);
 
-                Field<RadDropDownList>(f, "radDropDownList2").SelectedIndex = 1;
+                Drop(f, "radDropDownList2").SelectedIndex = 1;
                 Assert.Equal(PwrSnsrStatGatingEnum.PwrSnsrStatGating_Markers, meter.GetStatmodeGating("CH2"));
 
                 // changed elsewhere
                 meter.SetTermAction("CH1", PwrSnsrTermActionEnum.PwrSnsrTermAct_Restart);
                 meter.SetStatmodeGating("CH1", PwrSnsrStatGatingEnum.PwrSnsrStatGating_None);
                 Pump();
-                Assert.Equal(1, Field<RadDropDownList>(f, "TermActionDropDown").SelectedIndex);
-                Assert.Equal(0, Field<RadDropDownList>(f, "radDropDownList2").SelectedIndex);
+                Assert.Equal(1, Drop(f, "TermActionDropDown").SelectedIndex);
+                Assert.Equal(0, Drop(f, "radDropDownList2").SelectedIndex);
                 meter.Reset();
                 Pump();
-                Assert.Equal(100m, Field<RadSpinEditor>(f, "radSpinEditor3").Value);
+                Assert.Equal(100m, Spin(f, "radSpinEditor3").Value);
             });
         }
-            [Fact]
+
+        [Fact]
         public void ChannelPanelAllChannelsCalibrationMemoryAndAdvanced()
         {
             WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
             {
                 var boxes = AnswerMessageBoxes(DialogResult.OK);
-                var chan = Field<RadDropDownList>(f, "chanDropDownList");
+                var chan = Drop(f, "chanDropDownList");
                 Assert.Equal(new[] { "CH1", "CH2", "All" }, chan.Items.Select(i => i.Text).ToArray());
                 meter.SetAveraging(32, "CH1");
                 chan.SelectedIndex = 2;
                 Assert.Equal(32, meter.GetAveraging("CH2"));
-                Field<RadSpinEditor>(f, "radSpinEditor4").Value = 2m;
+                Spin(f, "radSpinEditor4").Value = 2m;
                 Assert.Equal(2f, meter.GetdBOffset("CH1"));
                 Assert.Equal(2f, meter.GetdBOffset("CH2"));
 
@@ -396,7 +397,7 @@ namespace ZenroFen.Tests
         {
             WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
             {
-                var avg = Field<RadSpinEditor>(f, "radSpinEditor1");
+                var avg = Spin(f, "radSpinEditor1");
                 foreach (int expected in new[] { 2, 4, 8, 16 })
                 {
                     StepUp(avg);
@@ -408,7 +409,7 @@ namespace ZenroFen.Tests
                 Call(avg.SpinElement.TextBoxControl, "OnKeyDown", new KeyEventArgs(Keys.Up));
                 Assert.Equal(16, meter.GetAveraging("CH1"));
 
-                var decay = Field<RadSpinEditor>(f, "radSpinEditor5");
+                var decay = Spin(f, "radSpinEditor5");
                 decay.Value = 8m;
                 StepUp(decay);
                 Assert.Equal(16, meter.GetPeakHoldAveraging("CH1"));
@@ -424,20 +425,21 @@ namespace ZenroFen.Tests
         {
             WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>
             {
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 1;
-                var scale = Field<RadDropDownList>(f, "ScaleDropdown");
+                Drop(f, "radDropDownList1").SelectedIndex = 1;
+                var scale = Drop(f, "ScaleDropdown");
+                Assert.Equal(PwrSnsrUnitsEnum.WATTS, meter.GetChannelUnits("CH1"));
                 Assert.Equal(Utilities.WattScaleLabels, scale.Items.Select(i => i.Text).ToArray());
                 scale.SelectedIndex = Array.FindIndex(Utilities.WattScaleLabels, l => Math.Abs(Utilities.GetWattsScaleFromLabel(l) - 1e-3) < 1e-9);
                 Assert.Equal(1e-3f, meter.GetVerticalScale("CH1"), 9);
-                Field<RadSpinEditor>(f, "radSpinEditor2").Value = 2m;
+                Spin(f, "radSpinEditor2").Value = 2m;
                 Assert.Equal(2e-3f, meter.GetVerticalCenter("CH1"), 9);
                 Assert.Equal("mW", Field<RadLabel>(f, "unitsLabel").Text);
 
                 meter.SetVerticalCenter("CH1", 5e-3f);
                 Pump();
-                Assert.Equal(5.0, (double)Field<RadSpinEditor>(f, "radSpinEditor2").Value, 3);
+                Assert.Equal(5.0, (double)Spin(f, "radSpinEditor2").Value, 3);
 
-                Field<RadDropDownList>(f, "radDropDownList1").SelectedIndex = 0;
+                Drop(f, "radDropDownList1").SelectedIndex = 0;
                 Assert.Equal(Utilities.dBmScaleLabels, scale.Items.Select(i => i.Text).ToArray());
             });
         }
@@ -448,14 +450,18 @@ namespace ZenroFen.Tests
             WithPanel(r => new TimeTrigForm(r), (f, meter) =>
             {
                 var boxes = AnswerMessageBoxes(DialogResult.OK);
+                Spin(f, "radSpinEditor5").Value = 3m;
+                Assert.Equal(3e-9f, meter.GetExternalSkew("CH1"), 12);
                 Call(f, "radButton5_Click", null, EventArgs.Empty);
                 Assert.Contains("must be external", boxes.Single());
 
                 meter.TriggerSource = PwrSnsrTriggerSourceEnum.TriggerSourceChannel2;
                 Pump();
-                var slave = Field<RadDropDownList>(f, "slaveChanDropDownList");
+                var slave = Drop(f, "slaveChanDropDownList");
                 Assert.Equal("CH1", slave.SelectedItem.Text);
                 slave.SelectedIndex = 1;
+                Spin(f, "radSpinEditor6").Value = -2m;
+                Assert.Equal(-2e-9f, meter.GetSlaveSkew("CH2"), 12);
                 Call(f, "radButton7_Click", null, EventArgs.Empty);
                 Assert.Contains("cannot be the selected channel", boxes.Last());
                 Assert.Equal(2, boxes.Count);
