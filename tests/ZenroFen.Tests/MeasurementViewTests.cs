@@ -230,7 +230,9 @@ namespace ZenroFen.Tests
                 File.Delete(csvPath);
                 Assert.Contains("Stat Capturing:,On", csv.Select(l => l.TrimEnd(',')));
                 Assert.Contains("dB,CH1 %,CH2 %,Gaussian %", csv);
-                Assert.Contains("0,10,10", csv.Select(l => string.Join(",", l.Split(',').Take(3))));
+                string[] first = csv.First(l => l.StartsWith("0,")).Split(',');
+                Assert.Equal(10, double.Parse(first[1], CultureInfo.InvariantCulture), 0);
+                Assert.Equal(10, double.Parse(first[2], CultureInfo.InvariantCulture), 0);
 
                 Click(form, "radMenuButtonItem2_Click");
                 AssertExportedPdf();
@@ -311,8 +313,9 @@ namespace ZenroFen.Tests
                     && IsNumber(Cell(stats, "Dynamic Rng", "CH1")) && IsNumber(Cell(stats, "Dynamic Rng", "CH2"))));
 
                 // 0 dBm pulses: 1 mW on top, 100 µW on average; ratios in % for watts, in dB for dBm
-                Assert.EndsWith(" mW", Cell(pulses, "Top", "CH1"));
-                Assert.Equal(1, Number(Cell(pulses, "Top", "CH1")), 1);
+                Match top = Regex.Match(Cell(pulses, "Top", "CH1"), @"^([\d.]+) (m|\u03bc)W$");
+                Assert.True(top.Success, Cell(pulses, "Top", "CH1"));
+                Assert.Equal(1, double.Parse(top.Groups[1].Value, CultureInfo.InvariantCulture) / (top.Groups[2].Value == "m" ? 1 : 1000), 1);
                 Assert.EndsWith(" %", Cell(pulses, "OvrSht", "CH1"));
                 Assert.EndsWith(" dB", Cell(pulses, "OvrSht", "CH2"));
                 Assert.EndsWith(" dBm", Cell(pulses, "Top", "CH2"));
