@@ -1546,6 +1546,21 @@ namespace Telerik.WinControls.UI
             {
                 DoubleBuffered = true;
             }
+
+            /// <summary>Ctrl+C copies the selected cells as ClipboardCopyMode says; Mono's DataGridView has no copy of its own.</summary>
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+            {
+                if (keyData == (Keys.Control | Keys.C) && ClipboardCopyMode != DataGridViewClipboardCopyMode.Disable)
+                {
+                    DataObject data = GetClipboardContent();
+                    if (data != null)
+                    {
+                        Clipboard.SetDataObject(data);
+                    }
+                    return true;
+                }
+                return base.ProcessCmdKey(ref msg, keyData);
+            }
         }
     }
 }
