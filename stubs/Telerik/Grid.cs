@@ -869,6 +869,9 @@ namespace Telerik.WinControls.UI
             m_grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             m_grid.ShowCellToolTips = false;
             m_grid.EditMode = DataGridViewEditMode.EditOnEnter;
+            // Its own binding context: Mono rebinds a grid when its form first makes one, and that
+            // rebind starts an edit on the new-row line and leaves its combo editor behind.
+            m_grid.BindingContext = new BindingContext();
             m_grid.BorderStyle = BorderStyle.None;
             m_grid.CellFormatting += Grid_CellFormatting;
             m_grid.CellValueChanged += Grid_CellValueChanged;
@@ -1294,6 +1297,8 @@ namespace Telerik.WinControls.UI
                 {
                     m_grid.FirstDisplayedScrollingRowIndex = firstRow;
                 }
+                // The current cell began its edit as the rows were added, before its value was pushed.
+                m_grid.RefreshEdit();
             }
             finally
             {
