@@ -525,11 +525,17 @@ namespace Telerik.WinControls.UI.Docking
             {
                 Controls.Add(content);
             }
-            if (form != null)
+            Control created = this;
+            while (created != null && !created.IsHandleCreated)
+            {
+                created = created.Parent;
+            }
+            if (form != null && created != null)
             {
                 // Windows raises a form's Shown from the message loop once its handle exists, after the
                 // code that hosts it has wired its handlers; Mono raises it at once when the form turns
-                // visible. So the handles are made now and the form turns visible from the message loop.
+                // visible. So a form loaded into a window of a created dock gets its handles now and
+                // turns visible from the message loop.
                 CreateHandles(form);
                 form.BeginInvoke((MethodInvoker)(() =>
                 {
@@ -541,6 +547,11 @@ namespace Telerik.WinControls.UI.Docking
             }
             else
             {
+                if (form != null)
+                {
+                    // A new window (not yet docked): the form's handle lets its Shown handlers Invoke on it.
+                    IntPtr handle = form.Handle;
+                }
                 content.Visible = true;
             }
             if (string.IsNullOrEmpty(Text))
