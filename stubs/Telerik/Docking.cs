@@ -617,6 +617,11 @@ namespace Telerik.WinControls.UI.Docking
             }
             else
             {
+                if (form != null)
+                {
+                    // A new window (not yet docked): the form's handle lets its Shown handlers Invoke on it.
+                    IntPtr handle = form.Handle;
+                }
                 content.Visible = true;
             }
             if (string.IsNullOrEmpty(Text))
