@@ -69,7 +69,7 @@ namespace CommonControls
 
             this.radButton3.Enabled = true;
             this.radButton7.Enabled = true;
-            this.radButton6.Enabled = true;
+            this.radButton6.Enabled = isConnected;
             this.radButton4.Enabled = false;
             
             this.radLabel14.Image = null;
@@ -149,10 +149,6 @@ namespace CommonControls
                 this.radLabel4.Image = global::CommonControls.Properties.Resources.CommErr;
                 radButton2.Enabled = true;
                 radButton2.Update();
-            }
-            else
-            {
-                this.radLabel4.Image = global::CommonControls.Properties.Resources.CheckMark;
                 if (!string.IsNullOrWhiteSpace(Settings.Default.PPASUpdPath) &&
                     File.Exists(Settings.Default.PPASUpdPath))
                 {
@@ -167,6 +163,10 @@ namespace CommonControls
                         }
                     }
                 }
+            }
+            else
+            {
+                this.radLabel4.Image = global::CommonControls.Properties.Resources.CheckMark;
             }
         }
 
@@ -354,6 +354,13 @@ namespace CommonControls
                 }));
             }
             catch { }
+
+            // Mono runs a closing main form's quit inside a modal loop still running, and the program
+            // would stay on without windows: the main form is closed once this dialog's loop has ended.
+            while (this.Modal)
+            {
+                Thread.Sleep(50);
+            }
 
             try
             {
