@@ -846,11 +846,16 @@ namespace CommonControls
             string res = "";
             for (int curSimMeter = 0; curSimMeter < num_chans; curSimMeter++)
             {
-                // LastSimSerial is static and only ever increases here, so names stay unique
-                // across all forms in the process. Example: starting at 2 with num_chans 2 gives
+                // LastSimSerial is static and only ever increases here, and serials an open meter
+                // already uses (analyzers restored at start) are skipped, so names stay unique.
+                // Example: starting at 2 with num_chans 2 gives
                 // "USB::1BFE::0x5500::3::SIM;USB::1BFE::0x5500::4::SIM" and leaves it at 4. Zero
                 // or negative num_chans returns "" and leaves the counter unchanged.
-                LastSimSerial++;
+                do
+                {
+                    LastSimSerial++;
+                }
+                while (VirtualPowerMeter.GetActiveMeters().Any(m => m.ResourceName.ToLower().Split(';').Contains(("USB::1BFE::0x5500::" + LastSimSerial + "::SIM").ToLower())));
                 res += "USB::1BFE::0x5500::" + LastSimSerial + "::SIM";
                 if (curSimMeter < num_chans - 1)
                 {

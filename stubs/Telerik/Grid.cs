@@ -1053,14 +1053,14 @@ namespace Telerik.WinControls.UI
             return element;
         }
 
-        /// <summary>Shows text with Telerik's HTML-like markup as plain text.</summary>
+        /// <summary>Shows text with Telerik's HTML-like markup as plain text (paragraphs and breaks as new lines).</summary>
         internal static string StripMarkup(string text)
         {
             if (string.IsNullOrEmpty(text) || text.IndexOf('<') < 0 && text.IndexOf('&') < 0)
             {
                 return text;
             }
-            return s_tags.Replace(text, string.Empty).Replace("&nbsp;", " ").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
+            return s_tags.Replace(text.Replace("</p><p>", "\n").Replace("<br>", "\n"), string.Empty).Replace("&nbsp;", " ").Replace("&lt;", "<").Replace("&gt;", ">").Replace("&amp;", "&");
         }
 
         internal static DataGridViewContentAlignment ToGridAlignment(ContentAlignment a)

@@ -34,12 +34,16 @@ namespace Telerik.WinControls.UI
             return m_core.RootElement.GetChildAt(index);
         }
 
+        private string m_text;
+
+        /// <summary>The text as set; HTML-like markup is shown as plain text.</summary>
         public override string Text
         {
-            get { return base.Text; }
+            get { return m_text ?? base.Text; }
             set
             {
-                base.Text = value;
+                m_text = value;
+                base.Text = RadGridView.StripMarkup(value);
                 if (!m_syncing && m_element != null)
                 {
                     m_syncing = true;
@@ -99,7 +103,7 @@ namespace Telerik.WinControls.UI
 
         public override Size GetPreferredSize(Size proposedSize)
         {
-            Size text = TextRenderer.MeasureText(Text ?? string.Empty, Font);
+            Size text = TextRenderer.MeasureText(base.Text ?? string.Empty, Font);
             if (string.IsNullOrEmpty(Text))
             {
                 text = new Size(0, Font.Height);
@@ -182,7 +186,7 @@ namespace Telerik.WinControls.UI
             {
                 flags |= TextFormatFlags.WordBreak;
             }
-            TextRenderer.DrawText(e.Graphics, Text, Font, textArea, Enabled ? ForeColor : SystemColors.GrayText, flags);
+            TextRenderer.DrawText(e.Graphics, base.Text, Font, textArea, Enabled ? ForeColor : SystemColors.GrayText, flags);
         }
 
         private void Element_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -278,6 +278,11 @@ namespace ZenroFen.Tests
                 Assert.Equal(titles, Titles(restored));
                 Assert.True(restored.GraphView.Visible);
                 Assert.Equal(archive, VirtualPowerMeter.GetByResourceName(resource).GetMemChanArchive("MEM1"));
+                // A new process counts simulated serials from zero up to the restored ones: those are passed over.
+                int next = ResourcesForm.LastSimSerial;
+                ResourcesForm.LastSimSerial = int.Parse(resource.Split(':')[6]) - 1;
+                Assert.DoesNotContain(ResourcesForm.GetNewSimChannelRsrc(2).Split(';')[0], resource.Split(';'));
+                ResourcesForm.LastSimSerial = Math.Max(next, ResourcesForm.LastSimSerial);
             }
             finally
             {

@@ -108,8 +108,8 @@ namespace ZenroFen.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                // The latest window first: a window does not close while a box it opened is up.
-                foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().Where(f => f.Visible).Take(1).ToArray())
+                // The latest top-level window first (docked forms are not): a window does not close while a box it opened is up.
+                foreach (Form form in Application.OpenForms.Cast<Form>().Reverse().Where(f => f.Visible && f.TopLevel).Take(1).ToArray())
                 {
                     if (form is RadMessageBoxForm)
                     {
