@@ -777,8 +777,10 @@ namespace PowerMeterManagement
 
         #region acquisition
 
+        /// <summary>Stops continuous acquisition and takes one sweep, which the traces then hold.</summary>
         public void SingleSweep()
         {
+            InitiateContinuous = false;
             lock (m_lock)
             {
                 Sweep();

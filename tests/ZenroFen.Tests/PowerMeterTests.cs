@@ -43,6 +43,20 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void SingleSweepStopsAndHoldsItsTrace()
+        {
+            VirtualPowerMeter meter = OpenPulseMeter(1);
+            meter.SingleSweep();
+            Assert.False(meter.InitiateContinuous);
+            float[] held = null, later = null;
+            meter.FetchWaveform("CH1", ref held);
+            System.Threading.Thread.Sleep(50);
+            meter.FetchWaveform("CH1", ref later);
+            Assert.Equal(held, later);
+            meter.Close(true);
+        }
+
+        [Fact]
         public void PowerBetweenMarkersFollowsTheUnits()
         {
             VirtualPowerMeter meter = OpenPulseMeter(1);
