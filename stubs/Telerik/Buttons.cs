@@ -215,52 +215,13 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>Two-state button (a check box drawn as a button); ToggleState follows CheckState.</summary>
-    public class RadToggleButton : CheckBox, ISupportInitialize
+    public class RadToggleButton : RadCheckBox
     {
-        private readonly RadControlCore m_core;
-
-        public event StateChangedEventHandler ToggleStateChanged;
-
         public RadToggleButton()
+            : base(new RadButtonElement())
         {
-            m_core = new RadControlCore(this);
-            m_core.RootElement.AddChild(new RadButtonElement());
             Appearance = Appearance.Button;
             TextAlign = ContentAlignment.MiddleCenter;
-        }
-
-        public RootRadElement RootElement => m_core.RootElement;
-        public string ThemeName { get; set; }
-
-        public RadElement GetChildAt(int index)
-        {
-            return m_core.RootElement.GetChildAt(index);
-        }
-
-        public ToggleState ToggleState
-        {
-            get { return ToggleStateConvert.FromCheckState(CheckState); }
-            set { CheckState = ToggleStateConvert.ToCheckState(value); }
-        }
-
-        public bool IsChecked
-        {
-            get { return Checked; }
-            set { Checked = value; }
-        }
-
-        public virtual void BeginInit()
-        {
-        }
-
-        public virtual void EndInit()
-        {
-        }
-
-        protected override void OnCheckStateChanged(EventArgs e)
-        {
-            base.OnCheckStateChanged(e);
-            ToggleStateChanged?.Invoke(this, new StateChangedEventArgs(ToggleState));
         }
     }
 
@@ -272,9 +233,14 @@ namespace Telerik.WinControls.UI
         public event StateChangedEventHandler ToggleStateChanged;
 
         public RadCheckBox()
+            : this(new RadCheckBoxElement())
+        {
+        }
+
+        protected RadCheckBox(RadElement element)
         {
             m_core = new RadControlCore(this);
-            m_core.RootElement.AddChild(new RadCheckBoxElement());
+            m_core.RootElement.AddChild(element);
         }
 
         public RootRadElement RootElement => m_core.RootElement;

@@ -141,33 +141,34 @@ namespace Telerik.WinControls.UI
     {
     }
 
-    public class RadCommandBarBaseItemCollection : Collection<RadCommandBarBaseItem>
+    /// <summary>Elements owned by an element: each added one gets it as its parent; changes are reported.</summary>
+    public class ElementCollection<T> : Collection<T> where T : RadElement
     {
         private readonly RadElement m_owner;
 
         internal event EventHandler CollectionChanged;
 
-        internal RadCommandBarBaseItemCollection(RadElement owner)
+        internal ElementCollection(RadElement owner)
         {
             m_owner = owner;
         }
 
-        public void AddRange(params RadCommandBarBaseItem[] items)
+        public void AddRange(params T[] items)
         {
-            foreach (RadCommandBarBaseItem item in items)
+            foreach (T item in items)
             {
                 Add(item);
             }
         }
 
-        protected override void InsertItem(int index, RadCommandBarBaseItem item)
+        protected override void InsertItem(int index, T item)
         {
             base.InsertItem(index, item);
             item.Parent = m_owner;
             CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
-        protected override void SetItem(int index, RadCommandBarBaseItem item)
+        protected override void SetItem(int index, T item)
         {
             base.SetItem(index, item);
             item.Parent = m_owner;
@@ -184,6 +185,14 @@ namespace Telerik.WinControls.UI
         {
             base.ClearItems();
             CollectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public class RadCommandBarBaseItemCollection : ElementCollection<RadCommandBarBaseItem>
+    {
+        internal RadCommandBarBaseItemCollection(RadElement owner)
+            : base(owner)
+        {
         }
     }
 
@@ -227,49 +236,11 @@ namespace Telerik.WinControls.UI
         public bool EnableDragging { get; set; } = true;
     }
 
-    public class CommandBarStripElementCollection : Collection<CommandBarStripElement>
+    public class CommandBarStripElementCollection : ElementCollection<CommandBarStripElement>
     {
-        private readonly RadElement m_owner;
-
-        internal event EventHandler CollectionChanged;
-
         internal CommandBarStripElementCollection(RadElement owner)
+            : base(owner)
         {
-            m_owner = owner;
-        }
-
-        public void AddRange(params CommandBarStripElement[] strips)
-        {
-            foreach (CommandBarStripElement strip in strips)
-            {
-                Add(strip);
-            }
-        }
-
-        protected override void InsertItem(int index, CommandBarStripElement item)
-        {
-            base.InsertItem(index, item);
-            item.Parent = m_owner;
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void SetItem(int index, CommandBarStripElement item)
-        {
-            base.SetItem(index, item);
-            item.Parent = m_owner;
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -285,49 +256,11 @@ namespace Telerik.WinControls.UI
         public CommandBarStripElementCollection Strips { get; private set; }
     }
 
-    public class CommandBarRowElementCollection : Collection<CommandBarRowElement>
+    public class CommandBarRowElementCollection : ElementCollection<CommandBarRowElement>
     {
-        private readonly RadElement m_owner;
-
-        internal event EventHandler CollectionChanged;
-
         internal CommandBarRowElementCollection(RadElement owner)
+            : base(owner)
         {
-            m_owner = owner;
-        }
-
-        public void AddRange(params CommandBarRowElement[] rows)
-        {
-            foreach (CommandBarRowElement row in rows)
-            {
-                Add(row);
-            }
-        }
-
-        protected override void InsertItem(int index, CommandBarRowElement item)
-        {
-            base.InsertItem(index, item);
-            item.Parent = m_owner;
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void SetItem(int index, CommandBarRowElement item)
-        {
-            base.SetItem(index, item);
-            item.Parent = m_owner;
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            base.RemoveItem(index);
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
-        }
-
-        protected override void ClearItems()
-        {
-            base.ClearItems();
-            CollectionChanged?.Invoke(this, EventArgs.Empty);
         }
     }
 

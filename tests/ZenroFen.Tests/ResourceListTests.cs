@@ -49,6 +49,8 @@ namespace ZenroFen.Tests
         {
             Environment.SetEnvironmentVariable(Attached, attached);
             Settings.Default.CheckUpdOnStartup = false;
+            // No analyzers of earlier tests come back with the layout.
+            Settings.Default.DockLayout = "";
             m_main = new MainForm();
             m_main.Show();
             Pump(() => false, 300);
