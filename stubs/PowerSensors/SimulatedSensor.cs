@@ -45,9 +45,10 @@ namespace PowerSensors
         public string Serial { get; private set; }
         public int Firmware { get; set; }
         public string Fpga { get; private set; }
+        /// <summary>RTP4000 sensors (model 5400) are average sensors.</summary>
         public bool IsAverageSensor
         {
-            get { return false; }
+            get { return Model.StartsWith("54", StringComparison.Ordinal); }
         }
 
         // the simulated signal

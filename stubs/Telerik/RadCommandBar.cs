@@ -120,6 +120,8 @@ namespace Telerik.WinControls.UI
         internal override ToolStripItem CreateToolStripItem()
         {
             ToolStripComboBox combo = ListComboBinder.Create(this, Items, () => SelectedIndex, i => SelectedIndex = i);
+            // Mono's combo box steps its selection in a wheel handler of its own (ignoring Handled); the wheel is the code's.
+            combo.ComboBox.MouseWheel -= (MouseEventHandler)Delegate.CreateDelegate(typeof(MouseEventHandler), combo.ComboBox, "OnMouseWheelCB", false, false);
             combo.ComboBox.MouseWheel += (s, e) =>
             {
                 HandledMouseEventArgs handled = e as HandledMouseEventArgs;

@@ -341,6 +341,38 @@ namespace ZenroFen.Tests
             }
         }
 
+        [Fact]
+        public void AnAverageSensorDisablesTheStatisticsButtonsAndTheWheelStepsOneCursorMode()
+        {
+            string avg = "USB::1BFE::0x5400::" + (++s_serial) + "::INSTR";
+            Environment.SetEnvironmentVariable("POWERSENSORS_ATTACHED", avg);
+            MainForm form = OpenMainForm();
+            try
+            {
+                form.AddNewGraphChannel(avg);
+                Pump(800);
+                ScenarioWindow scenario = Scenarios(form).Single(s => s.Resource == avg);
+                Assert.All(new[] { "commandBarButton1", "commandBarButton11", "commandBarButton26" },
+                    b => Assert.False(Get<Telerik.WinControls.UI.CommandBarButton>(scenario, b).Enabled));
+
+                // The trace view's cursor-mode list, one wheel step down from the first mode.
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                GraphView view = all(scenario).OfType<GraphView>().First();
+                var list = Get<Telerik.WinControls.UI.CommandBarDropDownList>(view, "radDropDownList1");
+                list.SelectedIndex = 0;
+                ComboBox combo = all(view).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripComboBox>())
+                    .First(c => c.Items.Count > 0 && c.Items[0] == list.Items[0]).ComboBox;
+                typeof(Control).GetMethod("OnMouseWheel", Any).Invoke(combo, new object[] { new MouseEventArgs(MouseButtons.None, 0, 1, 1, -120) });
+                Assert.Equal(1, list.SelectedIndex);
+            }
+            finally
+            {
+                CloseMainForm(form);
+                Environment.SetEnvironmentVariable("POWERSENSORS_ATTACHED", null);
+            }
+        }
+
         class Source
         {
             public int Width { get; set; } = 7;
