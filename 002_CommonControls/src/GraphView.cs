@@ -2888,8 +2888,8 @@ namespace CommonControls
 
         /// <summary>
         /// Ends a resize only after a full interval (500 ms) without a dxPanelContainer1 size
-        /// change. It then reloads labels and markers with a "reset", resumes drawing and puts the
-        /// software panel back behind.
+        /// change. It then resumes drawing, reloads labels and markers with a "reset" (markers are
+        /// only placed while no resize is in progress) and puts the software panel back behind.
         /// </summary>
         private void resizeTimer_Tick(object sender, EventArgs e)
         {
@@ -2897,9 +2897,9 @@ namespace CommonControls
             {
                 if ((DateTime.Now - this.m_LastSizeChangeEvent).TotalMilliseconds < resizeTimer.Interval)
                     return;
-                m_meter_PropertyChanged(this, new PropertyChangedEventArgs("reset"));
                 this.resizeTimer.Enabled = false;
                 this.m_isResizing = false;
+                m_meter_PropertyChanged(this, new PropertyChangedEventArgs("reset"));
                 this.radPanel1.SendToBack();
             }
             catch

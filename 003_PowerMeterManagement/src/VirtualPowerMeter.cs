@@ -11,7 +11,7 @@ namespace PowerMeterManagement
 {
     /// <summary>
     /// One meter made of N sensors: the resource string "R1;R2;..." gives channels CH1, CH2, ...;
-    /// memory channels (MEM1, ...) join the channel names once created. Meter-wide settings
+    /// the memory channel slots MEM1 and MEM2 are listed too, and stay off until a trace is stored. Meter-wide settings
     /// (timebase, delay, trigger, markers) are kept the same on every sensor. Per-channel calls go to
     /// the channel's sensor; a memory channel answers the same queries from its stored trace.
     /// There is one shared meter per resource string (GetByResourceName, case ignored).
@@ -112,6 +112,8 @@ namespace PowerMeterManagement
                 var s = new ChannelSettings { Name = "CH" + (i + 1), InternalSkew = (float)sensor.SavedInternalSkew };
                 m_channels.Add(new Channel { S = s, Resource = parts[i], Sensor = sensor });
             }
+            m_channels.Add(new Channel { S = new ChannelSettings { Name = "MEM1", On = false } });
+            m_channels.Add(new Channel { S = new ChannelSettings { Name = "MEM2", On = false } });
             m_settings.ResourceName = string.Join(";", parts);
             Timeout = 5000;
             InitiateContinuous = true;
@@ -299,9 +301,11 @@ namespace PowerMeterManagement
             return Array.FindIndex(GetChannelNames(), n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>An unused memory channel slot is off.</summary>
         public bool GetChannelOnOff(string ch)
         {
-            return FindChannel(ch).S.On;
+            Channel c = FindChannel(ch);
+            return c.S.On && (!c.IsMemory || c.Stored != null);
         }
 
         public void SetChannelOnOff(string ch, bool on)
@@ -650,13 +654,13 @@ namespace PowerMeterManagement
         public float GetChannelStartTime(string ch)
         {
             Channel c = FindChannel(ch);
-            return c.IsMemory ? (float)c.Stored.Start : GetTraceStartTime();
+            return c.Stored != null ? (float)c.Stored.Start : GetTraceStartTime();
         }
 
         public float GetChannelTimebase(string ch)
         {
             Channel c = FindChannel(ch);
-            return c.IsMemory ? c.MemTimebase : Timebase;
+            return c.Stored != null ? c.MemTimebase : Timebase;
         }
 
         public float get_MarkerTimePosition(PwrSnsrMarkerNumberEnum marker)
@@ -788,7 +792,7 @@ namespace PowerMeterManagement
             Raise("SingleSweep");
         }
 
-        /// <summary>Restarts averaging on every sensor; the next fetch takes a fresh sweep.</summary>
+        /// <summary>Restarts averaging on every sensor (the views drop their persisted traces); the next fetch takes a fresh sweep.</summary>
         public void Clear()
         {
             lock (m_lock)
@@ -799,6 +803,7 @@ namespace PowerMeterManagement
                 }
                 m_sweepNeeded = true;
             }
+            Raise("Clear");
         }
 
         /// <summary>
@@ -815,7 +820,7 @@ namespace PowerMeterManagement
                 span = t.TimePerPoint * (t.Count - 1);
                 start = t.Start;
                 sampleRate = SimulatedSensor.SampleRate;
-                triggerRate = c.IsMemory ? 0 : c.Sensor.TriggerRate;
+                triggerRate = c.IsMemory || (m_status & StatBits.Triggered) == 0 ? 0 : c.Sensor.TriggerRate;
                 status = m_initiateContinuous ? (int)m_status : 0;
             }
         }
@@ -850,14 +855,18 @@ namespace PowerMeterManagement
                     s.TriggerLevel = m_settings.TriggerLevel;
                 }
             }
-            StatBits bits = StatBits.Running | StatBits.Acquiring;
+            StatBits bits = StatBits.Running;
+            StatBits untriggered = mode == PwrSnsrTriggerModeEnum.TriggerModeFreerun ? StatBits.FreeRun : StatBits.AutoTriggered;
             if (src == null)
             {
+                bool triggered = false;
                 foreach (SimulatedSensor s in sensors)
                 {
-                    s.Sweep(s.NextTrigger());
+                    double t = s.NextTrigger();
+                    triggered |= !double.IsNaN(t);
+                    s.Sweep(t);
                 }
-                bits |= StatBits.Triggered;
+                bits |= triggered ? StatBits.Triggered : untriggered;
             }
             else
             {
@@ -869,7 +878,7 @@ namespace PowerMeterManagement
                         m_status = StatBits.Running | StatBits.WaitingForTrigger;
                         return;
                     }
-                    bits |= mode == PwrSnsrTriggerModeEnum.TriggerModeFreerun ? StatBits.FreeRun : StatBits.AutoTriggered;
+                    bits |= untriggered;
                 }
                 else
                 {
@@ -1294,11 +1303,17 @@ namespace PowerMeterManagement
             SetChannel(ch, s => s.TermTime = seconds, "TermTime");
         }
 
+        /// <summary>A memory channel's statistics come from its stored trace: nothing restarts.</summary>
         public void RestartStatmode(string ch)
         {
+            Channel c = FindChannel(ch);
+            if (c.IsMemory)
+            {
+                return;
+            }
             lock (m_lock)
             {
-                SensorOf(ch).Statistics.Clear();
+                c.Sensor.Statistics.Clear();
             }
             Raise("RestartStatmode");
         }
@@ -1323,16 +1338,20 @@ namespace PowerMeterManagement
             SetChannel(ch, s => s.CcdfHorizontalOffset = offset, "CcdfHorizontalOffset");
         }
 
-        /// <summary>Points of the CCDF trace; for a memory channel, the points of its stored trace.</summary>
+        /// <summary>Points of the CCDF trace; for a memory channel, the points of its stored trace (of a live trace while unused).</summary>
         public int GetCcdfTraceCount(string ch)
         {
             Channel c = FindChannel(ch);
-            return c.IsMemory ? c.Stored.Count : c.S.CcdfTraceCount;
+            return c.Stored != null ? c.Stored.Count : c.IsMemory ? m_channels[0].Sensor.Points : c.S.CcdfTraceCount;
         }
 
+        /// <summary>A memory channel keeps the points of its stored trace.</summary>
         public void SetTraceCount(string ch, int count)
         {
-            SetChannel(ch, s => s.CcdfTraceCount = Math.Max(2, count), "TraceCount");
+            if (!FindChannel(ch).IsMemory)
+            {
+                SetChannel(ch, s => s.CcdfTraceCount = Math.Max(2, count), "TraceCount");
+            }
         }
 
         public double GetStatModeCursorPower(string ch)
@@ -1367,6 +1386,10 @@ namespace PowerMeterManagement
                 return c.Sensor.Statistics;
             }
             var stats = new PowerStatistics();
+            if (c.Stored == null)
+            {
+                return stats;
+            }
             foreach (float w in c.Stored.Avg)
             {
                 stats.Add(w);
@@ -1498,9 +1521,9 @@ namespace PowerMeterManagement
             lock (m_lock)
             {
                 Channel c = FindChannel(name);
-                if (!c.IsMemory)
+                if (c.Stored == null)
                 {
-                    throw new InvalidOperationException(name + " is not a memory channel.");
+                    throw new InvalidOperationException(name + " is not a used memory channel.");
                 }
                 var inv = CultureInfo.InvariantCulture;
                 Func<float[], string> join = a => string.Join(" ", a.Select(v => v.ToString("R", inv)));

@@ -1,7 +1,8 @@
 // Stand-in for the USB power sensors and their driver (devices not to be had here): the driver's
 // entry points. Sensors "attached" to this machine are the resource names listed in the
-// environment variable POWERSENSORS_ATTACHED (none by default); any name ending in "::SIM" opens a
-// simulated sensor as well.
+// environment variable POWERSENSORS_ATTACHED, or in the file that it names (read afresh at each
+// FindResources, so editing it plugs and unplugs sensors); none by default. Any name ending in
+// "::SIM" opens a simulated sensor as well.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -18,7 +19,19 @@ namespace PowerSensors
         public static string[] FindResources()
         {
             string list = Environment.GetEnvironmentVariable("POWERSENSORS_ATTACHED") ?? "";
-            return list.Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
+            if (list.Length > 0 && File.Exists(list))
+            {
+                list = File.ReadAllText(list);
+            }
+            string[] names = list.Split(new[] { ';', ',', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s.Length > 0).ToArray();
+            lock (s_lock)
+            {
+                foreach (SimulatedSensor sensor in s_sensors.Values)
+                {
+                    sensor.Attached = IsSimulated(sensor.Resource) || names.Contains(sensor.Resource, StringComparer.OrdinalIgnoreCase);
+                }
+            }
+            return names;
         }
 
         public static bool IsSimulated(string resource)
@@ -32,14 +45,14 @@ namespace PowerSensors
             resource = (resource ?? "").Trim();
             lock (s_lock)
             {
+                if (!IsSimulated(resource) && !FindResources().Contains(resource, StringComparer.OrdinalIgnoreCase))
+                {
+                    throw new IOException("Power sensor not found: " + resource);
+                }
                 SimulatedSensor sensor;
                 if (s_sensors.TryGetValue(resource, out sensor))
                 {
                     return sensor;
-                }
-                if (!IsSimulated(resource) && !FindResources().Contains(resource, StringComparer.OrdinalIgnoreCase))
-                {
-                    throw new IOException("Power sensor not found: " + resource);
                 }
                 sensor = new SimulatedSensor(resource);
                 s_sensors.Add(resource, sensor);

@@ -99,6 +99,8 @@ namespace PowerSensors
         public double TermCount { get; set; }
         public double TermTime { get; set; }
 
+        /// <summary>Cleared by the driver when the sensor leaves the attached set; it then stops sweeping.</summary>
+        public bool Attached { get; set; } = true;
         public int TriggerCount { get; private set; }
         public double TriggerRate { get; private set; }
         public string LastError { get; set; }
@@ -287,10 +289,15 @@ namespace PowerSensors
         /// </summary>
         public SensorTrace Sweep(double tTrigger)
         {
+            if (!Attached)
+            {
+                throw new System.IO.IOException("Power sensor removed: " + Resource);
+            }
             bool triggered = !double.IsNaN(tTrigger);
             if (!triggered)
             {
                 tTrigger = m_now + Timebase * Position;
+                TriggerRate = 0;
             }
             else
             {

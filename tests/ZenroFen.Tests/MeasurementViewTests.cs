@@ -229,7 +229,7 @@ namespace ZenroFen.Tests
                 string[] csv = File.ReadAllLines(csvPath);
                 File.Delete(csvPath);
                 Assert.Contains("Stat Capturing:,On", csv.Select(l => l.TrimEnd(',')));
-                Assert.Contains("dB,CH1 %,CH2 %,Gaussian %", csv);
+                Assert.Contains("dB,CH1 %,CH2 %,MEM1 %,MEM2 %,Gaussian %", csv);
                 string[] first = csv.First(l => l.StartsWith("0,")).Split(',');
                 Assert.Equal(10, double.Parse(first[1], CultureInfo.InvariantCulture), 0);
                 Assert.Equal(10, double.Parse(first[2], CultureInfo.InvariantCulture), 0);
@@ -240,6 +240,32 @@ namespace ZenroFen.Tests
                 a.Meter.SetChannelOnOff("CH2", false);
                 Assert.True(Pump(() => series("CH2") == null || series("CH2").Points.Count == 0));
             }
+        }
+
+        [Fact]
+        public void AMemoryChannelSavedToAnArchiveIsRecalledIntoANewAnalyzer()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "zf-mem-" + Guid.NewGuid().ToString("N") + ".mchx");
+            Func<Analyzer, string, RadMenuItem[]> menu = (a, name) => ((CommandBarDropDownButton)Field(a.Window, name)).Items.Cast<RadMenuItem>().ToArray();
+            using (var a = new Analyzer())
+            {
+                // the slots are listed from the start; only a used one can be saved
+                Assert.Equal(new[] { "MEM1", "MEM2" }, menu(a, "UploadMemChanButton").Select(i => i.Text));
+                Assert.Empty(menu(a, "SaveMemChanButton"));
+                a.Meter.CreateMemoryChannel("CH2", "MEM2");
+                Assert.Equal(new[] { "MEM2" }, menu(a, "SaveMemChanButton").Select(i => i.Text));
+                AnswerSaveDialog(path);
+                Call(a.Window, "memItem_Click", menu(a, "SaveMemChanButton")[0], EventArgs.Empty);
+            }
+            using (var b = new Analyzer())
+            {
+                Assert.False(b.Meter.GetChannelOnOff("MEM2"));
+                AnswerSaveDialog(path, "Open");
+                Call(b.Window, "itemMemUpl_Click", menu(b, "UploadMemChanButton")[1], EventArgs.Empty);
+                Assert.True(b.Meter.IsMemoryChannelUsed("MEM2") && b.Meter.GetChannelOnOff("MEM2"));
+                Assert.Equal(new[] { "MEM2" }, menu(b, "SaveMemChanButton").Select(i => i.Text));
+            }
+            File.Delete(path);
         }
 
         [Fact]
@@ -337,8 +363,8 @@ namespace ZenroFen.Tests
             }
         }
 
-        /// <summary>Fills in the next save-file dialog with the path and presses Save.</summary>
-        static void AnswerSaveDialog(string path)
+        /// <summary>Fills in the next file dialog with the path and presses Save (or the button given).</summary>
+        static void AnswerSaveDialog(string path, string button = "Save")
         {
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
@@ -352,7 +378,7 @@ namespace ZenroFen.Tests
                 timer.Dispose();
                 Control[] all = dialog.Controls.Cast<Control>().SelectMany(Descendants).ToArray();
                 all.OfType<ComboBox>().First(c => c.Name == "fileNameComboBox" || c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                all.OfType<Button>().First(b => b.Text == "Save").PerformClick();
+                all.OfType<Button>().First(b => b.Text == button).PerformClick();
             };
             timer.Start();
         }

@@ -348,9 +348,9 @@ namespace ZenroFen.Tests
             {
                 var boxes = AnswerMessageBoxes(DialogResult.OK);
                 var chan = Drop(f, "chanDropDownList");
-                Assert.Equal(new[] { "CH1", "CH2", "All" }, chan.Items.Select(i => i.Text).ToArray());
+                Assert.Equal(new[] { "CH1", "CH2", "MEM1", "MEM2", "All" }, chan.Items.Select(i => i.Text).ToArray());
                 meter.SetAveraging(32, "CH1");
-                chan.SelectedIndex = 2;
+                chan.SelectedIndex = 4;
                 Assert.Equal(32, meter.GetAveraging("CH2"));
                 Spin(f, "radSpinEditor4").Value = 2m;
                 Assert.Equal(2f, meter.GetdBOffset("CH1"));
@@ -366,8 +366,7 @@ namespace ZenroFen.Tests
                 chan.SelectedIndex = 0;
                 Call(f, "radButton7_Click", null, EventArgs.Empty);
                 Pump();
-                Assert.Contains("MEM1", meter.GetChannelNames());
-                Assert.Contains("MEM1", chan.Items.Select(i => i.Text));
+                Assert.True(meter.IsMemoryChannelUsed("MEM1") && meter.GetChannelOnOff("MEM1"));
 
                 // "Advanced..." on a simulated meter edits the simulated signal; closing only hides it
                 Call(f, "radButton3_Click", null, EventArgs.Empty);

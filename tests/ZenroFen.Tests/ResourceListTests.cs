@@ -145,22 +145,35 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
-        public void ReplugOfItsSensorReconnectsTheAnalyzer()
+        public void UnplugStopsTheAnalyzerAndReplugReconnectsIt()
         {
-            ResourcesForm list = OpenMain(S101 + ";" + S102);
+            // The attached sensors are listed in a file named by the variable; editing it is a plug or an unplug.
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, S101 + "\n" + S102 + "\n");
+            ResourcesForm list = OpenMain(file);
             m_main.AddNewGraphChannel(S101);
+            ScenarioWindow scenario = m_main.GetScenarioWindows().Single();
             VirtualPowerMeter meter = VirtualPowerMeter.GetByResourceName(S101);
             var events = new List<string>();
             meter.PropertyChanged += (s, e) => events.Add(e.PropertyName);
+            Func<string> state = () => Field<RadLabelElement>(scenario, "MeasStateLabel").Text;
+            Pump(() => state() == "Meas State: Triggered");
 
-            // The plug notification (Windows only) ends in the same refresh as Refresh List.
-            Environment.SetEnvironmentVariable(Attached, S102);
+            File.WriteAllText(file, S102);
             Call(list, "radButtonElement1_Click");
+            Pump(() => state().StartsWith("Meas State: Comm error"));
+            Assert.Equal("Meas State: Comm error CH1", state());
+            Assert.Throws<IOException>(() => SensorDriver.Query(S101, "*IDN?"));
+            Assert.Throws<IOException>(() => new VirtualPowerMeter(S101));
             Assert.DoesNotContain("Open", events);
-            Environment.SetEnvironmentVariable(Attached, S101 + ";" + S102);
+
+            File.WriteAllText(file, S101 + ";" + S102);
             Call(list, "radButtonElement1_Click");
             Assert.Equal("Open", events.First(p => p == "Open" || p == "Reset"));
             Assert.Contains("Reset", events);
+            Pump(() => state() == "Meas State: Triggered");
+            Assert.Equal("Meas State: Triggered", state());
+            File.Delete(file);
         }
 
         [Fact]

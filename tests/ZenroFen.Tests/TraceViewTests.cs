@@ -25,6 +25,7 @@ namespace ZenroFen.Tests
     {
         public readonly VirtualPowerMeter Meter = PowerMeterTests.OpenPulseMeter(2);
         internal readonly GraphView View;
+        internal readonly ScenarioWindow Scenario;
         readonly Form m_Host = new Form { Width = 1200, Height = 800 };
 
         public TraceViewFixture()
@@ -33,11 +34,11 @@ namespace ZenroFen.Tests
             var dock = new RadDock { Dock = DockStyle.Fill };
             m_Host.Controls.Add(dock);
             m_Host.Show();
-            var scenario = new ScenarioWindow(Meter.ResourceName);
-            HostWindow window = dock.DockControl(scenario, DockPosition.Right, DockType.ToolWindow);
+            Scenario = new ScenarioWindow(Meter.ResourceName);
+            HostWindow window = dock.DockControl(Scenario, DockPosition.Right, DockType.ToolWindow);
             window.DockState = DockState.TabbedDocument;
-            scenario.DockWindows(false);
-            View = scenario.GraphView;
+            Scenario.DockWindows(false);
+            View = Scenario.GraphView;
             TraceViewTests.Pump(3000);
         }
 
@@ -159,13 +160,80 @@ namespace ZenroFen.Tests
             m_Meter.CreateMemoryChannel("CH2", "MEM2");
             Pump(800);
             PulseGraph.ChannelInfo[] channels = m_View.ChannelInfo;
-            Assert.Equal(new[] { "CH1", "CH2", "MEM2" }, channels.Select(c => c.Name));
-            Assert.Equal(Settings.Default.MEM2Color, channels[2].AvgColor);
+            // both memory slots are listed; the unused one stays off
+            Assert.Equal(new[] { "CH1", "CH2", "MEM1", "MEM2" }, channels.Select(c => c.Name));
+            Assert.False(channels[2].ChannelIsOn);
+            Assert.True(channels[3].ChannelIsOn);
+            Assert.Equal(Settings.Default.MEM2Color, channels[3].AvgColor);
             Assert.Equal(-20, channels[0].VerticalCenter);
-            Assert.Contains("-20", channels[2].VCentLabel);
+            Assert.Contains("-20", channels[3].VCentLabel);
             // switched off again, so it covers no other trace
             m_Meter.SetChannelOnOff("MEM2", false);
             Pump(300);
+        }
+
+        [Fact]
+        public void ClearDropsThePersistedTraceOfAnOldLevel()
+        {
+            Settings.Default.PersistenceOn = true;
+            try
+            {
+                Func<bool> oldLevelKept = () => m_View.ChannelInfo[0].PersistMap.Any(column => column.Any(v => v > -2));
+                Assert.True(PumpUntil(oldLevelKept));
+                m_Meter.SetSimSignalAmplitude("CH1", -5);
+                Pump(300);
+                Assert.True(oldLevelKept());
+                Call(m_Fixture.Scenario, "commandBarButton8_Click", null, EventArgs.Empty);
+                Pump(300);
+                Assert.False(oldLevelKept());
+            }
+            finally
+            {
+                Settings.Default.PersistenceOn = false;
+                m_Meter.SetSimSignalAmplitude("CH1", 0);
+            }
+        }
+
+        [Fact]
+        public void MeasStateTellsAutoTriggerAndFreeRunFromATrigger()
+        {
+            Func<string> state = () => Field<RadLabelElement>(m_Fixture.Scenario, "MeasStateLabel").Text + "|" + Field<RadLabelElement>(m_Fixture.Scenario, "TriggerRateLabel").Text.Trim();
+            Assert.True(PumpUntil(() => state().StartsWith("Meas State: Triggered|") && !state().EndsWith(" 0.0 sweeps/s")), state());
+            try
+            {
+                // above the pulse top: nothing triggers
+                m_Meter.TriggerLevel = 10;
+                Assert.True(PumpUntil(() => state() == "Meas State: Waiting for trigger|Trigger Rate: 0.0 sweeps/s"), state());
+                m_Meter.TriggerMode = PwrSnsrTriggerModeEnum.TriggerModeAuto;
+                Assert.True(PumpUntil(() => state() == "Meas State: Auto trigger|Trigger Rate: 0.0 sweeps/s"), state());
+                m_Meter.TriggerMode = PwrSnsrTriggerModeEnum.TriggerModeFreerun;
+                Assert.True(PumpUntil(() => state() == "Meas State: Free run|Trigger Rate: 0.0 sweeps/s"), state());
+            }
+            finally
+            {
+                m_Meter.TriggerMode = PwrSnsrTriggerModeEnum.TriggerModeNormal;
+            }
+        }
+
+        [Fact]
+        public void MarkersFollowATimebaseChangedWhileTheViewResizes()
+        {
+            m_Meter.set_MarkerTimePosition(PwrSnsrMarkerNumberEnum.Marker2, 10e-6f);
+            Call(m_View, "GraphView_Resize", null, EventArgs.Empty);
+            m_Meter.Timebase = 200e-6f;
+            Pump(1500);
+            // 10 us at 200 us per division with the trigger one division in: 1.05 divisions
+            Assert.InRange(Graph.Marker2Position, ColumnAt(1.05) - 2, ColumnAt(1.05) + 2);
+        }
+
+        static bool PumpUntil(Func<bool> done)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.ElapsedMilliseconds < 5000)
+            {
+                Pump(20);
+            }
+            return done();
         }
 
         [Fact]
