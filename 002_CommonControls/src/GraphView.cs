@@ -2888,8 +2888,9 @@ namespace CommonControls
 
         /// <summary>
         /// Ends a resize only after a full interval (500 ms) without a dxPanelContainer1 size
-        /// change. It then resumes drawing, reloads labels and markers with a "reset" (markers are
-        /// only placed while no resize is in progress) and puts the software panel back behind.
+        /// change. It then resumes drawing; one tick later, once the graph is drawn at its new size
+        /// (markers map through the drawn picture), it reloads labels and markers with a "reset"
+        /// and puts the software panel back behind.
         /// </summary>
         private void resizeTimer_Tick(object sender, EventArgs e)
         {
@@ -2897,9 +2898,13 @@ namespace CommonControls
             {
                 if ((DateTime.Now - this.m_LastSizeChangeEvent).TotalMilliseconds < resizeTimer.Interval)
                     return;
-                this.resizeTimer.Enabled = false;
-                this.m_isResizing = false;
+                if (this.m_isResizing)
+                {
+                    this.m_isResizing = false;
+                    return;
+                }
                 m_meter_PropertyChanged(this, new PropertyChangedEventArgs("reset"));
+                this.resizeTimer.Enabled = false;
                 this.radPanel1.SendToBack();
             }
             catch
