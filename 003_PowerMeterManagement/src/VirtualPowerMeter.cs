@@ -11,8 +11,8 @@ namespace PowerMeterManagement
 {
     /// <summary>
     /// One meter made of N sensors: the resource string "R1;R2;..." gives channels CH1, CH2, ...;
-    /// the memory channel slots MEM1 and MEM2 are listed too, and stay off until a trace is stored. Meter-wide settings
-    /// (timebase, delay, trigger, markers) are kept the same on every sensor. Per-channel calls go to
+    /// the memory channel slots MEM1 and MEM2 are listed too, off until a trace is stored. Meter-wide
+    /// settings (timebase, delay, trigger, markers) are kept the same on every sensor. Per-channel calls go to
     /// the channel's sensor; a memory channel answers the same queries from its stored trace.
     /// There is one shared meter per resource string (GetByResourceName, case ignored).
     /// </summary>
