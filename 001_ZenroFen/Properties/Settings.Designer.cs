@@ -179,6 +179,18 @@ namespace ZenroFen.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://engineering.branolor.example/wtgftp/versions.xml")]
+        public string FirmwareChkURL {
+            get {
+                return ((string)(this["FirmwareChkURL"]));
+            }
+            set {
+                this["FirmwareChkURL"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("True")]
         public bool CallUpgrade {
             get {

@@ -608,6 +608,10 @@ namespace CommonControls
 
                     string autoSavePath = Path.Combine(Application.UserAppDataPath, sensorSelected.Replace(':', '_') + ".bms");
                     bool restoreWindows = false;
+                    // Mono's ShowDialog disables every open form (the main window, the analyzers and their views),
+                    // and Close ignores a disabled form: they are enabled while the analyzers close.
+                    Form[] disabled = Application.OpenForms.Cast<Form>().Where(f => !f.Enabled).ToArray();
+                    Array.ForEach(disabled, f => f.Enabled = true);
 
                     for (int i = 0; i < windows.Length; i++)
                     {
@@ -618,6 +622,7 @@ namespace CommonControls
                             restoreWindows = true;
                         }
                     }
+                    Array.ForEach(disabled.Where(f => !f.IsDisposed).ToArray(), f => f.Enabled = false);
 
                     try
                     {

@@ -138,6 +138,27 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void TheUpdateUrlStoredInTheUserSettingsIsTheOneChecked()
+        {
+            Type program = Assembly.Load("ZenroFen").GetType("ZenroFen.Program");
+            var stored = (System.Configuration.SettingsBase)program.Assembly.GetType("ZenroFen.Properties.Settings").GetProperty("Default").GetValue(null);
+            // A new user asks the built-in server, as before.
+            Assert.Equal("http://engineering.branolor.example/wtgftp/versions.xml", stored.Properties["FirmwareChkURL"].DefaultValue);
+            stored["FirmwareChkURL"] = m_server.Url + "versions.xml";
+            Settings.Default.FirmwareChkURL = "";
+            try
+            {
+                // At the start the stored settings are copied by name into the shared ones.
+                program.GetMethod("WriteSettings", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                Assert.True(SoftwareUpdateCheck.GetInstance().CheckForConfigFile());
+            }
+            finally
+            {
+                stored["FirmwareChkURL"] = stored.Properties["FirmwareChkURL"].DefaultValue;
+            }
+        }
+
+        [Fact]
         public void StartUpCheckOpensTheDialogOnlyForSomethingNewerOrWhenTheServerIsDown()
         {
             var main = new MainForm();
@@ -339,8 +360,16 @@ namespace ZenroFen.Tests
             Settings.Default.ViperFpgaPath = check.AvailViperFPGALocalPath;
             Settings.Default.ViperMainAppVers = "20240101";
             var main = new MainForm();
-            var form = new SoftwareUpdateForm(main);
             var timer = AnswerDialogs(two);
+            // View > Software Update: the dialog is modal while the sensor is updated, then Exit.
+            var launch = new System.Windows.Forms.Timer { Interval = 300 };
+            launch.Tick += (s, e) =>
+            {
+                launch.Stop();
+                SoftwareUpdateForm form = Application.OpenForms.OfType<SoftwareUpdateForm>().Single();
+                Call(form, "radButton3_Click", form, EventArgs.Empty);
+                form.Close();
+            };
             string bms = Path.Combine(m_appData, two.Replace(':', '_') + ".bms");
             // A fault in a hover tooltip of the analyzer's tab would otherwise end the message loop here.
             ThreadExceptionEventHandler ignore = (s, e) => Console.WriteLine(e.Exception.Message);
@@ -352,13 +381,12 @@ namespace ZenroFen.Tests
                 main.AddNewGraphChannel(two);
                 Pump(() => false, 500);
                 ScenarioWindow before = main.GetScenarioWindows().Single();
-                form.Show();
-                Application.DoEvents();
-
-                Call(form, "radButton3_Click", form, EventArgs.Empty);
+                launch.Start();
+                Call(main, "radButtonElement11_Click", main, EventArgs.Empty);
 
                 Assert.True(File.Exists(bms));
-                Assert.True(before.IsDisposed || !before.Visible);
+                Assert.True(before.IsDisposed);
+                Assert.DoesNotContain(m_messages, m => m.Contains("already being used"));
                 ScenarioWindow after = main.GetScenarioWindows().Single();
                 Assert.NotSame(before, after);
                 Assert.Contains(two, after.Resource);
@@ -368,8 +396,7 @@ namespace ZenroFen.Tests
             finally
             {
                 timer.Dispose();
-                form.Close();
-                form.Dispose();
+                launch.Dispose();
                 main.Close();
                 main.Dispose();
                 foreach (var meter in VirtualPowerMeter.GetActiveMeters())
