@@ -897,7 +897,9 @@ namespace CommonControls
 					radButton4.Enabled = !isMM;
 				}
 
+				PropertyUpdating = true;
 				SetupControls();
+				PropertyUpdating = false;
 
 			}
 			catch
@@ -1205,6 +1207,9 @@ namespace CommonControls
 
 		private void radSpinEditor4_ValueChanged(object sender, EventArgs e)
 		{
+			if (PropertyUpdating)
+				return;
+
 			radSpinEditor4.ValueChanged -= new EventHandler(this.radSpinEditor4_ValueChanged);
 
 			var value = radSpinEditor4.Value;

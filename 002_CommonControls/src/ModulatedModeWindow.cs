@@ -18,6 +18,7 @@ namespace CommonControls
         RadLabel[] m_valueLabels = new RadLabel[0];
         RadLabel[] m_peakLabels = new RadLabel[0];
         volatile bool m_busy;
+        float m_scale = 1;
 
         public string ResourceName { get; protected set; }
 
@@ -27,6 +28,7 @@ namespace CommonControls
             ResourceName = resource;
             m_meter = VirtualPowerMeter.GetByResourceName(resource);
             CreateChannelInfo();
+            tableLayoutPanel1.SizeChanged += (s, e) => FitRows();
         }
 
         /// <summary>
@@ -72,6 +74,35 @@ namespace CommonControls
             }
             tableLayoutPanel1.ResumeLayout(true);
             m_channels = names;
+            m_scale = 1;
+            FitRows();
+        }
+
+        /// <summary>
+        /// The rows' fonts shrink alike below their designed sizes while the widest row does not fit the view, and
+        /// grow back as room allows.
+        /// </summary>
+        void FitRows()
+        {
+            // The view's width less its padding and the three labels' margins.
+            float room = tableLayoutPanel1.ClientSize.Width - tableLayoutPanel1.Padding.Horizontal - 18;
+            float needed = 0;
+            for (int i = 0; i < m_valueLabels.Length; i++)
+            {
+                Control name = tableLayoutPanel1.GetControlFromPosition(0, i);
+                needed = Math.Max(needed, name.PreferredSize.Width + m_valueLabels[i].PreferredSize.Width + m_peakLabels[i].PreferredSize.Width);
+            }
+            // Aimed 5 % inside the room, so a reading a digit wider does not need the fonts changed again.
+            float scale = Math.Min(1, 0.95f * m_scale * room / needed);
+            if (room <= 0 || needed == 0 || (needed <= room && scale < m_scale * 1.05f))
+            {
+                return;
+            }
+            foreach (Control label in tableLayoutPanel1.Controls)
+            {
+                label.Font = new Font(label.Font.FontFamily, label.Font.Size * scale / m_scale, label.Font.Style);
+            }
+            m_scale = scale;
         }
 
         static Color ChannelColor(string name)
@@ -142,6 +173,7 @@ namespace CommonControls
                             valueLabels[i].Text = averages[i];
                             peakLabels[i].Text = peaks[i];
                         }
+                        FitRows();
                         m_busy = false;
                     }));
                 }

@@ -384,6 +384,17 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
+        /// <summary>A press on a tab activates its window.</summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            DockWindow w = WindowAt(e.Location);
+            if (w != null && DockManager != null)
+            {
+                DockManager.ActivateWindow(w);
+            }
+        }
+
         protected override void OnMouseHover(EventArgs e)
         {
             base.OnMouseHover(e);
@@ -551,6 +562,21 @@ namespace Telerik.WinControls.UI.Docking
             }
         }
 
+        /// <summary>
+        /// The window system tells a window's ancestors of a mouse press in it (WM_PARENTNOTIFY): a press anywhere in
+        /// the window activates it.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            base.WndProc(ref m);
+            // WM_PARENTNOTIFY for WM_LBUTTONDOWN, WM_RBUTTONDOWN or WM_MBUTTONDOWN
+            int cause = m.WParam.ToInt32() & 0xFFFF;
+            if (m.Msg == 0x0210 && (cause == 0x0201 || cause == 0x0204 || cause == 0x0207) && DockManager != null)
+            {
+                DockManager.ActivateWindow(this);
+            }
+        }
+
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
@@ -584,11 +610,13 @@ namespace Telerik.WinControls.UI.Docking
     public class HostWindow : DockWindow
     {
         private Control m_content;
-        private bool m_showPending;
 
         public Control Content => m_content;
 
-        /// <summary>Makes the control this window's content (a form becomes a borderless child).</summary>
+        /// <summary>
+        /// Makes the control this window's content (a form becomes a borderless child, loaded at once; its Shown
+        /// comes from the message loop, see RadFormControlBase.OnShown) and takes its title.
+        /// </summary>
         public void LoadContent(Control content)
         {
             if (content == null)
@@ -611,55 +639,13 @@ namespace Telerik.WinControls.UI.Docking
             {
                 Controls.Add(content);
             }
-            if (form != null && !form.Visible)
+            if (form != null)
             {
-                ShowContentLater();
+                // The form's handle lets its Shown handlers Invoke on it, also in a window not yet docked.
+                IntPtr handle = form.Handle;
             }
-            else
-            {
-                if (form != null)
-                {
-                    // A new window (not yet docked): the form's handle lets its Shown handlers Invoke on it.
-                    IntPtr handle = form.Handle;
-                }
-                content.Visible = true;
-            }
-            if (string.IsNullOrEmpty(Text))
-            {
-                Text = content.Text;
-            }
-        }
-
-        /// <summary>
-        /// A hosted form is shown from the message loop (as a form's Shown event is posted), so handlers the caller
-        /// attaches right after LoadContent still see Shown.
-        /// </summary>
-        private void ShowContentLater()
-        {
-            if (IsHandleCreated)
-            {
-                BeginInvoke((MethodInvoker)ShowContent);
-            }
-            else if (!m_showPending)
-            {
-                m_showPending = true;
-                HandleCreated += OnHandleCreatedShowContent;
-            }
-        }
-
-        private void OnHandleCreatedShowContent(object sender, EventArgs e)
-        {
-            HandleCreated -= OnHandleCreatedShowContent;
-            m_showPending = false;
-            BeginInvoke((MethodInvoker)ShowContent);
-        }
-
-        private void ShowContent()
-        {
-            if (m_content != null && !m_content.IsDisposed && m_content.Parent == this)
-            {
-                m_content.Visible = true;
-            }
+            content.Visible = true;
+            Text = content.Text;
         }
     }
 
@@ -1033,6 +1019,26 @@ namespace Telerik.WinControls.UI.Docking
             {
                 m_activeWindow = w;
                 ActiveWindowChanged?.Invoke(this, new DockWindowEventArgs(w));
+            }
+        }
+
+        /// <summary>
+        /// Makes the window active and, once the press that activated it is handled, gives its hosted form the
+        /// keyboard focus unless a control in the window took it.
+        /// </summary>
+        internal void ActivateWindow(DockWindow w)
+        {
+            SetActiveWindow(w);
+            HostWindow host = w as HostWindow;
+            if (host != null && host.IsHandleCreated)
+            {
+                host.BeginInvoke((MethodInvoker)(() =>
+                {
+                    if (!host.IsDisposed && host.Content != null && !host.ContainsFocus)
+                    {
+                        host.Content.Focus();
+                    }
+                }));
             }
         }
 

@@ -50,6 +50,26 @@ namespace Telerik.WinControls.UI
             IsLoaded = true;
             base.OnLoad(e);
         }
+
+        /// <summary>
+        /// Windows raises Shown from the message loop, Mono at once when the form turns visible: a form hosted in a
+        /// dock window gets it from the message loop, after the code that docks it has wired its handlers.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            if (TopLevel || !IsHandleCreated)
+            {
+                base.OnShown(e);
+                return;
+            }
+            BeginInvoke((MethodInvoker)(() =>
+            {
+                if (!IsDisposed)
+                {
+                    base.OnShown(e);
+                }
+            }));
+        }
     }
 
     public partial class RadForm : RadFormControlBase

@@ -204,6 +204,30 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void MeterViewReadingsFitTheViewBesideTheMeasurements()
+        {
+            using (var a = new Analyzer())
+            {
+                Click(a.Window, "commandBarButton3_Click");
+                Click(a.Window, "commandBarButton11_Click");
+                Click(a.Window, "commandBarButton27_Click");
+                ModulatedModeWindow view = a.Window.ModView;
+                var readings = (RadLabel[])Field(view, "m_valueLabels");
+                Assert.True(Pump(() => readings.All(l => l.Text.EndsWith(" dBm"))));
+                Pump(() => false, 1000);
+                // each row's name, reading and peak side by side, whole, within the view
+                var table = (TableLayoutPanel)Field(view, "tableLayoutPanel1");
+                for (int row = 0; row < readings.Length; row++)
+                {
+                    Control[] labels = Enumerable.Range(0, 3).Select(c => table.GetControlFromPosition(c, row)).ToArray();
+                    Assert.All(labels, l => Assert.True(l.Width >= l.PreferredSize.Width, l.Text + " " + l.Bounds));
+                    Assert.True(labels[0].Left >= 0 && labels[0].Right <= labels[1].Left && labels[1].Right <= labels[2].Left
+                        && labels[2].Right <= table.ClientSize.Width, string.Join(" ", labels.Select(l => l.Bounds)));
+                }
+            }
+        }
+
+        [Fact]
         public void CcdfDrawsTheChannelsThatAreOnAndExportsThem()
         {
             using (var a = new Analyzer())

@@ -349,9 +349,14 @@ namespace ZenroFen.Tests
                 var boxes = AnswerMessageBoxes(DialogResult.OK);
                 var chan = Drop(f, "chanDropDownList");
                 Assert.Equal(new[] { "CH1", "CH2", "All" }, chan.Items.Select(i => i.Text).ToArray());
+                chan.SelectedIndex = 1;
+                Spin(f, "radSpinEditor4").Value = 3m;
+                chan.SelectedIndex = 0;
                 meter.SetAveraging(32, "CH1");
                 chan.SelectedIndex = 2;
                 Assert.Equal(32, meter.GetAveraging("CH2"));
+                // "All" matches the channels' settings but leaves each its own offset
+                Assert.Equal(new[] { 0f, 3f }, new[] { meter.GetdBOffset("CH1"), meter.GetdBOffset("CH2") });
                 Spin(f, "radSpinEditor4").Value = 2m;
                 Assert.Equal(2f, meter.GetdBOffset("CH1"));
                 Assert.Equal(2f, meter.GetdBOffset("CH2"));

@@ -177,8 +177,8 @@ namespace ZenroFen.Tests
             timer.Tick += (s, e) =>
             {
                 MainForm main = (MainForm)typeof(ProgramData).GetProperty("MainForm", Any).GetValue(null);
-                // Not while MainForm_Shown still opens the file (it pumps messages as it docks the windows).
-                if (main == null || !main.Visible || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod().Name == "MainForm_Shown"))
+                // Not while MainForm_Shown still opens the file, nor while a Shown handler starts a view: they pump messages.
+                if (main == null || !main.Visible || new System.Diagnostics.StackTrace().GetFrames().Any(f => f.GetMethod().Name.EndsWith("_Shown")))
                 {
                     return;
                 }
@@ -239,6 +239,8 @@ namespace ZenroFen.Tests
                 Assert.Equal(SettingsOf(first.Resource), SettingsOf(second.Resource));
                 Assert.Equal(Titles(first), Titles(second));
                 Assert.Contains("Marker Settings", Titles(second));
+                // The trace view's tab names the new analyzer's sensors, not the saved one's.
+                Assert.Contains("Trace View" + ScenarioWindow.GetTitleBarText(second.Resource), Get<RadDock>(second, "radDock1").DockWindows.Select(w => w.Text));
             }
             finally
             {
@@ -278,6 +280,7 @@ namespace ZenroFen.Tests
                 Assert.Equal(titles, Titles(restored));
                 Assert.True(restored.GraphView.Visible);
                 Assert.Equal(archive, VirtualPowerMeter.GetByResourceName(resource).GetMemChanArchive("MEM1"));
+                Assert.True(Get<Telerik.WinControls.UI.CommandBarDropDownButton>(restored, "SaveMemChanButton").Enabled);
                 // A new process counts simulated serials from zero up to the restored ones: those are passed over.
                 int next = ResourcesForm.LastSimSerial;
                 ResourcesForm.LastSimSerial = int.Parse(resource.Split(':')[6]) - 1;
@@ -331,9 +334,29 @@ namespace ZenroFen.Tests
                 Pump(1000);
 
                 ScenarioWindow second = Scenarios(form).Single(s => s != first);
-                Assert.Contains("MARKER SETTINGS", Titles(second));
+                Assert.Contains("Marker Settings", Titles(second));
                 Assert.Contains(Get<RadDock>(second, "radDock1").DockWindows, w => w is HostWindow && ((HostWindow)w).Content is MarkerControlForm);
                 Assert.DoesNotContain("Odd Window", Titles(second));
+            }
+            finally
+            {
+                CloseMainForm(form);
+            }
+        }
+
+        [Fact]
+        public void TheApplicationMenuHoldsOneExitAndItEndsTheProgram()
+        {
+            MainForm form = OpenMainForm();
+            try
+            {
+                Func<Control, IEnumerable<Control>> all = null;
+                all = c => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(all));
+                ToolStripItem exit = all(form).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripDropDownItem>())
+                    .SelectMany(d => d.DropDownItems.Cast<ToolStripItem>()).Where(i => i.Text == "Exit").Single();
+                exit.PerformClick();
+                Pump(300);
+                Assert.True(form.IsDisposed);
             }
             finally
             {

@@ -267,6 +267,41 @@ namespace ZenroFen.Tests
             Assert.Equal(timebase * 0.2, m_Meter.Timebase, 7);
         }
 
+        /// <summary>Calls Mono's window system driver (XplatUI, XplatUIX11) as it is called on a real press or key.</summary>
+        static object Driver(string type, string method, object driver, params object[] args)
+        {
+            Assembly winforms = typeof(Control).Assembly;
+            Type msg = winforms.GetType("System.Windows.Forms.Msg");
+            args = args.Select((a, i) => i == 1 ? Enum.ToObject(msg, a) : a).ToArray();
+            return winforms.GetType("System.Windows.Forms." + type).GetMethods(BindingFlags.Static | BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .First(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(driver, args);
+        }
+
+        [Fact]
+        public void ShortcutsReachTheViewOnceItsGraphOrItsTabIsPressed()
+        {
+            var modes = Field<CommandBarDropDownList>(m_View, "radDropDownList1");
+            DockTabStrip strip = ((HostWindow)m_View.Parent).TabStrip;
+            Rectangle tab = strip.GetTabRect(strip.SelectedIndex);
+            object x11 = Driver("XplatUIX11", "GetInstance", null);
+            // A press on the graph: the driver tells each of the graph's ancestors. A press on the tab: a button message.
+            var presses = new Action[]
+            {
+                () => Driver("XplatUIX11", "SendParentNotify", x11, GraphPanel.Handle, 0x201, 5, 5),
+                () => Driver("XplatUI", "PostMessage", null, strip.Handle, 0x201, (IntPtr)1, (IntPtr)((tab.Y + 5) << 16 | (tab.X + 5))),
+            };
+            foreach (Action press in presses)
+            {
+                modes.SelectedIndex = 0;
+                strip.Focus();
+                press();
+                Pump(300);
+                Driver("XplatUI", "PostMessage", null, Driver("XplatUI", "GetFocus", null), 0x100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                Pump(300);
+                Assert.Equal(3, modes.SelectedIndex);
+            }
+        }
+
         [Fact]
         public void AutosetShowsAFewPeriodsOfThePulseFromBottomToTop()
         {
