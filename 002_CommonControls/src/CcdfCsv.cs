@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -130,9 +131,8 @@ namespace CommonControls
                 Result.Append(Channel + " sn:" + Delimiter + mChannelSNPairs[Channel] + LineTerminator);
             }
 
-            // AdditonalHeaderItems is never set here, so it must be assigned before ToString runs
-            // with ShowTraceInfo on, or this loop throws on null.
-            foreach (var AdditionalInfo in AdditonalHeaderItems)
+            // AdditonalHeaderItems is never set here; when it is unassigned no extra lines are written.
+            foreach (var AdditionalInfo in AdditonalHeaderItems ?? new string[0][])
             {
                 foreach (var Element in AdditionalInfo)
                 {
@@ -169,15 +169,15 @@ namespace CommonControls
             }
 
             // One row per point: the x value, then one value per series, so a row is "x,v0,v1"
-            // with two series. Values are written with the current culture, so a comma decimal
-            // separator would collide with the default delimiter.
+            // with two series. Values are written with the invariant culture, so the decimal
+            // separator is always a period.
             for (int i = 0; i < mTraceCount; i++)
             {
-                Result.Append(m_xvals[i]);
+                Result.Append(m_xvals[i].ToString(CultureInfo.InvariantCulture));
                 Result.Append(Delimiter);
                 for (int j = 0; j < ChannelCount; j++)
                 {
-                    Result.Append(m_Traces[j][i]);
+                    Result.Append(m_Traces[j][i].ToString(CultureInfo.InvariantCulture));
                     if (j < ChannelCount - 1)
                     {
                         Result.Append(Delimiter);
