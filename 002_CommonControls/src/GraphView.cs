@@ -999,6 +999,14 @@ namespace CommonControls
                 }
                 catch (Exception e)
                 {
+                    try
+                    {
+                        this.m_VidReadyMutex.ReleaseMutex();
+                    }
+                    catch
+                    {
+                    }
+
                     if (DialogResult.Retry == AppMessageBox.Instance.Show(this,
                         "Could not start the graph for the following reason:\r\n" + e.Message + "\r\n" + e.ToString(),
                         "Error Starting", MessageBoxButtons.RetryCancel, Telerik.WinControls.RadMessageIcon.Error))
@@ -1147,7 +1155,8 @@ namespace CommonControls
         private void GraphView_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
             this.closing = true;
-            m_meter.PropertyChanged -= m_meter_PropertyChanged;
+            if (m_meter != null)
+                m_meter.PropertyChanged -= m_meter_PropertyChanged;
             ResourcesForm.USBPlugEvent -= ResourcesForm_USBPlugEvent;
 
             try
@@ -1741,10 +1750,16 @@ namespace CommonControls
             // meanwhile.
             if (this.UsingHwGraphics)
             {
-                if (WaitForVidReady(false))
+                if (WaitForVidReady(true))
                 {
-                    GeneratePdfFromForm();
-                    m_VidReadyMutex.ReleaseMutex();
+                    try
+                    {
+                        GeneratePdfFromForm();
+                    }
+                    finally
+                    {
+                        m_VidReadyMutex.ReleaseMutex();
+                    }
                 }
             }
             else
@@ -2194,7 +2209,7 @@ namespace CommonControls
             if (diff < 2)
                 return;
 
-            float deltavert = (diff) / (dxPanelContainer1.Height * this.m_pulseGraph.XScaleFactor);
+            float deltavert = (diff) / (dxPanelContainer1.Height * this.m_pulseGraph.YScaleFactor);
             float hoffpc = (Math.Min(Yintersect1, Yintersect2)
                     - .5f * (dxPanelContainer1.Height - dxPanelContainer1.Height * m_pulseGraph.YScaleFactor)) / (dxPanelContainer1.Height * m_pulseGraph.YScaleFactor);
             float hoffpc2 = (Math.Max(Yintersect1, Yintersect2)
