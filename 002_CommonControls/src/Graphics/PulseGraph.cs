@@ -1512,42 +1512,40 @@ namespace CommonControls.Graphics
                             }
 
                             // With ShowAvg off, the average was only built to feed persistence.
-                            if (!chan.ShowAvg)
+                            if (chan.ShowAvg)
                             {
-                                continue;
-                            }
+                                m_Line.Width = TraceWidth;
 
-                            m_Line.Width = TraceWidth;
-
-                            // The mask takes alpha 255 down to 191 so overlapping channels stay
-                            // visible.
-                            var argbColor = (int)(chan.AvgColor.ToArgb() & 0xbfffffff);
-                            for (int i = 0; i < tracesToDraw.Length; i++)
-                            {
-                                if (tracesToDraw[i].Length >= 2)
+                                // The mask takes alpha 255 down to 191 so overlapping channels stay
+                                // visible.
+                                var argbColor = (int)(chan.AvgColor.ToArgb() & 0xbfffffff);
+                                for (int i = 0; i < tracesToDraw.Length; i++)
                                 {
+                                    if (tracesToDraw[i].Length >= 2)
+                                    {
                                     
-                                    EnableAlphaBlend(true);
+                                        EnableAlphaBlend(true);
                                     
-                                    m_Line.Draw(tracesToDraw[i], ConvertSystemColor(Color.FromArgb(argbColor)));
+                                        m_Line.Draw(tracesToDraw[i], ConvertSystemColor(Color.FromArgb(argbColor)));
+                                    }
                                 }
-                            }
 
-                            // Points rebuilt by CreateTraceVectors from an isolated sample between
-                            // NaNs would not show as a line, so they are drawn as small dots.
-                            if (tracePoints.Length > 0)
-                            {
-                                Device.SetRenderState<FillMode>(RenderState.FillMode, FillMode.Point);
-                                m_Device.SetRenderState(RenderState.PointScaleEnable, true);
-                                Device.SetRenderState(RenderState.PointSize, 0.0035f);
+                                // Points rebuilt by CreateTraceVectors from an isolated sample between
+                                // NaNs would not show as a line, so they are drawn as small dots.
+                                if (tracePoints.Length > 0)
+                                {
+                                    Device.SetRenderState<FillMode>(RenderState.FillMode, FillMode.Point);
+                                    m_Device.SetRenderState(RenderState.PointScaleEnable, true);
+                                    Device.SetRenderState(RenderState.PointSize, 0.0035f);
 
-                                Device.DrawUserPrimitives(SharpDX.Direct3D9.PrimitiveType.PointList, tracePoints.Length, tracePoints);
+                                    Device.DrawUserPrimitives(SharpDX.Direct3D9.PrimitiveType.PointList, tracePoints.Length, tracePoints);
 
-                                m_Device.SetRenderState(RenderState.PointScaleEnable, false);
-                                Device.SetRenderState<FillMode>(RenderState.FillMode, FillMode.Solid);
+                                    m_Device.SetRenderState(RenderState.PointScaleEnable, false);
+                                    Device.SetRenderState<FillMode>(RenderState.FillMode, FillMode.Solid);
 
-                                Device.VertexFormat = (VertexFormat.Position | VertexFormat.Diffuse);
+                                    Device.VertexFormat = (VertexFormat.Position | VertexFormat.Diffuse);
 
+                                }
                             }
                         }
                     }
