@@ -413,6 +413,7 @@ namespace CommonControls.Graphics
                 DrawBorderline();
                 // A copy taken after drawing is used by the coordinate conversions, so they match
                 // the last frame the user saw.
+                Bitmap oldBuffered = bufferedImage;
                 bufferedImage = (Bitmap)Image.Clone();
 
                 // Each frame hands the control its own clone, so painting does not share the
@@ -420,7 +421,16 @@ namespace CommonControls.Graphics
                 // thread, so a marshalled call is made when needed.
                 Action act = delegate
                 {
+                    Image oldBackground = control.BackgroundImage;
                     control.BackgroundImage = (Bitmap)Image.Clone();
+                    if (oldBackground != null)
+                    {
+                        oldBackground.Dispose();
+                    }
+                    if (oldBuffered != null)
+                    {
+                        oldBuffered.Dispose();
+                    }
                     control.Refresh();
                 };
                 if (control.InvokeRequired)
