@@ -984,7 +984,10 @@ namespace CommonControls {
             try
             {
                 ScenarioWindow win = (ScenarioWindow)sender;
-                m_ResourcesForm.FillResourceGrid(false);
+                if (m_ResourcesForm != null)
+                {
+                    m_ResourcesForm.FillResourceGrid(false);
+                }
                 m_ScenarioWindows.Remove(win);
 
                 for (int i = 0; i < radDock1.DockWindows.Count; i++)
@@ -1134,6 +1137,7 @@ namespace CommonControls {
                 if (settings == null)
                 {
                     settings = new System.Collections.Specialized.StringCollection();
+                    Settings.Default.MeterSettings = settings;
                 }
                 if (settings != null)
                 {
@@ -1842,6 +1846,7 @@ namespace CommonControls {
         {
             // Resets everything: settings are purged, then the Load and Shown handlers run again
             // with the emptied settings.
+            this.radDock1.CloseAllWindows();
             this.m_ScenarioWindows.Clear();
             PurgeSettings();
             foreach (DockWindow win in this.radDock1.DockWindows)
