@@ -151,6 +151,7 @@ namespace CommonControls
             radSpinEditor1.ValueChanged += radSpinEditor1_ValueChanged;
             radSpinEditor2.ValueChanged += radSpinEditor2_ValueChanged;
 
+            this.ReflineModeDropdowm.SelectedIndexChanged -= ReflineModeDropdowm_SelectedIndexChanged;
             try {
                 // Each pass overwrites SelectedIndex, so the last channel's mode is the one shown.
                 // The index is the enum's numeric value, so this relies on ReflineTrackingMode
@@ -161,7 +162,9 @@ namespace CommonControls
                 }
             } catch {
             }
+            this.ReflineModeDropdowm.SelectedIndexChanged += ReflineModeDropdowm_SelectedIndexChanged;
 
+            OnOffToggleButton.ToggleStateChanged -= OnOffToggleButton_ToggleStateChanged;
             try {
                 foreach (var name in ChannelNames)
                 {
@@ -170,15 +173,20 @@ namespace CommonControls
                     if (m_meter.GetReflinesOn(chanName))
                     {
                         OnOffToggleButton.ToggleState = ToggleState.On;
+                        OnOffToggleButton.Text = "On";
                     }
                     else
                     {
                         OnOffToggleButton.ToggleState = ToggleState.Off;
+                        OnOffToggleButton.Text = "Off";
                     }
                 }
             } catch {
             }
+            OnOffToggleButton.ToggleStateChanged += OnOffToggleButton_ToggleStateChanged;
 
+            this.radSpinEditor3.ValueChanged -= radSpinEditor3_ValueChanged;
+            this.radSpinEditor4.ValueChanged -= radSpinEditor4_ValueChanged;
             try {
                 DetermineVerticalMultiplier();
                 foreach (var name in ChannelNames)
@@ -246,6 +254,9 @@ namespace CommonControls
                     }
                 }
             } catch {
+            } finally {
+                this.radSpinEditor3.ValueChanged += radSpinEditor3_ValueChanged;
+                this.radSpinEditor4.ValueChanged += radSpinEditor4_ValueChanged;
             }
 
 		}
