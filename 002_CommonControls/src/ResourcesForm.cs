@@ -220,7 +220,7 @@ namespace CommonControls
                                 // An unopened resource with no cached description is opened
                                 // briefly just to read the CH1 model and serial. The finally block
                                 // closes it even if a query throws. In that case nothing is cached
-                                // and the exception ends the row loop.
+                                // and the row shows the raw resource name.
                                 if (!mResourceDescriptions.TryGetValue(resource, out strVal))
                                 {
                                     VirtualPowerMeter tempMeter = null;
@@ -231,6 +231,10 @@ namespace CommonControls
                                         string model = tempMeter.GetChannelModelNumber("CH1");
                                         strVal = string.Format(descMaster, model, serial);
                                         mResourceDescriptions.Add(resource, strVal);
+                                    }
+                                    catch (Exception)
+                                    {
+                                        // The row falls back to the raw resource name.
                                     }
                                     finally
                                     {
