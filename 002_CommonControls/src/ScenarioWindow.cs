@@ -477,6 +477,15 @@ namespace CommonControls
             // Make sure we unregister from the static event RadDockEvents.TabStripItemCreating, so our form
             // won't be pinned in the memory
             RadDockEvents.TabStripItemCreating -= new TabStripItemCreatingEventHandler(RadDockEvents_TabStripItemCreating);
+            Application.RemoveMessageFilter(this);
+
+            var mainForm = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as Form : null;
+            if (mainForm != null)
+            {
+                mainForm.ResizeEnd -= MainForm_ResizeEnd;
+                mainForm.ResizeBegin -= MainForm_ResizeBegin;
+                mainForm.Resize -= MainForm_Resize;
+            }
 
             base.OnClosed(e);
         }
@@ -708,7 +717,7 @@ namespace CommonControls
         /// </summary>
         private void TimeTriggerForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            ResourcesForm.USBPlugEvent -= new EventHandler<USBPlugEventArgs>(ResourcesForm_USBPlugEvent);
+            ((Form)sender).FormClosed -= TimeTriggerForm_FormClosed;
             try
             {
                 m_TimeTrigWin.Close();
@@ -1110,7 +1119,7 @@ namespace CommonControls
                 w = null;
 
                 // Close all other dock windows.
-                for (int i = 0; i < radDock1.DockWindows.Count; i++)
+                for (int i = radDock1.DockWindows.Count - 1; i >= 0; i--)
                 {
                     this.radDock1.DockWindows[i].Select();
                     this.radDock1.DockWindows[i].AutoScrollPosition = new Point(0, 0);
