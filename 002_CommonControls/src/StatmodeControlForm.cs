@@ -86,9 +86,11 @@ namespace CommonControls
             radSpinEditor4.ValueChanging += new ValueChangingEventHandler(SpinElement_ValueChanging);
             radSpinEditor4.KeyPress += new KeyPressEventHandler(radSpinEditor4_KeyPress);
 
-            // Index 1 is 2 dB/Div. The handler is already attached at this point, so this writes 2
-            // dB/Div to every channel before Start reads the meter back.
+            // Index 1 is 2 dB/Div. The handler is detached around this assignment, so the meter's
+            // scale is left as it is until Start reads the meter back.
+            dBPerDivDropdown.SelectedIndexChanged -= dBPerDivDropdown_SelectedIndexChanged;
             dBPerDivDropdown.SelectedIndex = 1;
+            dBPerDivDropdown.SelectedIndexChanged += dBPerDivDropdown_SelectedIndexChanged;
         }
 
         ~StatmodeControlForm()
@@ -485,7 +487,7 @@ namespace CommonControls
                     int dbIndex = 0;
                     for (int i = 0; i < dBPerDivDropdown.Items.Count; i++)
                     {
-                        if (Math.Abs(double.Parse(dBPerDivDropdown.Items[i].Tag.ToString()) - dBDiff) < 0.001)
+                        if (Math.Abs(double.Parse(dBPerDivDropdown.Items[i].Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture) - dBDiff) < 0.001)
                         {
                             dbIndex = i;
                             break;
@@ -751,7 +753,7 @@ namespace CommonControls
                 {
                     // The scale comes from the selected item's Tag string. If nothing is selected,
                     // the exception is swallowed and no channel is changed.
-                    Meter.SetCcdfHorizontalScale(name, double.Parse(dBPerDivDropdown.SelectedItem.Tag.ToString()));
+                    Meter.SetCcdfHorizontalScale(name, double.Parse(dBPerDivDropdown.SelectedItem.Tag.ToString(), System.Globalization.CultureInfo.InvariantCulture));
                 }
             }
             catch { }
