@@ -1183,115 +1183,120 @@ namespace CommonControls
             // set up the instrument
             // select channel for reading of jitter
 
-            m_meter.SetChannelOnOff(srcChannel, true);
             int timeOut = m_meter.Timeout;
-            m_meter.Timeout = 2000;
-            m_meter.InitiateContinuous = false;
-            m_meter.Timebase = 5e-9F;  //5 ns
             PwrSnsrTriggerSlopeEnum slope = m_meter.TriggerSlope;
-            m_meter.TriggerSlope = PwrSnsrTriggerSlopeEnum.TriggerSlopePositive;    //arbitrary
-            m_meter.Delay = 0;
-            m_meter.Vernier = 5f;
-            m_meter.SetAveraging(128, srcChannel);
-            PwrSnsrCondCodeEnum cond = PwrSnsrCondCodeEnum.ConditionCodeNormal;
-            PwrSnsrCondCodeEnum cond2 = PwrSnsrCondCodeEnum.ConditionCodeNormal;
-            System.Windows.Forms.Application.DoEvents();
+            try
+            {
+                m_meter.SetChannelOnOff(srcChannel, true);
+                m_meter.Timeout = 2000;
+                m_meter.InitiateContinuous = false;
+                m_meter.Timebase = 5e-9F;  //5 ns
+                m_meter.TriggerSlope = PwrSnsrTriggerSlopeEnum.TriggerSlopePositive;    //arbitrary
+                m_meter.Delay = 0;
+                m_meter.Vernier = 5f;
+                m_meter.SetAveraging(128, srcChannel);
+                PwrSnsrCondCodeEnum cond = PwrSnsrCondCodeEnum.ConditionCodeNormal;
+                PwrSnsrCondCodeEnum cond2 = PwrSnsrCondCodeEnum.ConditionCodeNormal;
+                System.Windows.Forms.Application.DoEvents();
 
-            // first convert to ranging on rise time
-            float[] tbList = new float[]  {1.0E-8F, 2.0E-8F, 5.0E-8F, 1.0E-7F, 2.0E-7F, 5.0E-7F, 1.0E-6F};
+                // first convert to ranging on rise time
+                float[] tbList = new float[]  {1.0E-8F, 2.0E-8F, 5.0E-8F, 1.0E-7F, 2.0E-7F, 5.0E-7F, 1.0E-6F};
 
-            int i = 0;
+                int i = 0;
             
-            // Ranging: each pass clears, waits 200 ms and reads the rise time, then steps to the
-            // next entry of tbList. It stops at the first normal, non-NaN reading, or once the
-            // timebase reaches 500 ns.
-            while (m_meter.Timebase < 5.0E-7F)   // 500 ns
-            {
-                m_meter.Clear();
-                Thread.Sleep(200);
-                float value = m_meter.ReadRiseTime(srcChannel, out cond);
-                if (cond == PwrSnsrCondCodeEnum.ConditionCodeNormal && !float.IsNaN(value)) break;
-                m_meter.Timebase = tbList[i];
-                i++;
-            }
-            m_meter.SetAveraging(8, srcChannel);
-            // Up to 20 passes at 8 averages. Pass 0 skips the rise-time check and measures at the
-            // timebase left by ranging. From pass 1 on, the timebase is back at 5 ns.
-            for (int count = 0; count < 20; count++)
-            {
-                m_meter.Clear();
-                Thread.Sleep(200);
-                if (count == 1)
-                    m_meter.Timebase = 5e-9F; // 5 ns
-                float value;
-                if (count != 0)
+                // Ranging: each pass clears, waits 200 ms and reads the rise time, then steps to the
+                // next entry of tbList. It stops at the first normal, non-NaN reading, or once the
+                // timebase reaches 500 ns.
+                while (m_meter.Timebase < 5.0E-7F)   // 500 ns
                 {
-                    value = m_meter.ReadRiseTime(srcChannel, out cond);
+                    m_meter.Clear();
+                    Thread.Sleep(200);
+                    float value = m_meter.ReadRiseTime(srcChannel, out cond);
+                    if (cond == PwrSnsrCondCodeEnum.ConditionCodeNormal && !float.IsNaN(value)) break;
+                    m_meter.Timebase = tbList[i];
+                    i++;
+                }
+                m_meter.SetAveraging(8, srcChannel);
+                // Up to 20 passes at 8 averages. Pass 0 skips the rise-time check and measures at the
+                // timebase left by ranging. From pass 1 on, the timebase is back at 5 ns.
+                for (int count = 0; count < 20; count++)
+                {
+                    m_meter.Clear();
+                    Thread.Sleep(200);
+                    if (count == 1)
+                        m_meter.Timebase = 5e-9F; // 5 ns
+                    float value;
+                    if (count != 0)
+                    {
+                        value = m_meter.ReadRiseTime(srcChannel, out cond);
+                        if (cond == PwrSnsrCondCodeEnum.ConditionCodeTimeout || float.IsNaN(value))
+                            {
+                                AppMessageBox.Instance.Show(this, "Rising edge not detected.", "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
+                                break;
+                            }
+                    }
+                    System.Windows.Forms.Application.DoEvents();
+                    // now get the edge delay
+                    value = m_meter.ReadEdgeDelay(srcChannel, out cond2);
+                    if (cond2 == PwrSnsrCondCodeEnum.ConditionCodeTimeout || float.IsNaN(value))
+                    {
+                        AppMessageBox.Instance.Show(this, "Rising edge not detected.", "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
+                        break;
+                    }
+                    System.Windows.Forms.Application.DoEvents();
+                    float originalSkew = 0;
+                    if (skewType == SkewType.Internal)
+                        originalSkew = m_meter.GetInternalSkew(srcChannel);
+                    else if (skewType == SkewType.External)
+                        originalSkew = m_meter.GetExternalSkew(srcChannel);
+                    else
+                        originalSkew = m_meter.GetSlaveSkew(srcChannel);
+
+                    string message = "";
+                    // The new skew is the stored skew plus the measured edge delay, all in seconds;
+                    // for example, a stored 2 ns with a measured 0.3 ns gives 2.3 ns. Anything beyond
+                    // 1 μs either way is rejected and the loop stops.
+                    float currentSkew = originalSkew + value;
+                    if (Math.Abs(currentSkew) > 1e-6)
+                    {
+                        message = "Skew adjustemnt out of range. Value = " + currentSkew;
+                        AppMessageBox.Instance.Show(this, message, "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
+                        break;
+                    }
+
+                    if (skewType == SkewType.Internal)
+                        m_meter.SetInternalSkew(currentSkew, srcChannel);
+                    else if (skewType == SkewType.External)
+                        m_meter.SetExternalSkew(currentSkew, srcChannel);
+                    else
+                        m_meter.SetSlaveSkew(currentSkew, srcChannel);
+                    value = m_meter.ReadEdgeDelay(srcChannel, out cond);
+                    System.Windows.Forms.Application.DoEvents();
+
                     if (cond == PwrSnsrCondCodeEnum.ConditionCodeTimeout || float.IsNaN(value))
-                        {
-                            AppMessageBox.Instance.Show(this, "Rising edge not detected.", "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
-                            break;
-                        }
-                }
-                System.Windows.Forms.Application.DoEvents();
-                // now get the edge delay
-                value = m_meter.ReadEdgeDelay(srcChannel, out cond2);
-                if (cond2 == PwrSnsrCondCodeEnum.ConditionCodeTimeout || float.IsNaN(value))
-                {
-                    AppMessageBox.Instance.Show(this, "Rising edge not detected.", "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
-                    break;
-                }
-                System.Windows.Forms.Application.DoEvents();
-                float originalSkew = 0;
-                if (skewType == SkewType.Internal)
-                    originalSkew = m_meter.GetInternalSkew(srcChannel);
-                else if (skewType == SkewType.External)
-                    originalSkew = m_meter.GetExternalSkew(srcChannel);
-                else
-                    originalSkew = m_meter.GetSlaveSkew(srcChannel);
-
-                string message = "";
-                // The new skew is the stored skew plus the measured edge delay, all in seconds;
-                // for example, a stored 2 ns with a measured 0.3 ns gives 2.3 ns. Anything beyond
-                // 1 μs either way is rejected and the loop stops.
-                float currentSkew = originalSkew + value;
-                if (Math.Abs(currentSkew) > 1e-6)
-                {
-                    message = "Skew adjustemnt out of range. Value = " + currentSkew;
-                    AppMessageBox.Instance.Show(this, message, "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
-                    break;
-                }
-
-                if (skewType == SkewType.Internal)
-                    m_meter.SetInternalSkew(currentSkew, srcChannel);
-                else if (skewType == SkewType.External)
-                    m_meter.SetExternalSkew(currentSkew, srcChannel);
-                else
-                    m_meter.SetSlaveSkew(currentSkew, srcChannel);
-                value = m_meter.ReadEdgeDelay(srcChannel, out cond);
-                System.Windows.Forms.Application.DoEvents();
-
-                if (cond == PwrSnsrCondCodeEnum.ConditionCodeTimeout || float.IsNaN(value))
-                {
-                    AppMessageBox.Instance.Show(this, "Rising edge not detected.", "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
-                    break;
-                }
-                // The loop ends once the residual edge delay is under 50 ps, but only from pass 3
-                // on, so at least four passes always run unless an error breaks out first.
-                if (Math.Abs(value) < 5e-11 && count > 2)
-                {
-                    break;
+                    {
+                        AppMessageBox.Instance.Show(this, "Rising edge not detected.", "Setup Error", MessageBoxButtons.OK, RadMessageIcon.Error);
+                        break;
+                    }
+                    // The loop ends once the residual edge delay is under 50 ps, but only from pass 3
+                    // on, so at least four passes always run unless an error breaks out first.
+                    if (Math.Abs(value) < 5e-11 && count > 2)
+                    {
+                        break;
+                    }
                 }
             }
-
-            m_meter.SetChannelOnOff(srcChannel, existingChannelOnOff);
-            m_meter.InitiateContinuous = existingcontinuousMode;
-            m_meter.Vernier = trigPosition;
-            m_meter.Delay = trigDelay;
-            m_meter.Timebase = tb;
-            m_meter.TriggerSlope = slope;
-            m_meter.Timeout = timeOut;
-            m_meter.SetAveraging(averaging, srcChannel);
+            finally
+            {
+                m_meter.SetChannelOnOff(srcChannel, existingChannelOnOff);
+                m_meter.InitiateContinuous = existingcontinuousMode;
+                m_meter.Vernier = trigPosition;
+                m_meter.Delay = trigDelay;
+                m_meter.Timebase = tb;
+                m_meter.TriggerSlope = slope;
+                m_meter.Timeout = timeOut;
+                m_meter.SetAveraging(averaging, srcChannel);
+            }
         }
 
         private enum SkewType
