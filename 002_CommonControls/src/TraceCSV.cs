@@ -3,6 +3,7 @@ using System.Text;
 using System.Collections.Generic;
 using PowerMeterManagement;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace CommonControls
 {
@@ -64,23 +65,23 @@ namespace CommonControls
         private string GetHeaderInfo()
         {
             StringBuilder Result = new StringBuilder();
-            // The timestamp and numbers go through the current culture's formatting, so a comma
-            // decimal separator can clash with a comma delimiter.
+            // The timestamp goes through the current culture's formatting; numbers are written
+            // with the invariant culture, so their decimal separator is always a period.
             Result.Append("Date:" + Delimiter + mTimeStamp + LineTerminator);
             Result.Append("Number of points:" + Delimiter + (mTraceCount) + LineTerminator);
-            Result.Append("Trace start(s):" + Delimiter + (mTraceStart) + LineTerminator);
-            Result.Append("Time per point(s):" + Delimiter + (mTimePerPoint) + LineTerminator);
+            Result.Append("Trace start(s):" + Delimiter + mTraceStart.ToString(CultureInfo.InvariantCulture) + LineTerminator);
+            Result.Append("Time per point(s):" + Delimiter + mTimePerPoint.ToString(CultureInfo.InvariantCulture) + LineTerminator);
             foreach(string s in mMemChanTraceCountPairs.Keys)
             {
                 Result.Append(s + " Number of points:" + Delimiter + (mMemChanTraceCountPairs[s]) + LineTerminator);
             }
             foreach (string s in mMemChanTimePerPointPairs.Keys)
             {
-                Result.Append(s + " Time Per point:" + Delimiter + (mMemChanTimePerPointPairs[s]) + LineTerminator);
+                Result.Append(s + " Time Per point:" + Delimiter + mMemChanTimePerPointPairs[s].ToString(CultureInfo.InvariantCulture) + LineTerminator);
             }
             foreach (string s in mMemChanTraceStartPairs.Keys)
             {
-                Result.Append(s + " Trace start(s):" + Delimiter + (mMemChanTraceStartPairs[s]) + LineTerminator);
+                Result.Append(s + " Trace start(s):" + Delimiter + mMemChanTraceStartPairs[s].ToString(CultureInfo.InvariantCulture) + LineTerminator);
             }
             foreach (string s in mChannelunitPairs.Keys)
             {
@@ -109,7 +110,7 @@ namespace CommonControls
             {
                 if (!System.Text.RegularExpressions.Regex.Match(s, "max|min").Success)
                 {
-                    Result.Append(s + " freq.:" + Delimiter + (mChannelFreqPairs[s]) + LineTerminator);
+                    Result.Append(s + " freq.:" + Delimiter + mChannelFreqPairs[s].ToString(CultureInfo.InvariantCulture) + LineTerminator);
                 }
             }
             return Result.ToString();
@@ -144,12 +145,15 @@ namespace CommonControls
                 // Row time is rebuilt from start plus index times spacing rather than read from
                 // the instrument, e.g. start 0.5 and spacing 0.01 gives 0.53 on row 3.
                 double t = mTraceStart + j * mTimePerPoint;
-                Result.Append(t);
+                Result.Append(t.ToString(CultureInfo.InvariantCulture));
                 Result.Append(Delimiter);
                 for (int i = 0; i < tracecount; i++)
                 {
-                    // Each trace must hold at least mTraceCount values, or this indexing throws.
-                    Result.Append(m_Traces[i][j]);
+                    // A trace shorter than mTraceCount leaves its cell empty on the extra rows.
+                    if (j < m_Traces[i].Length)
+                    {
+                        Result.Append(m_Traces[i][j].ToString(CultureInfo.InvariantCulture));
+                    }
                     if (i < tracecount - 1)
                     {
                         Result.Append(Delimiter);
