@@ -102,9 +102,9 @@ namespace CommonControls
             {
                 if (!Regex.IsMatch(key, @"max|min"))
                 {
-                    // The frequency is a double formatted with the current culture, so a decimal
-                    // comma clashes with the default "," delimiter.
-                    headerBuilder.Append(key + " freq.:" + Delimiter + mChannelFreqPairs[key] + LineTerminator);
+                    // The frequency is written with the invariant culture, so a decimal comma
+                    // cannot clash with the default "," delimiter.
+                    headerBuilder.Append(key + " freq.:" + Delimiter + mChannelFreqPairs[key].ToString(System.Globalization.CultureInfo.InvariantCulture) + LineTerminator);
                 }
             }
             if (this.AdditonalHeaderItems != null)

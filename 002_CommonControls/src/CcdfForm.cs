@@ -892,7 +892,7 @@ namespace CommonControls
                 headerItems[3] = new string[2];
 
                 headerItems[0][0] = "Points:";
-                headerItems[0][1] = ((double)arr.SampleCount * 1e-6).ToString("F1") + " MSa";
+                headerItems[0][1] = ((double)arr.SampleCount * 1e-6).ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " MSa";
                 headerItems[1][0] = "Total Time:";
                 headerItems[1][1] = new TimeSpan(0, 0, (int)arr.SecondsRun).ToString();
                 headerItems[2][0] = "Stat Capturing:";

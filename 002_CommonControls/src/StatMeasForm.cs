@@ -799,7 +799,7 @@ namespace CommonControls
                 data[2] = new string[2];
                 data[3] = new string[2];
                 data[0][0] = "Points:";
-                data[0][1] = (((double)stats.SampleCount) * 1.0E-6).ToString("F1") + " MSa";
+                data[0][1] = (((double)stats.SampleCount) * 1.0E-6).ToString("F1", System.Globalization.CultureInfo.InvariantCulture) + " MSa";
                 data[1][0] = "Total Time:";
                 data[1][1] = new TimeSpan(0, 0, (int)stats.SecondsRun).ToString();
                 data[2][0] = "Stat Capturing:";
