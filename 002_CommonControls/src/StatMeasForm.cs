@@ -672,6 +672,7 @@ namespace CommonControls
             {
                 timer1.Stop();
                 m_closeCalled = true;
+                ResourcesForm.USBPlugEvent -= ResourcesForm_USBPlugEvent;
                 Meter.PropertyChanged -= Meter_PropertyChanged;
                 // Give Measurement thread a chance to see that this is being closed.
                 Thread.Yield();
