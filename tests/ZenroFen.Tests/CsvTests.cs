@@ -1,7 +1,10 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using CommonControls;
 using PowerMeterManagement;
+using PowerSensors;
 using Xunit;
 
 namespace ZenroFen.Tests
@@ -12,6 +15,21 @@ namespace ZenroFen.Tests
         static string[] Lines(string text)
         {
             return text.Split(new[] { "\r\n" }, StringSplitOptions.None);
+        }
+
+        /// <summary>Runs the job on this thread in a culture whose decimal separator is a comma.</summary>
+        static void InGerman(Action job)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                job();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         static VirtualPowerMeter OpenMeter()
@@ -42,6 +60,34 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void TraceCsvKeepsItsColumnsInACommaCultureAndWithALongerMemoryTrace()
+        {
+            VirtualPowerMeter meter = OpenMeter();
+            // MEM1 recalled from an analyzer whose sensor gives 1001 points, its trigger 1.5 divisions in
+            VirtualPowerMeter other = PowerMeterTests.OpenPulseMeter(1);
+            SensorDriver.Open(other.ResourceName).Points = 1001;
+            other.Vernier = 1.5f;
+            Thread.Sleep(50);
+            other.CreateMemoryChannel("CH1", "MEM1");
+            meter.LoadMemoryChannel("MEM1", other.GetMemChanArchive("MEM1"));
+            other.Close(true);
+            Settings.Default.Envelope = true;
+            Settings.Default.ShowAvg = true;
+            InGerman(() =>
+            {
+                var csv = new TraceCSV(meter.ResourceName);
+                csv.RecordData();
+                string[] lines = Lines(csv.ToString());
+                Assert.All(lines.Where(l => l.Contains("(s):")), l => Assert.Equal(2, l.Split(',').Length));
+                int heading = Array.FindIndex(lines, l => l.StartsWith("Time,"));
+                Assert.Equal(1001, lines.Length - heading - 2);
+                Assert.Equal(10, lines[heading + 1].Split(',').Length);
+                Assert.Equal(10, lines[heading + 1001].Split(',').Length);
+            });
+            meter.Close(true);
+        }
+
+        [Fact]
         public void AutoMeasCsvHasUnitsAndParameterColumns()
         {
             VirtualPowerMeter meter = OpenMeter();
@@ -67,6 +113,8 @@ namespace ZenroFen.Tests
             Assert.Contains("CH2 sn:," + meter.GetChannelSerialNumber("CH2"), lines);
             Assert.Contains("Gating,off,", lines);
             Assert.Equal(new[] { "dB,CH1 %,CH2 %", "0,0.5,0.4", "1,0.25,0.2", "" }, lines.Skip(lines.Length - 4));
+            csv.AdditonalHeaderItems = null;
+            InGerman(() => Assert.Equal(new[] { "dB,CH1 %,CH2 %", "0,0.5,0.4", "1,0.25,0.2", "" }, Lines(csv.ToString()).Skip(lines.Length - 5)));
             meter.Close(true);
         }
     }

@@ -342,6 +342,21 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void StatModePanelOpensOnTheMetersScale()
+        {
+            WithPanel(r =>
+            {
+                VirtualPowerMeter.GetByResourceName(r).SetCcdfHorizontalScale("CH1", 0.5);
+                VirtualPowerMeter.GetByResourceName(r).SetCcdfHorizontalScale("CH2", 0.5);
+                return new StatmodeControlForm(r, null);
+            }, (f, meter) =>
+            {
+                Assert.Equal(0.5, meter.GetCcdfHorizontalScale("CH2"), 3);
+                Assert.Equal("0.5", Drop(f, "dBPerDivDropdown").SelectedItem.Tag);
+            });
+        }
+
+        [Fact]
         public void ChannelPanelAllChannelsCalibrationMemoryAndAdvanced()
         {
             WithPanel(r => new ChannelControlForm(r, null), (f, meter) =>

@@ -173,6 +173,18 @@ namespace ZenroFen.Tests
             Assert.Contains("Reset", events);
             Pump(() => state() == "Meas State: Triggered");
             Assert.Equal("Meas State: Triggered", state());
+
+            // with its Time/Trigger panel closed, the analyzer still reconnects
+            scenario.TimeTriggerForm.Close();
+            File.WriteAllText(file, S102);
+            Call(list, "radButtonElement1_Click");
+            Pump(() => state().StartsWith("Meas State: Comm error"));
+            events.Clear();
+            File.WriteAllText(file, S101 + ";" + S102);
+            Call(list, "radButtonElement1_Click");
+            Assert.Contains("Reset", events);
+            Pump(() => state() == "Meas State: Triggered");
+            Assert.Equal("Meas State: Triggered", state());
             File.Delete(file);
         }
 

@@ -318,6 +318,24 @@ namespace ZenroFen.Tests
         }
 
         [Fact]
+        public void ResetClosesTheOpenAnalyzers()
+        {
+            MainForm form = OpenMainForm();
+            try
+            {
+                ScenarioWindow scenario = NewAnalyzer(form);
+                Call(form, "radButtonElement12_Click", null, EventArgs.Empty);
+                Pump(500);
+                Assert.True(scenario.IsDisposed || !scenario.Visible);
+                Assert.DoesNotContain(VirtualPowerMeter.GetActiveMeters(), m => m.ResourceName == scenario.Resource);
+            }
+            finally
+            {
+                CloseMainForm(form);
+            }
+        }
+
+        [Fact]
         public void DockedWindowsAreFoundByTitleIgnoringCaseAndOthersClosed()
         {
             MainForm form = OpenMainForm();
@@ -326,8 +344,8 @@ namespace ZenroFen.Tests
                 ScenarioWindow first = NewAnalyzer(form);
                 string file = Path.Combine(m_dir, "b.bms");
                 form.SaveScenarioWindow(first, file);
-                // The Marker panel's title in capitals is still found; a window of no known title is closed.
-                string text = File.ReadAllText(file).Replace("Marker Settings", "MARKER SETTINGS").Replace("Time/Trigger", "Odd Window");
+                // The Marker panel's title in capitals is still found; windows of no known title are closed, also side by side.
+                string text = File.ReadAllText(file).Replace("Marker Settings", "MARKER SETTINGS").Replace("Time/Trigger", "Odd Window").Replace("Channel Control", "Odd Window");
                 File.WriteAllText(file, text);
 
                 form.OpenNewScenarioFromFile(file);

@@ -487,6 +487,10 @@ namespace ZenroFen.Tests
                     Color border = bmp.GetPixel(bmp.Width / 2, 3);
                     Assert.True(border.G > 100, border.ToString());
                 }
+                // each frame releases the picture that it replaces
+                Image shown = panel.BackgroundImage;
+                graph.Render(panel);
+                Assert.Throws<ArgumentException>(() => shown.Width);
 
                 // persistence keeps one column a sample, across a gap and after trailing NaNs
                 info.UsePersistanceMap = true;
