@@ -2210,12 +2210,12 @@ namespace CommonControls
                 return;
 
             float deltavert = (diff) / (dxPanelContainer1.Height * this.m_pulseGraph.YScaleFactor);
-            float hoffpc = (Math.Min(Yintersect1, Yintersect2)
+            float voffpc = (Math.Min(Yintersect1, Yintersect2)
                     - .5f * (dxPanelContainer1.Height - dxPanelContainer1.Height * m_pulseGraph.YScaleFactor)) / (dxPanelContainer1.Height * m_pulseGraph.YScaleFactor);
-            float hoffpc2 = (Math.Max(Yintersect1, Yintersect2)
+            float voffpc2 = (Math.Max(Yintersect1, Yintersect2)
                     - .5f * (dxPanelContainer1.Height - dxPanelContainer1.Height * m_pulseGraph.YScaleFactor)) / (dxPanelContainer1.Height * m_pulseGraph.YScaleFactor);
-            float bottomDiv = .5f * m_pulseGraph.VerticalDivisionCount - hoffpc * m_pulseGraph.VerticalDivisionCount;
-            float topDiv = .5f * m_pulseGraph.VerticalDivisionCount - hoffpc2 * m_pulseGraph.VerticalDivisionCount;
+            float bottomDiv = .5f * m_pulseGraph.VerticalDivisionCount - voffpc * m_pulseGraph.VerticalDivisionCount;
+            float topDiv = .5f * m_pulseGraph.VerticalDivisionCount - voffpc2 * m_pulseGraph.VerticalDivisionCount;
 
             float newbottom = bottomDiv * volt1Scale + (float)(m_meter.GetVerticalCenter(channel));
             float newtop = topDiv * volt1Scale + (float)(m_meter.GetVerticalCenter(channel));
@@ -2263,7 +2263,7 @@ namespace CommonControls
         /// <summary>
         /// Pans by the movement since the previous MouseMove. Dragging down raises each visible
         /// channel's vertical centre; dragging left raises the delay. Example: on a 900 px grid,
-        /// dragging 90 px left gives txt 0.1 and adds one timebase to the delay. On a 400 px tall
+        /// dragging 90 px left gives hofft 0.1 and adds one timebase to the delay. On a 400 px tall
         /// grid, dragging 50 px down gives vofft 0.125 and adds one division (scale * 8 * 0.125) to
         /// the centre.
         /// </summary>
@@ -2277,7 +2277,7 @@ namespace CommonControls
                 // the next event replay this movement.
                 m_panPointY = newPoint.Y;
                 m_panPointX = newPoint.X;
-                float txt = (float)offsH / (dxPanelContainer1.Width * m_pulseGraph.XScaleFactor);
+                float hofft = (float)offsH / (dxPanelContainer1.Width * m_pulseGraph.XScaleFactor);
                 float vofft = (float)offsV / (dxPanelContainer1.Height * m_pulseGraph.YScaleFactor);
 
                 string[] channels = this.ChannelNames;
@@ -2285,11 +2285,11 @@ namespace CommonControls
                 if (vofft > 0)
                 {
                     Cursor = Cursors.PanSouth;
-                    if (txt > 0)
+                    if (hofft > 0)
                     {
                         Cursor = Cursors.PanSW;
                     }
-                    else if (txt < 0)
+                    else if (hofft < 0)
                     {
                         Cursor = Cursors.PanSE;
                     }
@@ -2297,22 +2297,22 @@ namespace CommonControls
                 else if (vofft < 0)
                 {
                     Cursor = Cursors.PanNorth;
-                    if (txt > 0)
+                    if (hofft > 0)
                     {
                         Cursor = Cursors.PanNW;
                     }
-                    else if (txt < 0)
+                    else if (hofft < 0)
                     {
                         Cursor = Cursors.PanNE;
                     }
                 }
                 else
                 {
-                    if (txt > 0)
+                    if (hofft > 0)
                     {
                         Cursor = Cursors.PanWest;
                     }
-                    else if (txt < 0)
+                    else if (hofft < 0)
                     {
                         Cursor = Cursors.PanEast;
                     }
@@ -2337,7 +2337,7 @@ namespace CommonControls
                     }
                 }
 
-                float hdelta = 10 * txt * m_meter.Timebase;
+                float hdelta = 10 * hofft * m_meter.Timebase;
                 m_meter.Delay = m_meter.Delay + hdelta;
             }
             catch

@@ -1924,14 +1924,14 @@ namespace CommonControls
                         break;
                 }
 
-                int status = 0;
+                int points = 0;
                 double sampleRate = 0;
                 double trigRate = 0;
-                double traceRate = 0;
-                double measRate = 0;
+                double span = 0;
+                double start = 0;
                 int statusBits = 0;
 
-                m_meter.GetAcqStatusArray(ch, ref status, ref sampleRate, ref trigRate, ref traceRate, ref measRate, ref statusBits);
+                m_meter.GetAcqStatusArray(ch, ref points, ref sampleRate, ref trigRate, ref span, ref start, ref statusBits);
                 // The rate arrives in Sa/s and is shown in MSa/s: 50e6 gives "Sample Rate: 50.00
                 // MSa/s". Padding to 30 characters keeps the label widths steady.
                 SampleRateLabel.Text = string.Format("Sample Rate: {0:#0.00} MSa/s", sampleRate * 1e-6).PadRight(30);
@@ -2784,12 +2784,12 @@ namespace CommonControls
             {
                 foreach (var row in radCommandBar1.Rows)
                 {
-                    bool aStrps = false;
+                    bool anyStripVisible = false;
                     foreach (var strip in row.Strips)
                     {
-                        if (!aStrps)
+                        if (!anyStripVisible)
                         {
-                            aStrps = strip.VisibleInCommandBar;
+                            anyStripVisible = strip.VisibleInCommandBar;
                         }
                         if (strip.VisibleInCommandBar)
                         {
@@ -2800,7 +2800,7 @@ namespace CommonControls
                             strip.Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
                         }
                     }
-                    if (!aStrps)
+                    if (!anyStripVisible)
                     {
                         row.Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
                     }

@@ -50,7 +50,7 @@ namespace CommonControls
             TrigPosTrackBar.TrackBarElement.LeftButton.Click += LeftButton_Click;
             TrigPosTrackBar.TrackBarElement.RightButton.Click += RightButton_Click;
 
-            List<string> laod = new List<string>();
+            List<string> timebaseLabels = new List<string>();
 
             // Only labels up to and including the meter's maximum timebase are offered. If that
             // label is not in TimebaseLabels, IndexOf gives -1 and the list stays empty.
@@ -58,9 +58,9 @@ namespace CommonControls
             int i_max = Array.IndexOf(PowerMeterManagement.Utilities.TimebaseLabels, maxTimebaseLabel);
             for (int index = 0; index <= i_max; index++)
             {
-                laod.Add(PowerMeterManagement.Utilities.TimebaseLabels[index]);
+                timebaseLabels.Add(PowerMeterManagement.Utilities.TimebaseLabels[index]);
             }
-            TimebaseDropdown.Items.AddRange(laod);
+            TimebaseDropdown.Items.AddRange(timebaseLabels);
 
             CreateChannelInfo();
 

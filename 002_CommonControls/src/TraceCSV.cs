@@ -182,16 +182,16 @@ namespace CommonControls
             m_Traces.Clear();
             mTimeStamp = DateTime.Now;
             int _numpoints = 0;
-            double _min = 0;
-            double _max = 0;
+            double _sampleRate = 0;
+            double _triggerRate = 0;
             double _timesincelast = 0;
             double _timefromstart = 0;
-            int _numtriggers = 0;
+            int _status = 0;
             foreach (string chan in chans)
             {
                 if (Meter.GetChannelOnOff(chan))
                 {
-                    Meter.GetAcqStatusArray(chan, out _numpoints, out _min, out _max, out  _timesincelast, out  _timefromstart, out  _numtriggers);
+                    Meter.GetAcqStatusArray(chan, out _numpoints, out _sampleRate, out _triggerRate, out  _timesincelast, out  _timefromstart, out  _status);
                     // Overwritten for every enabled channel, so the shared point count, start and
                     // spacing in the header and body come from the last enabled channel read.
                     mTraceCount = _numpoints;

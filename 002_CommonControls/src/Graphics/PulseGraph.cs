@@ -1015,7 +1015,7 @@ namespace CommonControls.Graphics
                     {                      
                         // Each inner list is one unbroken strip. A NaN in either series ends the
                         // current strip and starts a new one.
-                        var minlines = new List<List<CustomVertex.VertexPositionColor>>();
+                        var fillStrips = new List<List<CustomVertex.VertexPositionColor>>();
                         CustomVertex.VertexPositionColor[] minPoints = new CustomVertex.VertexPositionColor[buff.MinSeries.Length];
                         CustomVertex.VertexPositionColor[] maxPoints = new CustomVertex.VertexPositionColor[buff.MaxSeries.Length];
                         CustomVertex.VertexPositionColor[] j;
@@ -1023,26 +1023,25 @@ namespace CommonControls.Graphics
                         CreateTraceVectors(buff.MinSeries, chan.MinColor, chan.VerticalScale, chan.VerticalCenter, ref minPoints, out j);
                         CreateTraceVectors(buff.MaxSeries, chan.MaxColor, chan.VerticalScale, chan.VerticalCenter, ref maxPoints, out j);
 
-                        HSLColor middleColor = new HSLColor(chan.AvgColor);
+                        HSLColor maxEdgeColor = new HSLColor(chan.AvgColor);
                         HSLColor backgroundColor = new HSLColor(BackColor);
 
                         // Blends the saturation of the trace colour and the background, then
                         // darkens it to 80% luminosity to make the fill colour.
-                        var ooop = (middleColor.Saturation + backgroundColor.Saturation) / 2.0 % 360;
-                        middleColor.Saturation = ooop;
-                        middleColor.Luminosity = middleColor.Luminosity * 0.8f;
+                        maxEdgeColor.Saturation = (maxEdgeColor.Saturation + backgroundColor.Saturation) / 2.0 % 360;
+                        maxEdgeColor.Luminosity = maxEdgeColor.Luminosity * 0.8f;
 
-                        HSLColor maxEnvelopeColor = new HSLColor(chan.AvgColor);
-                        maxEnvelopeColor.Luminosity *= 0.7f;
+                        HSLColor minEdgeColor = new HSLColor(chan.AvgColor);
+                        minEdgeColor.Luminosity *= 0.7f;
 
-                        var maxcol = (Color)middleColor;
-                        var mincol = (Color)maxEnvelopeColor;
+                        var maxcol = (Color)maxEdgeColor;
+                        var mincol = (Color)minEdgeColor;
 
                         // Alpha 207 of 255 lets the grid and lower channels show through.
                         maxcol = Color.FromArgb(207, maxcol.R, maxcol.G, maxcol.B);
                         mincol = Color.FromArgb(207, mincol.R, mincol.G, mincol.B);
 
-                        minlines.Add(new List<CustomVertex.VertexPositionColor>());  
+                        fillStrips.Add(new List<CustomVertex.VertexPositionColor>());  
                                                                                     
                         // Vertices alternate min, max, min, max, so a triangle strip over them
                         // fills the band. The loop indexes maxPoints with the same i, so it needs
@@ -1050,16 +1049,16 @@ namespace CommonControls.Graphics
                         for (int i = 0; i < minPoints.Length; i++)
                         {
                             if (float.IsNaN(minPoints[i].Position.Y) || float.IsNaN(maxPoints[i].Position.Y)) {
-                                if (minlines.Last().Count() > 0) {
-                                    minlines.Add(new List<CustomVertex.VertexPositionColor>());  
+                                if (fillStrips.Last().Count() > 0) {
+                                    fillStrips.Add(new List<CustomVertex.VertexPositionColor>());  
                                 }
                                 continue;
                             }
 
                             minPoints[i].Color = mincol;
                             maxPoints[i].Color = maxcol;                           
-                            minlines.Last().Add(minPoints[i]);
-                            minlines.Last().Add(maxPoints[i]);                                                       
+                            fillStrips.Last().Add(minPoints[i]);
+                            fillStrips.Last().Add(maxPoints[i]);                                                       
                         }
 
                         Device.SetRenderState<FillMode>(RenderState.FillMode, FillMode.Solid);
@@ -1067,7 +1066,7 @@ namespace CommonControls.Graphics
                         
                         Device.VertexFormat = (VertexFormat.Position | VertexFormat.Diffuse);
 
-                        foreach (var line in minlines)
+                        foreach (var line in fillStrips)
                         {
                             // A strip needs at least 3 vertices. n vertices make n - 2 triangles;
                             // for example, 10 points across give 20 vertices and 18 triangles.
@@ -1078,10 +1077,10 @@ namespace CommonControls.Graphics
                         }
 
                         // The edge lines reuse the fill colours darkened a further 25%.
-                        middleColor.Luminosity = middleColor.Luminosity * 0.75d;
-                        maxEnvelopeColor.Luminosity = maxEnvelopeColor.Luminosity * 0.75d;
-                        maxcol = (Color)middleColor;
-                        mincol = (Color)maxEnvelopeColor;
+                        maxEdgeColor.Luminosity = maxEdgeColor.Luminosity * 0.75d;
+                        minEdgeColor.Luminosity = minEdgeColor.Luminosity * 0.75d;
+                        maxcol = (Color)maxEdgeColor;
+                        mincol = (Color)minEdgeColor;
 
                             maxcol = Color.FromArgb(207, maxcol.R, maxcol.G, maxcol.B);
                             mincol = Color.FromArgb(207, mincol.R, mincol.G, mincol.B);
@@ -1607,12 +1606,12 @@ namespace CommonControls.Graphics
         /// <returns></returns>
         private RawVector2[][] CreateDisjointedTrace(RawVector2[] source)
         {
-            var dhd = Device.Viewport;
+            var viewport = Device.Viewport;
             var trace = new List<RawVector2>();
             var returnVal = new List<RawVector2[]>();
             // Pixel margin between the viewport edge and the graph edge. Height 400 and span 1.98
             // give (400 - 396) / 2 = 2, so rows 2 and below or 398 and above count as clamped.
-            var vertOffset = (dhd.Height - m_ySpan / 2.0f * dhd.Height) * 0.5f;
+            var vertOffset = (viewport.Height - m_ySpan / 2.0f * viewport.Height) * 0.5f;
             var isAbove = false;
             var isBelow = false;
             var oldpoint = source[0];
@@ -1636,7 +1635,7 @@ namespace CommonControls.Graphics
                     returnVal.Add(trace.ToArray());
                     trace.Clear();
                 }
-                else if (point.Y >= dhd.Height - vertOffset && isBelow)
+                else if (point.Y >= viewport.Height - vertOffset && isBelow)
                 {
                     isAbove = true;
                     isBelow = false;
@@ -1646,7 +1645,7 @@ namespace CommonControls.Graphics
                     trace.Clear();
                 }
                 else if ((isBelow && point.Y <= vertOffset) ||
-                   (isAbove && point.Y >= dhd.Height - vertOffset))
+                   (isAbove && point.Y >= viewport.Height - vertOffset))
                 {
 
                     if (trace.Count > 1)
@@ -1662,7 +1661,7 @@ namespace CommonControls.Graphics
                     isBelow = true;
                     trace.Add(point);
                 }
-                else if (point.Y >= dhd.Height - vertOffset)
+                else if (point.Y >= viewport.Height - vertOffset)
                 {
                     isAbove = true;
                     trace.Add(point);
@@ -1922,8 +1921,7 @@ namespace CommonControls.Graphics
                     chInfoColor = ControlPaint.Dark(chan.AvgColor);
                 }
                 // Caps alpha at 207 so the labels do not fully hide the traces beneath them.
-                int unmult = (int)((chInfoColor.ToArgb()) & 0xcfffffff);
-                chInfoColor = Color.FromArgb(unmult);
+                chInfoColor = Color.FromArgb((int)(chInfoColor.ToArgb() & 0xcfffffff));
 
                 
                 if (chan.ChannelIsOn)

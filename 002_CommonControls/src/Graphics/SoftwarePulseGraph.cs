@@ -918,8 +918,8 @@ namespace CommonControls.Graphics
             var vp = new List<PointF>();
             // Columns are spread evenly across the width. With one column this divides by zero;
             // with none it gives a negative spread but no points.
-            float hSki = m_xSpan / (chan.PersistMap.Count - 1);
-            float ySkl = m_ySpan / VerticalDivisionCount / chan.VerticalScale;
+            float columnStep = m_xSpan / (chan.PersistMap.Count - 1);
+            float yScale = m_ySpan / VerticalDivisionCount / chan.VerticalScale;
             List<List<float>>.Enumerator pmapenum = chan.PersistMap.GetEnumerator();
             int number = 0;
             while (pmapenum.MoveNext())
@@ -933,8 +933,8 @@ namespace CommonControls.Graphics
                     while (colenum.MoveNext())
                     {
                         value = colenum.Current;
-                        var x = (float)(number * hSki - (m_xSpan * 0.5f));
-                        float y = ySkl * (value - chan.VerticalCenter);
+                        var x = (float)(number * columnStep - (m_xSpan * 0.5f));
+                        float y = yScale * (value - chan.VerticalCenter);
                         if ((y) > (m_ySpan * 0.5f))
                         {
                             y = (m_ySpan * 0.5f);
