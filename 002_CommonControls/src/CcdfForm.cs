@@ -327,9 +327,7 @@ namespace CommonControls
                 StatModeCapLabel.Text = "Stat Capturing: " + (m_meter.GetStatmodeCapturing(mRefChannel) ? "On" : "Off");
                 GatingLabel.Text = "Gating: " + (m_meter.GetStatmodeGating(mRefChannel) == PwrSnsrStatGatingEnum.PWRSNSR_STAT_GATE_NONE ? "Freerun" : "Markers");
 
-                string[] tmpArry;
-                tmpArry = Meter.GetChannelNames();
-                List<string> tmpList = new List<string>(tmpArry);
+                List<string> tmpList = new List<string>(Meter.GetChannelNames());
                 tmpList.Add("Memory1");
                 tmpList.Add("Memory2");                
                 if (radCheckBox1.Checked)

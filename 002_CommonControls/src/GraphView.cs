@@ -294,7 +294,7 @@ namespace CommonControls
 
                 if (!info.Name.ToUpper().Contains("MEM"))
                 {
-                    m_meter.Vernier = (float)info.Vernier;
+                    m_meter.Vernier = info.Vernier;
                     m_meter.Timebase = info.TimeBase;
                     m_meter.Delay = info.TrigDelay;
                 }
@@ -330,7 +330,7 @@ namespace CommonControls
 
                 if (!info.Name.ToUpper().Contains("MEM"))
                 {
-                    m_meter.Vernier = (float)info.Vernier;
+                    m_meter.Vernier = info.Vernier;
                     m_meter.Timebase = info.TimeBase;
                     m_meter.Delay = info.TrigDelay;
                 }

@@ -969,8 +969,7 @@ namespace CommonControls {
         {
             try
             {
-                Form window = (Form)sender;
-                m_ActiveResource = ((ScenarioWindow)window).Resource;
+                m_ActiveResource = ((ScenarioWindow)sender).Resource;
             }
             catch { }
         }

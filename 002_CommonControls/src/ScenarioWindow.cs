@@ -372,7 +372,7 @@ namespace CommonControls
 
             // The first open form is taken to be the main form. Its resize events are used to
             // re-lay out the meter view.
-            var mainForm = Application.OpenForms[0] as Form;
+            var mainForm = Application.OpenForms[0];
             if (mainForm != null)
             {
                 mainForm.ResizeEnd += MainForm_ResizeEnd;
@@ -391,7 +391,7 @@ namespace CommonControls
         {
             try
             {
-                var mainForm = Application.OpenForms[0] as Form;
+                var mainForm = Application.OpenForms[0];
                 if (m_winState != mainForm.WindowState)
                 {
                     m_winState = mainForm.WindowState;
@@ -434,7 +434,7 @@ namespace CommonControls
         {
             try
             {
-                var mainForm = Application.OpenForms[0] as Form;
+                var mainForm = Application.OpenForms[0];
                 m_lastsize = mainForm.Size;
             }
             catch
@@ -449,7 +449,7 @@ namespace CommonControls
         /// </summary>
         private void MainForm_ResizeEnd(object sender, EventArgs e)
         {
-            var form = Application.OpenForms[0] as Form;
+            var form = Application.OpenForms[0];
             if (m_lastsize == form.Size)
             {
                 return;
@@ -479,7 +479,7 @@ namespace CommonControls
             RadDockEvents.TabStripItemCreating -= new TabStripItemCreatingEventHandler(RadDockEvents_TabStripItemCreating);
             Application.RemoveMessageFilter(this);
 
-            var mainForm = Application.OpenForms.Count > 0 ? Application.OpenForms[0] as Form : null;
+            var mainForm = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
             if (mainForm != null)
             {
                 mainForm.ResizeEnd -= MainForm_ResizeEnd;

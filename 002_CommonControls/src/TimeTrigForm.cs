@@ -583,17 +583,17 @@ namespace CommonControls
                 {
                     if (element.Text == "L")
                     {
-                        TrigPosTrackBar.Value = (float)0;
+                        TrigPosTrackBar.Value = 0;
                         return;
                     }
                     else if (element.Text == "M")
                     {
-                        TrigPosTrackBar.Value = (float)5;
+                        TrigPosTrackBar.Value = 5;
                         return;
                     }
                     else if (element.Text == "R")
                     {
-                        TrigPosTrackBar.Value = (float)10;
+                        TrigPosTrackBar.Value = 10;
                         return;
                     }
                 }

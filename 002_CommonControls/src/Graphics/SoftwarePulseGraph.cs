@@ -596,7 +596,7 @@ namespace CommonControls.Graphics
                     icon = m_trigIndOpaque;
                 }
                 graphics.DrawImage(icon,
-                                   new PointF((int)(left - (icon.Width / 2)), (int)(top - (icon.Height / 2))));
+                                   new PointF(left - (icon.Width / 2), top - (icon.Height / 2)));
                 return;
             }
         }
@@ -1117,8 +1117,7 @@ namespace CommonControls.Graphics
             float top = (bmp.Height - ((m_ySpan * bmp.Height) / 2)) / 2;
             float bottom = bmp.Height - top;
             float lineWidth = 1.5f;
-            float lineWidth2 = lineWidth;
-            var pen = new Pen(MarkerColor, lineWidth2);
+            var pen = new Pen(MarkerColor, lineWidth);
             pen.DashStyle = Drawing2D.DashStyle.Dash;
             var marker1Points = new[]
                                     {
