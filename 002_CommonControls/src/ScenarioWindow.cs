@@ -1217,14 +1217,14 @@ namespace CommonControls
                                     meter.SetSimSignalType(ch, (PwrSnsrSimSignalType)sigtype);
                                     meter.SetSimSignalDuty(ch, duty);
                                     meter.SetSimSignalPRF(ch, prf);
-                                    var comp = (PwrSnsrSimParamWeight)0;
+                                    var comp = PwrSnsrSimParamWeight.PwrSnsrWeightNone;
                                     if (comptypes.Length >= i + 1)
                                     {
                                         int c = 0;
                                         int.TryParse(comptypes[i], out c);
                                         comp = (PwrSnsrSimParamWeight)c;
                                     }
-                                    var mod = (PwrSnsrSimParamWeight)0;
+                                    var mod = PwrSnsrSimParamWeight.PwrSnsrWeightNone;
                                     if (modtypes.Length >= i + 1)
                                     {
                                         int m = 0;
@@ -1852,32 +1852,32 @@ namespace CommonControls
         private void CheckmeasStatus(int statbits)
         {
 
-            if ((statbits & 8) != 0)
+            if ((statbits & (int)VirtualPowerMeter.StatBits.Triggered) != 0)
             {
                 m_StatMsg = "Triggered";
                 m_StatPicture = Properties.Resources.Triggered;
             }
-            else if ((statbits & 2) != 0)
+            else if ((statbits & (int)VirtualPowerMeter.StatBits.Acquiring) != 0)
             {
                 m_StatMsg = "Acquiring data";
                 m_StatPicture = Properties.Resources.Pretrig;
             }
-            else if ((statbits & 32) != 0)
+            else if ((statbits & (int)VirtualPowerMeter.StatBits.FreeRun) != 0)
             {
                 m_StatMsg = "Free run";
                 m_StatPicture = Properties.Resources.Triggered;
             }
-            else if ((statbits & 4) != 0)
+            else if ((statbits & (int)VirtualPowerMeter.StatBits.WaitingForTrigger) != 0)
             {
                 m_StatMsg = "Waiting for trigger";
                 m_StatPicture = Properties.Resources.Pretrig;
             }
-            else if ((statbits & 16) != 0)
+            else if ((statbits & (int)VirtualPowerMeter.StatBits.AutoTriggered) != 0)
             {
                 m_StatMsg = "Auto trigger";
                 m_StatPicture = Properties.Resources.AutoTrig;
             }
-            else if ((statbits & 1) == 0)
+            else if ((statbits & (int)VirtualPowerMeter.StatBits.Running) == 0)
             {
                 m_StatMsg = "Measurement stopped";
                 m_StatPicture = Properties.Resources.Stopped;
