@@ -1,5 +1,4 @@
 // Stand-in for SharpDX.Direct3D9 (not served; Direct3D does not exist here): plain value types and result codes.
-using SharpDX.Mathematics.Interop;
 
 namespace SharpDX.Direct3D9
 {
@@ -33,24 +32,6 @@ namespace SharpDX.Direct3D9
         public FontPitchAndFamily PitchAndFamily;
         public FontQuality Quality;
         public FontWeight Weight;
-    }
-
-    /// <summary>
-    /// The vertex the graph builds (a Managed DirectX name; SharpDX has no such type).
-    /// </summary>
-    public static class CustomVertex
-    {
-        public struct VertexPositionColor
-        {
-            public RawVector3 Position;
-            public System.Drawing.Color Color;
-
-            public VertexPositionColor(float x, float y, float z, int argb)
-            {
-                Position = new RawVector3(x, y, z);
-                Color = System.Drawing.Color.FromArgb(argb);
-            }
-        }
     }
 
     public static class ResultCode
