@@ -198,13 +198,14 @@ namespace CommonControls
 
 		/// <summary>
 		/// Each wheel notch jumps one power of two in the wheel's direction. Handled keeps the text
-		/// box from also applying its own step. The result is clamped to Maximum, so 16384 stepped
+		/// box from also applying its own step, so the handler takes that step of one itself before
+		/// snapping, as the arrow buttons do. The result is clamped to Maximum, so 16384 stepped
 		/// up gives 32768 and is clamped back to 16384.
 		/// </summary>
 		private void radSpinEditor5_MouseWheel(object sender, MouseEventArgs e)
 		{
 			//for peak hold
-			radSpinEditor5.Value = (Math.Min((decimal) NextPowerOfTwo((int) radSpinEditor5.Value, e.Delta >= 0, true), radSpinEditor5.Maximum));
+			radSpinEditor5.Value = (Math.Min((decimal) NextPowerOfTwo((int) radSpinEditor5.Value + (e.Delta >= 0 ? 1 : -1), e.Delta >= 0, true), radSpinEditor5.Maximum));
 			((HandledMouseEventArgs)e).Handled = true;
 		}
 
@@ -299,7 +300,7 @@ namespace CommonControls
 		private void radSpinEditor1_MouseWheel(object sender, MouseEventArgs e)
 		{
 			//for averages
-			radSpinEditor1.Value = (Math.Min((decimal)NextPowerOfTwo((int)radSpinEditor1.Value, e.Delta >= 0, false), radSpinEditor1.Maximum));
+			radSpinEditor1.Value = (Math.Min((decimal)NextPowerOfTwo((int)radSpinEditor1.Value + (e.Delta >= 0 ? 1 : -1), e.Delta >= 0, false), radSpinEditor1.Maximum));
 			((HandledMouseEventArgs)e).Handled = true;
 		}
 
@@ -828,6 +829,13 @@ namespace CommonControls
 					radToggleButton1.Enabled = true;
 					radButton4.Visible = true;
 					radSpinEditor5.Visible = true;
+					radSpinEditor1.Enabled = true;
+					radSpinEditor6.Enabled = true;
+					radDropDownList2.Enabled = true;
+					radRadioButton1.Enabled = true;
+					radRadioButton2.Enabled = true;
+					radSpinEditor3.Enabled = true;
+					radSpinEditor4.Enabled = true;
 					OnOffToggleButton.Enabled = false;
 					MatchChannelSettings();
 				}
@@ -1117,6 +1125,8 @@ namespace CommonControls
 
 					if (frequency < 1E6)
 					{
+						// The editor holds the MHz number before the switch, as the unit handler reads it.
+						radSpinEditor3.Value = (decimal)frequency / (decimal)1E6f;
 						radDropDownList3.SelectedIndex = 1;
 					}
 				}

@@ -204,6 +204,12 @@ namespace ZenroFen.Tests
                 Drop(f, "radDropDownList3").SelectedIndex = 1;
                 Spin(f, "radSpinEditor3").Value = 500m;
                 Assert.Equal(500e6f, meter.GetFrequency("CH1"));
+                // below 1 MHz entered in GHz: the unit turns to MHz and the meter keeps what was entered
+                Drop(f, "radDropDownList3").SelectedIndex = 0;
+                Spin(f, "radSpinEditor3").Value = 0.0005m;
+                Assert.Equal(500e3, meter.GetFrequency("CH1"), 0);
+                Assert.Equal(0.5, (double)Spin(f, "radSpinEditor3").Value, 3);
+                Assert.Equal(1, Drop(f, "radDropDownList3").SelectedIndex);
                 Spin(f, "radSpinEditor4").Value = 3m;
                 Assert.Equal(3f, meter.GetdBOffset("CH1"));
 
@@ -387,6 +393,12 @@ namespace ZenroFen.Tests
                 Call(f, "radButton7_Click", null, EventArgs.Empty);
                 Pump();
                 Assert.True(meter.IsMemoryChannelUsed("MEM1") && meter.GetChannelOnOff("MEM1"));
+                // a memory channel locks the sensor settings; "All" unlocks them again
+                chan.SelectedIndex = chan.Items.IndexOf("MEM1");
+                Assert.False(Spin(f, "radSpinEditor1").Enabled);
+                chan.SelectedIndex = chan.Items.IndexOf("All");
+                Assert.All(new Control[] { Spin(f, "radSpinEditor1"), Spin(f, "radSpinEditor3"), Spin(f, "radSpinEditor4"), Drop(f, "radDropDownList2"),
+                    Field<RadRadioButton>(f, "radRadioButton1"), Field<RadRadioButton>(f, "radRadioButton2") }, c => Assert.True(c.Enabled, c.Name));
 
                 // "Advanced..." on a simulated meter edits the simulated signal; closing only hides it
                 Call(f, "radButton3_Click", null, EventArgs.Empty);
@@ -427,11 +439,18 @@ namespace ZenroFen.Tests
                 // the Up arrow key steps as the button does
                 Call(avg.SpinElement.TextBoxControl, "OnKeyDown", new KeyEventArgs(Keys.Up));
                 Assert.Equal(16, meter.GetAveraging("CH1"));
+                // a wheel notch over the text box: one power of two either way
+                Call(avg.SpinElement.TextBoxControl, "OnMouseWheel", new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+                Assert.Equal(8, meter.GetAveraging("CH1"));
+                Call(avg.SpinElement.TextBoxControl, "OnMouseWheel", new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, 120));
+                Assert.Equal(16, meter.GetAveraging("CH1"));
 
                 var decay = Spin(f, "radSpinEditor5");
                 decay.Value = 8m;
                 StepUp(decay);
                 Assert.Equal(16, meter.GetPeakHoldAveraging("CH1"));
+                Call(decay.SpinElement.TextBoxControl, "OnMouseWheel", new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
+                Assert.Equal(8, meter.GetPeakHoldAveraging("CH1"));
                 decay.Value = 1m;
                 StepDown(decay);
                 Assert.Equal(0, meter.GetPeakHoldAveraging("CH1"));
