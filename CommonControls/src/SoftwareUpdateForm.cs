@@ -309,12 +309,18 @@ namespace CommonControls
                 //check if user is admin and ok to proceed
                 if (!ElevatedRights.DoesUserHaveAdminRigths())
                 {
-
-                    if (AppMessageBox.Instance.Show(this, "You are not currently running as an administrator." +
+                    // This runs on a worker thread: the question and the controls go through the form's thread.
+                    if ((DialogResult)this.Invoke(new Func<DialogResult>(() => AppMessageBox.Instance.Show(this, "You are not currently running as an administrator." +
                         "Installing the software requires admin rights.\r\nDo you want to proceed with the installer anyway?",
-                        "Software install", MessageBoxButtons.YesNo, RadMessageIcon.Info) == DialogResult.No)
+                        "Software install", MessageBoxButtons.YesNo, RadMessageIcon.Info))) == DialogResult.No)
                     {
-                        radButton5.Enabled = true;
+                        this.Invoke(new Action(() =>
+                        {
+                            radWaitingBar4.StopWaiting();
+                            radWaitingBar4.Visible = false;
+                            radButton4.Visible = true;
+                            radButton5.Enabled = true;
+                        }));
                         return;
                     }
                 }
